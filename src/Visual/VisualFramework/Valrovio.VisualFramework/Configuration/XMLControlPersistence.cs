@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Linq;
+using Valrovio.Framework.Configuration;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraScheduler.UI;
+namespace Valrovio.VisualFramework.Configuration
+{
+    /// <summary>
+    /// This class provides XML persistence of muliple controls, 
+    /// target control for setting and retrieval of control values.
+    /// In this configuration, ctrlStartFrom control 
+    /// and the configuration file names/paths must be provided.
+    /// </summary>
+    public class XMLControlPersistence
+    {
+        #region Variables
+        private Control m_ctrlStartFrom;
+        private XMLAppSettings m_appsettings;
+        private Hashtable m_hashPersistControls;
+        private Hashtable m_hashControlDefaults;
+        #endregion
+
+        #region Constructors
+        public XMLControlPersistence(System.Windows.Forms.Control ctrlStartFrom, string strConfigPath, string strConfigFileName)
+        {
+            m_ctrlStartFrom = ctrlStartFrom;
+            m_hashPersistControls = new Hashtable();
+            m_hashControlDefaults = new Hashtable();
+            m_appsettings = new XMLAppSettings(strConfigPath, strConfigFileName);
+        }
+        #endregion
+
+        #region Add Controls
+        public void addPersistControl(string strPersistControlName)
+        {
+            m_hashPersistControls.Add(strPersistControlName, strPersistControlName);
+        }
+        public void addPersistControl(string strPersistControlName, string strConfigurationAlias)
+        {
+            m_hashPersistControls.Add(strPersistControlName, strConfigurationAlias);
+        }
+        public void addPersistControl(string strPersistControlName, string strConfigurationAlias, string strDefaultValue)
+        {
+            m_hashControlDefaults.Add(strPersistControlName, strDefaultValue);
+            addPersistControl(strPersistControlName, strConfigurationAlias);
+        }
+        #endregion
+
+        #region Get Configuration from XML Configuration file
+        /// <summary>
+        /// Get configuration from XML configuration file
+        /// Starting Control is assigned at class construction 
+        /// </summary>
+        public void getConfiguration()
+        {
+            getcontrol(m_ctrlStartFrom);
+        }
+        /// <summary>
+        /// Some instances require that a reference to the 
+        /// startfrom control be given -- to re-sync xml config
+        /// </summary>
+        public void getConfiguration(System.Windows.Forms.Control ctrl)
+        {
+            processgetcontrol(ctrl);
+        }
+        #endregion
+
+        #region Write to XML
+        /// <summary>
+        /// Write to XML configuration file
+        /// </summary>
+        public void saveConfiguration()
+        {
+            savecontrol(m_ctrlStartFrom);
+        }
+        /// <summary>
+        /// Write to XML configuration file
+        /// </summary>
+        public void saveConfiguration(System.Windows.Forms.Control ctrl)
+        {
+            processsavecontrol(ctrl);
+        }
+        #endregion
+
+        public void savesetting(string ControlName, string ControlValue)
+        {
+            m_appsettings.SaveSetting(ControlName, ControlValue);
+        }
+
+        public string getsetting(string Key, string Default)
+        {
+            return m_appsettings.GetSetting(Key, Default);
+        }
+
+        private void processgetcontrol(Control ctrl)
+        {
+            string strControlName = ctrl.Name;
+            if (!m_hashPersistControls.ContainsKey(strControlName)) return;
+            string strCtrlType = ctrl.GetType().ToString();
+            string strControlValue = m_appsettings.GetSetting(strControlName, (string)m_hashControlDefaults[strControlName]);
+            if (strControlValue == null) return;
+            switch (strCtrlType)
+            {
+                //Standard Controls
+                case "System.Windows.Forms.TextBox":
+                    ctrl.Text = strControlValue;
+                    break;
+                case "System.Windows.Forms.ComboBox":
+                    ((System.Windows.Forms.ComboBox)ctrl).Text = strControlValue;
+                    break;
+                case "System.Windows.Forms.NumericUpDown":
+                    ((System.Windows.Forms.NumericUpDown)ctrl).Value = decimal.Parse(strControlValue);
+                    break;
+                case "System.Windows.Forms.RadioButton":
+                    ((System.Windows.Forms.RadioButton)ctrl).Checked = bool.Parse(strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.ComboBoxEdit":
+                    ((ComboBoxEdit)ctrl).EditValue = strControlValue;
+                    break;
+                case "DevExpress.XtraEditors.TextEdit":
+                    ((TextEdit)ctrl).Text = strControlValue;
+                    break;
+                case "DevExpress.XtraEditors.RadioGroup":
+                    ((RadioGroup)ctrl).EditValue = strControlValue;
+                    break;
+                case "DevExpress.XtraEditors.SpinEdit":
+                    ((SpinEdit)ctrl).EditValue = strControlValue;
+                    break;
+                case "DevExpress.XtraEditors.CheckEdit":
+                    ((CheckEdit)ctrl).Checked = bool.Parse(strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.DateEdit":
+                    ((DateEdit)ctrl).DateTime = Convert.ToDateTime(strControlValue);
+                    break;
+                case "DevExpress.XtraScheduler.UI.DurationEdit":
+                    ((DurationEdit)ctrl).EditValue = strControlValue;
+                    break;
+                case "DevExpress.XtraEditors.TimeEdit":
+                    DevExpress.XtraEditors.TimeEdit time = (DevExpress.XtraEditors.TimeEdit)ctrl;
+                    DateTime datetime = DateTime.MinValue;
+                    time.Time = datetime.AddTicks(long.Parse(strControlValue));
+                    break;
+                case "DevExpress.XtraEditors.CheckedListBoxControl":
+                    DevExpress.XtraEditors.CheckedListBoxControl clbControl = (DevExpress.XtraEditors.CheckedListBoxControl)ctrl;
+                    string[] strCBL = strControlValue.Split(new char[] { '|' });
+                    for (int j = 0; j < strCBL.Length; j++)
+                    {
+                        for (int i = 0; i < clbControl.Items.Count; i++)
+                        {
+                            if (clbControl.Items[i].Value.ToString() == strCBL[j])
+                            {
+                                clbControl.Items[i].CheckState = System.Windows.Forms.CheckState.Checked;
+                            }
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+        }
+        private void getcontrol(Control parent)
+        {
+            for (int i = 0; i < parent.Controls.Count; i++)
+            {
+                Control c = parent.Controls[i];
+
+                processgetcontrol(c);
+                getcontrol(c);
+            }
+        }
+        private void processsavecontrol(Control ctrl)
+        {
+            string strControlName = ctrl.Name;
+            if (!m_hashPersistControls.ContainsKey(strControlName)) return;
+            string strCtrlType = ctrl.GetType().ToString();
+            string strControlValue = null;
+            switch (strCtrlType)
+            {
+                //Standard Controls
+                case "System.Windows.Forms.TextBox":
+                    strControlValue = ctrl.Text;
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "System.Windows.Forms.ComboBox":
+                    strControlValue = ((System.Windows.Forms.ComboBox)ctrl).Text;
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "System.Windows.Forms.NumericUpDown":
+                    strControlValue = ((decimal)((System.Windows.Forms.NumericUpDown)ctrl).Value).ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "System.Windows.Forms.RadioButton":
+                    strControlValue = ((bool)((System.Windows.Forms.RadioButton)ctrl).Checked).ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                //XtraEdits
+                case "DevExpress.XtraEditors.TextEdit":
+                    strControlValue = ((TextEdit)ctrl).Text;
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.ComboBoxEdit":
+                    strControlValue = ((ComboBoxEdit)ctrl).EditValue.ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.RadioGroup":
+                    strControlValue = ((RadioGroup)ctrl).EditValue.ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.SpinEdit":
+                    strControlValue = ((SpinEdit)ctrl).EditValue.ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.CheckEdit":
+                    strControlValue = ((CheckEdit)ctrl).Checked.ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.DateEdit":
+                    strControlValue = ((DateEdit)ctrl).DateTime.ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraScheduler.UI.DurationEdit":
+                    strControlValue = ((DurationEdit)ctrl).EditValue.ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.TimeEdit":
+                    DateTime tevalue = ((DevExpress.XtraEditors.TimeEdit)ctrl).Time;
+                    TimeSpan timespan = tevalue.TimeOfDay;
+                    long ticks = timespan.Ticks;
+                    strControlValue = ticks.ToString();
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                case "DevExpress.XtraEditors.CheckedListBoxControl":
+                    DevExpress.XtraEditors.CheckedListBoxControl clbControl = (DevExpress.XtraEditors.CheckedListBoxControl)ctrl;
+                    List<string> arylValues = new List<string>();
+                    for (int i = 0; i < clbControl.Items.Count; i++)
+                    {
+                        if (clbControl.Items[i].CheckState == System.Windows.Forms.CheckState.Checked)
+                        {
+                            arylValues.Add(clbControl.Items[i].Value.ToString());
+                        }
+                    }
+                    strControlValue = string.Join("|", arylValues.ToArray());
+                    m_appsettings.SaveSetting(strControlName, strControlValue);
+                    break;
+                default:
+                    break;
+            }
+        }
+        private void savecontrol(Control parent)
+        {
+            for (int i = 0; i < parent.Controls.Count; i++)
+            {
+                Control c = parent.Controls[i];
+
+                processsavecontrol(c);
+                savecontrol(c);
+            }
+        }
+    }
+}
