@@ -1,0 +1,33 @@
+using System;
+using System.Net.Sockets;
+
+namespace Valrovio.Framework.Network
+{
+    /// <summary>Tells whether a TCP port of a host accepts a connection.</summary>
+    public static class PortTester
+    {
+        public static bool ConnectToPortSuccessful(string host, int port)
+        {
+            return ConnectToPortSuccessful(host, port, 5000);
+        }
+
+        public static bool ConnectToPortSuccessful(string host, int port, int timeoutMilliseconds)
+        {
+            using (TcpClient client = new TcpClient())
+            {
+                try
+                {
+                    IAsyncResult result = client.BeginConnect(host, port, null, null);
+                    if (!result.AsyncWaitHandle.WaitOne(timeoutMilliseconds))
+                        return false;
+                    client.EndConnect(result);
+                    return client.Connected;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+        }
+    }
+}
