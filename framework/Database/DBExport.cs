@@ -1,0 +1,46 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace Valrovio.Framework.Database
+{
+    /// <summary>Writes a table's rows as text.</summary>
+    public static class DBExport
+    {
+        /// <summary>A header line of column names, then a line per row: values joined by delimiter, each inside qualifier.</summary>
+        public static void ExportDataTableToFile(DataTable table, string fileName, string delimiter, string qualifier)
+        {
+            using (StreamWriter writer = new StreamWriter(fileName, false, Encoding.UTF8))
+            {
+                writer.WriteLine(String.Join(delimiter, table.Columns.Cast<DataColumn>().Select(c => Qualify(c.ColumnName, qualifier))));
+                foreach (DataRow row in table.Rows)
+                    if (row.RowState != DataRowState.Deleted)
+                        writer.WriteLine(String.Join(delimiter, row.ItemArray.Select(v => Qualify(Convert.ToString(v), qualifier))));
+            }
+        }
+
+        /// <summary>The table as aligned text columns, each value cut to columnWidth characters.</summary>
+        public static string ExportDataTableToString(DataTable table, int columnWidth)
+        {
+            StringBuilder text = new StringBuilder();
+            text.AppendLine(String.Join(" ", table.Columns.Cast<DataColumn>().Select(c => Fit(c.ColumnName, columnWidth))));
+            foreach (DataRow row in table.Rows)
+                text.AppendLine(String.Join(" ", row.ItemArray.Select(v => Fit(Convert.ToString(v), columnWidth))));
+            return text.ToString();
+        }
+
+        private static string Qualify(string value, string qualifier)
+        {
+            if (String.IsNullOrEmpty(qualifier))
+                return value;
+            return qualifier + value.Replace(qualifier, qualifier + qualifier) + qualifier;
+        }
+
+        private static string Fit(string value, int width)
+        {
+            return value.Length > width ? value.Substring(0, width) : value.PadRight(width);
+        }
+    }
+}
