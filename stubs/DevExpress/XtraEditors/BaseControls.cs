@@ -83,12 +83,35 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class GroupControl : GroupBox, ISupportInitialize
+    /// <summary>A panel with a caption bar; Appearance.Font/ForeColor style the caption only, as in the suite.</summary>
+    public class GroupControl : Panel, ISupportInitialize
     {
-        public GroupControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+        public GroupControl()
+        {
+            DoubleBuffered = true;
+            ResizeRedraw = true;
+            Appearance.Changed += (s, e) => { if (!Appearance.BackColor.IsEmpty) BackColor = Appearance.BackColor; Invalidate(); };
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
+        int CaptionHeight { get { return (Appearance.Font ?? Font).Height + 6; } }
+        public override Rectangle DisplayRectangle
+        {
+            get { Rectangle r = base.DisplayRectangle; r.Y += CaptionHeight; r.Height -= CaptionHeight; return r; }
+        }
         public void BeginInit() { }
         public void EndInit() { }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.FillRectangle(SystemBrushes.ControlLight, 0, 0, Width, CaptionHeight);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, Width - 1, Height - 1);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, CaptionHeight, Width, CaptionHeight);
+            TextRenderer.DrawText(e.Graphics, Text, Appearance.Font ?? Font, new Rectangle(6, 0, Width - 12, CaptionHeight),
+                Appearance.ForeColor.IsEmpty ? ForeColor : Appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
     }
 
     /// <summary>The row type that the checked list creates; also reachable as XtraEditors.CheckedListBoxItem.</summary>

@@ -1,5 +1,5 @@
 // Stands in for DevExpress.XtraEditors.DXErrorProvider (DevExpress WinForms suite): validation rules, a validation
-// provider that checks them and shows their ErrorText with a WinForms ErrorProvider, and an error provider.
+// provider that checks them and shows their ErrorText (in the editor, or with a WinForms ErrorProvider), and an error provider.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -79,7 +79,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void SetValidationRule(Control control, ValidationRuleBase rule)
         {
             control.Validating -= ControlValidating;
-            if (rule == null) { m_rules.Remove(control); m_errors.SetError(control, ""); return; }
+            if (rule == null) { m_rules.Remove(control); DXErrorProvider.ShowError(m_errors, control, ""); return; }
             m_rules[control] = rule;
             control.Validating += ControlValidating;
         }
@@ -102,7 +102,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             ValidationRuleBase rule;
             if (!m_rules.TryGetValue(control, out rule)) return true;
             bool valid = rule.Validate(control, ValueOf(control));
-            m_errors.SetError(control, valid ? "" : rule.ErrorText ?? "");
+            DXErrorProvider.ShowError(m_errors, control, valid ? "" : rule.ErrorText);
             if (!valid && ValidationFailed != null) ValidationFailed(this, new ValidationFailedEventArgs(control, rule.ErrorText, rule.ErrorType));
             return valid;
         }
@@ -118,11 +118,24 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public class DXErrorProvider : Component, ISupportInitialize
     {
         readonly ErrorProvider m_errors = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+        readonly HashSet<Control> m_shown = new HashSet<Control>();
         public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) { container.Add(this); }
         public ContainerControl ContainerControl { get { return m_errors.ContainerControl; } set { m_errors.ContainerControl = value; } }
-        public void SetError(Control control, string errorText) { m_errors.SetError(control, errorText); }
-        public void ClearErrors() { m_errors.Clear(); }
+        public void SetError(Control control, string errorText) { m_shown.Add(control); ShowError(m_errors, control, errorText); }
+        public void ClearErrors()
+        {
+            foreach (Control control in m_shown) ShowError(m_errors, control, "");
+            m_shown.Clear();
+        }
+
+        /// <summary>An editor shows the error inside itself (BaseEdit.ErrorText); another control through the ErrorProvider.</summary>
+        internal static void ShowError(ErrorProvider errors, Control control, string errorText)
+        {
+            BaseEdit edit = control as BaseEdit;
+            if (edit != null) edit.ErrorText = errorText;
+            else errors.SetError(control, errorText ?? "");
+        }
         public void BeginInit() { }
         public void EndInit() { }
         protected override void Dispose(bool disposing)

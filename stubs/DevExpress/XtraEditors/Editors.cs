@@ -15,7 +15,11 @@ namespace DevExpress.XtraEditors
     /// <summary>Base of the editors: a control that fills itself with an inner WinForms control.</summary>
     public class BaseEdit : Control
     {
+        static readonly ToolTip s_errorTip = new ToolTip();
+        static Image s_errorImage;
         object m_value;
+        string m_errorText = "";
+        PictureBox m_errorIcon;
         SuperToolTip m_superTip;
         ToolTipController m_tipController;
         readonly RepositoryItem m_properties;
@@ -55,6 +59,24 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Shows an error icon inside the editor, with the text as its tooltip ("" hides it).</summary>
+        public string ErrorText
+        {
+            get { return m_errorText; }
+            set
+            {
+                m_errorText = value ?? "";
+                if (m_errorIcon == null)
+                {
+                    s_errorImage = s_errorImage ?? new Bitmap(SystemIcons.Error.ToBitmap(), 14, 14);
+                    m_errorIcon = new PictureBox { Dock = DockStyle.Right, Width = 18, SizeMode = PictureBoxSizeMode.CenterImage, Image = s_errorImage };
+                    Controls.Add(m_errorIcon);
+                }
+                m_errorIcon.Visible = m_errorText.Length > 0;
+                s_errorTip.SetToolTip(m_errorIcon, m_errorText);
+            }
+        }
+
         /// <summary>The value as text; setting it sets EditValue.</summary>
         public override string Text { get { return Convert.ToString(EditValue, CultureInfo.CurrentCulture); } set { EditValue = value; } }
 
@@ -77,6 +99,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged() { if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
         protected virtual void ApplyProperties() { m_properties.Appearance.ApplyTo(this); }
         void ShowTip() { (m_tipController ?? ToolTipController.DefaultController).SetSuperTip(this, m_superTip); }
+        protected override Size DefaultSize { get { return new Size(100, 20); } }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner.Focus(); }
     }
 
@@ -109,7 +132,6 @@ namespace DevExpress.XtraEditors
         public SpinEdit() : base(new RepositoryItemSpinEdit(), new NumericUpDown())
         {
             m_spin = (NumericUpDown)Inner;
-            m_spin.TextAlign = HorizontalAlignment.Right;
             ApplyProperties();
             m_spin.ValueChanged += (s, e) => ValueFromInner(m_spin.Value);
             base.EditValue = 0m;

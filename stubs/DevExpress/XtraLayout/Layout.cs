@@ -83,22 +83,24 @@ namespace DevExpress.XtraLayout
                 LayoutControlItem item = child as LayoutControlItem;
                 if (item == null || item.Control == null) continue;
                 Label caption = Caption(item);
+                bool shown = HasCaption(item);
                 Size captionSize = item.TextSize.IsEmpty ? caption.PreferredSize : item.TextSize;
                 if (item.TextAlignMode == TextAlignModeItem.AutoSize) captionSize.Width = caption.PreferredSize.Width;
                 bool top = item.TextLocation == Locations.Top;
-                int height = item.Control.Height + 2 * ItemPadding + (top && caption.Visible ? captionSize.Height + ItemPadding : 0);
+                int height = item.Control.Height + 2 * ItemPadding + (top && shown ? caption.PreferredHeight + ItemPadding : 0);
                 Rectangle r = item.Size.IsEmpty ? new Rectangle(0, flowY, ClientSize.Width, height) : new Rectangle(at, item.Size);
                 flowY = Math.Max(flowY, r.Bottom);
                 r.Inflate(-ItemPadding, -ItemPadding);
-                if (!caption.Visible) captionSize = Size.Empty;
+                if (!shown) captionSize = Size.Empty;
                 if (top)
                 {
+                    captionSize.Height = Math.Max(captionSize.Height, shown ? caption.PreferredHeight : 0);
                     caption.SetBounds(r.X, r.Y, r.Width, captionSize.Height);
                     item.Control.SetBounds(r.X, r.Y + captionSize.Height + ItemPadding, r.Width, item.Control.Height);
                 }
                 else
                 {
-                    int gap = caption.Visible ? captionSize.Width + item.TextToControlDistance : 0;
+                    int gap = shown ? captionSize.Width + item.TextToControlDistance : 0;
                     caption.SetBounds(r.X, r.Y, captionSize.Width, r.Height);
                     item.Control.SetBounds(r.X + gap, r.Y + Math.Max(0, (r.Height - item.Control.Height) / 2), Math.Max(0, r.Width - gap), item.Control.Height);
                 }
@@ -116,9 +118,11 @@ namespace DevExpress.XtraLayout
             }
             caption.Text = item.Text;
             caption.Image = item.Image;
-            caption.Visible = item.TextVisible && (item.Text.Length > 0 || item.Image != null);
+            caption.Visible = HasCaption(item);
             item.AppearanceItemCaption.ApplyTo(caption);
             return caption;
         }
+
+        static bool HasCaption(LayoutControlItem item) { return item.TextVisible && (item.Text.Length > 0 || item.Image != null); }
     }
 }

@@ -29,7 +29,11 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
-            set { if (value != null && !TabPages.Contains(value)) m_pending = value; else SelectedTab = value; }
+            set
+            {
+                if (value != null && !TabPages.Contains(value)) m_pending = value;
+                else { SelectedTab = value; Changed(); }
+            }
         }
 
         public void BeginInit() { }
