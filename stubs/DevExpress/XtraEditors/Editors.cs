@@ -45,7 +45,11 @@ namespace DevExpress.XtraEditors
         public object StyleController { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
         public SuperToolTip SuperTip { get { return m_superTip; } set { m_superTip = value; ShowTip(); } }
-        public ToolTipController ToolTipController { get { return m_tipController; } set { m_tipController = value; ShowTip(); } }
+        public ToolTipController ToolTipController
+        {
+            get { return m_tipController; }
+            set { (m_tipController ?? ToolTipController.DefaultController).SetSuperTip(this, null); m_tipController = value; ShowTip(); }
+        }
 
         public virtual object EditValue
         {
@@ -297,7 +301,7 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            Inner.Controls.Clear();
+            while (Inner.Controls.Count > 0) Inner.Controls[0].Dispose();
             m_index = IndexOfValue(EditValue);
             int count = Properties.Items.Count, height = count == 0 ? 0 : Math.Max(1, ClientSize.Height / count);
             for (int i = 0; i < count; i++)

@@ -83,8 +83,8 @@ namespace DevExpress.XtraWizard
             Dock = DockStyle.Fill;
             DoubleBuffered = true;
             Controls.AddRange(new Control[] { m_back, m_next, m_cancel });
-            m_back.Click += (s, e) => Move(-1);
-            m_next.Click += (s, e) => Move(+1);
+            m_back.Click += (s, e) => Step(-1);
+            m_next.Click += (s, e) => Step(+1);
             m_cancel.Click += (s, e) => Close(DialogResult.Cancel);
             Pages.Changed += (s, e) =>
             {
@@ -124,7 +124,7 @@ namespace DevExpress.XtraWizard
             m_next.Text = index == Pages.Count - 1 ? m_finishText : "&Next >";
         }
 
-        void Move(int step)
+        void Step(int step)
         {
             int index = Pages.IndexOf(m_page);
             if (step > 0 && index == Pages.Count - 1)
