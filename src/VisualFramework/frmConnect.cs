@@ -233,13 +233,13 @@ namespace Valrovio.VisualFramework
         /// </summary>
         private void FindServers()
         {
+            bool bFoundLocal = false;
             try
             {
                 // Locate SQL Server instances on the local subnet by retrieving a data table of name instances from the SqlDataSourceEnumerator.
                 SqlDataSourceEnumerator instance = SqlDataSourceEnumerator.Instance;
                 DataTable table = instance.GetDataSources();
 
-                bool bFoundLocal = false;
 
                 foreach (DataRow row in table.Rows)
                 {
@@ -252,18 +252,18 @@ namespace Valrovio.VisualFramework
                         }
                     }
                 }
-                if (!bFoundLocal)
-                {   // Verify db instance on localhost (this should appear on list in arrServers (above), but doesn't for some reason.
-                    if (VerifyDBConnection(gl.SqlConnection("localhost", DBInstallation.GetSQLServerPortNumber(gl))))
-                    {
-                        arrServers.Add("LOCALHOST");
-                    }
-                }
             }
             catch (Exception ex)
             {
                 logger.SetPrompt(true, "");
                 logger.Send(ex.Source + "\n" + ex.StackTrace + "\n" + ex.Message, LogType.Critical);
+            }
+            if (!bFoundLocal)
+            {   // Verify db instance on localhost (this should appear on list in arrServers (above), but doesn't for some reason.
+                if (VerifyDBConnection(gl.SqlConnection("localhost", DBInstallation.GetSQLServerPortNumber(gl))))
+                {
+                    arrServers.Add("LOCALHOST");
+                }
             }
         }
 
@@ -481,7 +481,7 @@ namespace Valrovio.VisualFramework
             // 
             // imageListConfiguration
             // 
-            this.imageListConfiguration.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListConfiguration.ImageStream")));
+            this.imageListConfiguration.Images.AddRange(new System.Drawing.Image[] { Properties.Resources.server_network, Properties.Resources.server_client });
             this.imageListConfiguration.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListConfiguration.Images.SetKeyName(0, "");
             this.imageListConfiguration.Images.SetKeyName(1, "");

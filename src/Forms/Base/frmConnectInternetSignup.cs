@@ -13,7 +13,6 @@ using Valrovio.VisualFramework.Validation.ControlValidators;
 using Valrovio.Framework.Configuration;
 using Valrovio.Framework.Diagnostics;
 using Valrovio.VisualFramework.ConnectWebService;
-using Valrovio.Framework.Exceptions;
 
 namespace Valrovio.VisualFramework.Forms
 {

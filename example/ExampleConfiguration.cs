@@ -1,0 +1,47 @@
+using System;
+using System.Drawing;
+using Valrovio.Framework.Configuration;
+
+namespace Valrovio.VisualFramework.Example
+{
+    /// <summary>
+    /// An application's configuration: its names, its database, and where the maker's services are
+    /// (here the stand-ins on this machine; README, "Stand-ins").
+    /// </summary>
+    public class ExampleConfiguration : GlobalConfiguration
+    {
+        public ExampleConfiguration()
+        {
+            string services = Environment.GetEnvironmentVariable("VALROVIO_SERVICES") ?? "http://127.0.0.1:8080";
+            Settings["APP.NAME"] = "Example";
+            Settings["APP.TITLE"] = "Valrovio Example";
+            Settings["APP.TRADEMARK"] = "Example\u2122";
+            Settings["DB.SERVERNAME"] = "127.0.0.1";
+            Settings["DB.INSTANCENAME"] = "";
+            Settings["DB.DATABASE"] = "Example";
+            Settings["DB.USER"] = "sa";
+            Settings["DB.PWD"] = Environment.GetEnvironmentVariable("VALROVIO_SA_PASSWORD") ?? "Example.sa1";
+            Settings["ERRORLOGGER.SMTPSERVER"] = "127.0.0.1:2525";
+            Settings["ERRORLOGGER.REPORTTOEMAIL"] = "errors@example.test";
+            Settings["ERRORLOGGER.REPORTFROMEMAIL"] = "example@example.test";
+            Settings["HOSTED.LOGINURL1"] = services + "/ConnectWebService.asmx";
+            Settings["HOSTED.LOGINURL2"] = services + "/ConnectWebService.asmx";
+            Settings["HOSTED.ACCOUNTURL"] = services + "/Accounts.asmx";
+            Settings["CLICKONCE.PUBLISHER"] = "Example Publisher";
+            Settings["CLICKONCE.PRODUCTNAME"] = "Example";
+            Value["GUI.FORMICON"] = SystemIcons.Application;
+            Value["GUI.RIBBONCONTROLICON"] = new Bitmap(16, 16);
+            Value["DB.TIMEOUT"] = 15;
+            Value["DB.TIMEOUTCHECKCONNECTION"] = 5;
+            Value["DB.TRUSTSERVERCERTIFICATE"] = false;
+            Value["DB.ENCRYPT"] = false;
+            Value["HOSTED.MOBILECAPABLE"] = false;
+        }
+
+        /// <summary>Sets a string setting (the application's own code and tests change settings this way).</summary>
+        public string Set(string key, string value)
+        {
+            return Settings[key] = value;
+        }
+    }
+}
