@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Text;
 using Valrovio.Framework.Configuration;
 
 namespace Valrovio.VisualFramework.Example
@@ -36,6 +37,9 @@ namespace Valrovio.VisualFramework.Example
             Value["DB.TRUSTSERVERCERTIFICATE"] = false;
             Value["DB.ENCRYPT"] = false;
             Value["HOSTED.MOBILECAPABLE"] = false;
+            // The application's own licence key material (keys are bought, not made here).
+            Value["REGISTRATION.KEY"] = Encoding.UTF8.GetBytes("Example registration key material, devices");
+            Value["REGISTRATION.USERSKEY"] = Encoding.UTF8.GetBytes("Example registration key material, users");
         }
 
         /// <summary>Sets a string setting (the application's own code and tests change settings this way).</summary>

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Valrovio.VisualFramework.Components;
+using Valrovio.VisualFramework.Example;
+using Valrovio.VisualFramework.Forms;
+using Xunit;
+
+namespace Valrovio.VisualFramework.Tests
+{
+    public class LicensingTests
+    {
+        private readonly ExampleConfiguration gl = new ExampleConfiguration();
+        private readonly List<string> events = new List<string>();
+
+        private RegistrationManager Manager(bool internet)
+        {
+            RegistrationManager manager = new RegistrationManager { EnableInternetRegistration = internet };
+            manager.ValidLicense += (s, e) => events.Add("ValidLicense");
+            manager.InvalidLicense += (s, e) => events.Add("InvalidLicense");
+            manager.RegistrationCancelledByUser += (s, e) => events.Add("Cancelled");
+            manager.RegistrationChanged += (s, e) => events.Add("Changed");
+            manager.DeviceSuccessfullyRegistered += (s, e) => events.Add("DeviceRegistered");
+            return manager;
+        }
+
+        [Fact]
+        public void VerifyWithoutKeyShowsTrialDialogThatRefusesABadKey()
+        {
+            string status = null;
+            using (new Ui()
+                .On<frmTrialRegistration>(f => { f.Controls["txtRegistrationKey"].Text = "ABCDE-FGHIJ-KLMNO"; f.AcceptButton.PerformClick(); })
+                .On<frmTrialRegistration>(f => { status = f.Controls["lblStatus"].Text; f.CancelButton.PerformClick(); }, f => f.Controls["lblStatus"].Text.Length > 0))
+                Manager(false).Verify(gl, "", "", false);
+
+            Assert.Contains("not valid", status);
+            Assert.Equal(new[] { "Cancelled", "InvalidLicense" }, events);
+        }
+
+        [Fact]
+        public void VerifyWithUsersShowsInternetDialogAndRefusesKeysOfOtherMaterial()
+        {
+            // A key signed with key material that is not the application's.
+            string foreignKey = new Valrovio.Framework.Licensing.Registration(new byte[] { 1, 2, 3 })
+                .CreateUniqueSpecialKeyType(System.DateTime.Today.AddDays(30), Valrovio.Framework.Licensing.KeyType.Trial, "");
+            string status = null;
+            using (new Ui()
+                .On<frmInternetLicenseManager>(f => { Assert.True(f.Controls["txtRegistrationKeyUsers"].Visible); f.AcceptButton.PerformClick(); })
+                .On<frmInternetLicenseManager>(f => { status = f.Controls["lblStatus"].Text; f.CancelButton.PerformClick(); }, f => f.Controls["lblStatus"].Text.Length > 0))
+                Manager(true).VerifyWithUsers(gl, "", "", foreignKey, "", false, true);
+
+            Assert.Contains("not valid", status);
+            Assert.Equal(new[] { "Cancelled", "InvalidLicense" }, events);
+        }
+    }
+}
