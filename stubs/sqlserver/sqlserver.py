@@ -16,6 +16,7 @@ DIR/X.sqlite      database X (an existing file, even empty, is the database); DI
 import argparse, datetime, decimal, hashlib, json, os, re, socket, sqlite3, struct, sys, threading, traceback, uuid
 
 DATA = None
+DEBUG = bool(os.environ.get('SQLSERVER_STUB_DEBUG'))
 LOCK = threading.RLock()
 SESSIONS = {}
 DBIDS = {'master': 1}
@@ -1031,7 +1032,7 @@ CREATE TEMP VIEW information_schema_tables AS SELECT db_name() AS TABLE_CATALOG,
 CREATE TEMP VIEW information_schema_columns AS SELECT db_name() AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, t.name AS TABLE_NAME,
   p.name AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, p.dflt_value AS COLUMN_DEFAULT,
   CASE WHEN p."notnull" OR p.pk THEN 'NO' ELSE 'YES' END AS IS_NULLABLE,
-  lower(CASE WHEN instr(p.type,'(') THEN substr(p.type,1,instr(p.type,'(')-1) ELSE p.type END) AS DATA_TYPE,
+  trim(lower(CASE WHEN instr(p.type,'(') THEN substr(p.type,1,instr(p.type,'(')-1) ELSE p.type END)) AS DATA_TYPE,
   CASE WHEN instr(p.type,'(') THEN CAST(substr(p.type,instr(p.type,'(')+1) AS INTEGER) END AS CHARACTER_MAXIMUM_LENGTH
   FROM main.sqlite_master t, pragma_table_info(t.name) p WHERE t.type IN ('table','view') AND t.name NOT LIKE 'sqlite%'
   AND t.name NOT LIKE '\\_\\_%' ESCAPE '\\';
@@ -1094,6 +1095,8 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
     def batch(self, text, params, rpc):
         self.out, self.last_done = bytearray(), None
         self.in_rpc = rpc
+        if DEBUG:
+            print('[%d] %s %r' % (self.spid, text, params), file=sys.stderr, flush=True)
         try:
             stmts, _ = parse_block(tokenize(text), 0)
             for st in stmts:
@@ -1263,7 +1266,7 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
         for c in cols:
             bc = c['base'][1] if c['base'] else None
             fl = 0x01 if c['null'] else 0
-            fl |= 0x04 if bc and not bc['ident'] else 0
+            fl |= 0x08 if bc and not bc['ident'] else 0
             fl |= 0x10 if bc and bc['ident'] else 0
             b += struct.pack('<IH', 0, fl) + typeinfo(c['kind'], c['null']) + bvar(c['name'])
         self.out += b
@@ -1678,6 +1681,8 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
         r = Reader(data)
         n = 0
         cols = []
+        if DEBUG:
+            print('[%d] bulk %s' % (self.spid, data.hex()), file=sys.stderr, flush=True)
         try:
             while r.more():
                 tok = r.u8()
@@ -1697,7 +1702,7 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
                     self.conn.execute(sql, [str(v) if isinstance(v, decimal.Decimal) else v for v in vals])
                     n += 1
                 elif tok == 0xFD:
-                    r.take(12)
+                    break
                 else:
                     raise SqlError(4815, 'Received an invalid column length from the bcp client.')
             self.done(0, n)
