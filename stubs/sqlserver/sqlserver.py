@@ -731,6 +731,9 @@ def create_table_sql(sess, toks):
                         x += 1
                     x += 1
                 continue
+            if up(e[x]) == 'FOREIGN' and x + 2 < len(e) and up(e[x + 2]) == 'REFERENCES':
+                x += 2
+                continue
             out.append(e[x])
             x += 1
         cols.append(out)
@@ -998,10 +1001,10 @@ class Session(threading.Thread):
                             check_same_thread=False)
         self.conn, self.db = c, real
         c.execute('CREATE TABLE IF NOT EXISTS __users (name TEXT PRIMARY KEY COLLATE NOCASE, login TEXT COLLATE NOCASE, roles TEXT)')
-        c.create_function('db_name', -1, lambda *a: self.db if not a or a[0] is None and False else
-                          next((d for d in all_dbs() if dbid(d) == a[0]), None) if a[0] is not None else None)
-        c.create_function('db_id', -1, lambda *a: dbid(self.db if not a else db_name_real(a[0]) or '?')
-                          if not a or db_name_real(a[0]) else None)
+        c.create_function('db_name', -1, lambda *a: self.db if not a else None if a[0] is None else
+                          next((d for d in all_dbs() if dbid(d) == a[0]), None))
+        c.create_function('db_id', -1, lambda *a: dbid(self.db) if not a else
+                          dbid(db_name_real(a[0])) if db_name_real(a[0]) else None)
         c.create_function('suser_sname', -1, self.f_suser_sname)
         c.create_function('suser_name', -1, self.f_suser_sname)
         c.create_function('user_name', -1, lambda *a: 'dbo')
@@ -1009,11 +1012,11 @@ class Session(threading.Thread):
         c.create_function('host_name', 0, lambda: self.host)
         c.create_function('object_id', -1, lambda n, *a: self.f_object_id(n))
         c.executescript('''
-CREATE TEMP TABLE sysdatabases (name TEXT COLLATE NOCASE, dbid INTEGER, sid BLOB, crdate TEXT, filename TEXT, status INTEGER);
+CREATE TEMP TABLE sysdatabases (name TEXT COLLATE NOCASE, dbid INTEGER, sid BLOB, crdate datetime, filename TEXT, status INTEGER);
 CREATE TEMP TABLE sys_databases (name TEXT COLLATE NOCASE, database_id INTEGER, state INTEGER, state_desc TEXT,
-  user_access INTEGER, user_access_desc TEXT, owner_sid BLOB, create_date TEXT);
+  user_access INTEGER, user_access_desc TEXT, owner_sid BLOB, create_date datetime);
 CREATE TEMP TABLE sysprocesses (spid INTEGER, dbid INTEGER, loginame TEXT COLLATE NOCASE, hostname TEXT, program_name TEXT,
-  status TEXT, cmd TEXT, login_time TEXT, sid BLOB);
+  status TEXT, cmd TEXT, login_time datetime, sid BLOB);
 CREATE TEMP TABLE syslogins (name TEXT COLLATE NOCASE, loginname TEXT COLLATE NOCASE, sid BLOB, sysadmin INTEGER,
   hasaccess INTEGER, denylogin INTEGER, dbname TEXT, principal_id INTEGER, type TEXT, type_desc TEXT, is_disabled INTEGER,
   is_policy_checked INTEGER, default_database_name TEXT);
@@ -1370,7 +1373,7 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
     def exec_proc(self, toks, params):
         parts = []
         i = 0
-        while i < len(toks) and (toks[i].k in ('id', 'qid') or isop(toks[i], '.')):
+        while i < len(toks) and (toks[i].k in ('id', 'qid') and (i == 0 or isop(toks[i - 1], '.')) or isop(toks[i], '.')):
             if not isop(toks[i], '.'):
                 parts.append(toks[i].v)
             i += 1
