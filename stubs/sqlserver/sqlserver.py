@@ -1305,11 +1305,9 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
             self.envchange(8, b'\x08' + self.tran, b'\x00')
         else:
             if not c.in_transaction:
-                if self.in_rpc is None:
-                    raise SqlError(3902 if op == 7 else 3903, 'The %s TRANSACTION request has no corresponding BEGIN '
-                                   'TRANSACTION.' % ('COMMIT' if op == 7 else 'ROLLBACK'))
-            else:
-                c.execute('COMMIT' if op == 7 else 'ROLLBACK')
+                raise SqlError(3902 if op == 7 else 3903, 'The %s TRANSACTION request has no corresponding BEGIN '
+                               'TRANSACTION.' % ('COMMIT' if op == 7 else 'ROLLBACK'))
+            c.execute('COMMIT' if op == 7 else 'ROLLBACK')
             old, self.tran = self.tran or b'\0' * 8, None
             self.envchange(9 if op == 7 else 10, b'\x00', b'\x08' + old)
             if begin_after:
@@ -1391,7 +1389,7 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
             return self.batch_inner(args[0][1], {k[1:]: v for k, v in args[2:] if k}, params)
         self.call_proc(proc, args)
 
-    def batch_inner(self, text, params, outer):
+    def batch_inner(self, text, params, outer=None):
         stmts, _ = parse_block(tokenize(text), 0)
         for st in stmts:
             self.exec_node(st, params)
@@ -1485,11 +1483,15 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
             return self.sdone()
         logins = load_logins()
         k = find_login(logins, name)
-        for grp in split_commas([t for t in rest if up(t) not in ('WITH', 'FROM')]):
-            if len(grp) >= 3 and isop(grp[1], '='):
-                opts[grp[0].u] = grp[2].v
-            elif grp:
-                opts[grp[0].u] = True
+        x = 0
+        while x < len(rest):
+            if rest[x].k == 'id' and x + 2 < len(rest) and isop(rest[x + 1], '='):
+                opts[rest[x].u] = rest[x + 2].v
+                x += 3
+                continue
+            if rest[x].k == 'id' and rest[x].u not in ('WITH', 'FROM'):
+                opts[rest[x].u] = True
+            x += 1
         own_pw = w == 'ALTER' and k is not None and k.lower() == self.login.lower() and set(opts) <= {'PASSWORD', 'OLD_PASSWORD'} \
             and opts.get('OLD_PASSWORD') == logins[k].get('password')
         if not own_pw:
