@@ -13,7 +13,7 @@ DIR/X.sqlite      database X (an existing file, even empty, is the database); DI
 --instance N[=P]  named instance N listening on its own TCP port P (default port+1, +2...) and announced by the
                   SQL Browser answer on UDP HOST:1434; all instances share DIR.
 """
-import argparse, datetime, decimal, hashlib, json, os, re, socket, sqlite3, struct, sys, threading, traceback, uuid
+import argparse, datetime, decimal, hashlib, json, os, re, select, socket, sqlite3, struct, sys, threading, traceback, uuid
 
 DATA = None
 DEBUG = bool(os.environ.get('SQLSERVER_STUB_DEBUG'))
@@ -111,9 +111,20 @@ def set_db_state(name, **kw):
          (name, kw.get('state', st), kw.get('single', single), kw.get('owner', owner)))
 
 
+def alive(s):
+    """False when the client already closed the socket (its thread may not have noticed yet)."""
+    try:
+        if select.select([s.sock], [], [], 0)[0] and not s.sock.recv(1, socket.MSG_PEEK):
+            return False
+    except OSError:
+        return False
+    return True
+
+
 def sessions_in(db, but=None):
     with LOCK:
-        return [s for s in SESSIONS.values() if s.db and s.db.lower() == db.lower() and s is not but]
+        ss = [s for s in SESSIONS.values() if s.db and s.db.lower() == db.lower() and s is not but]
+    return [s for s in ss if alive(s)]
 
 
 # ---------------------------------------------------------------- wire helpers
@@ -1509,7 +1520,7 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
                                "permission." % (w.lower(), name))
             if w == 'DROP':
                 with LOCK:
-                    if any((s.login or '').lower() == k.lower() for s in SESSIONS.values()):
+                    if any((s.login or '').lower() == k.lower() and alive(s) for s in SESSIONS.values()):
                         raise SqlError(15434, "Could not drop login '%s' as the user is currently logged in." % k)
                 del logins[k]
             else:
