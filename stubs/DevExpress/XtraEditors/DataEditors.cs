@@ -66,13 +66,16 @@ namespace DevExpress.XtraEditors
     /// <summary>A multi-line text editor; EditValue is the text.</summary>
     public class MemoEdit : TextEdit
     {
-        public MemoEdit() : base(new RepositoryItemMemoEdit(), new TextBox { Multiline = true, AcceptsReturn = true })
+        public MemoEdit() : base(new RepositoryItemMemoEdit(), new TextBox { Multiline = true, AcceptsReturn = true, AutoSize = false })
         {
             Inner.TextChanged += (s, e) => ValueFromInner(Inner.Text);
             ApplyProperties();
         }
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
         protected override Size DefaultSize { get { return new Size(100, 96); } }
+        /// <summary>Mono leaves a multi-line box at one line's height after its handle is made: fill the editor again.</summary>
+        protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); if (Inner.Dock == DockStyle.Fill) Inner.Height = ClientSize.Height; }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); PerformLayout(); }
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -102,10 +105,11 @@ namespace DevExpress.XtraEditors
             set { base.EditValue = value == null || value is DBNull ? null : value is DateTime ? value : (object)Convert.ToDateTime(value, CultureInfo.CurrentCulture); }
         }
         protected virtual DateTime FromPicker(DateTime value) { return value.Date; }
+        protected virtual DateTime ToPicker(DateTime value) { return value; }
         protected override void ShowValue()
         {
             if (!(EditValue is DateTime)) return;
-            DateTime value = (DateTime)EditValue;
+            DateTime value = ToPicker((DateTime)EditValue);
             m_picker.Value = value < m_picker.MinDate ? m_picker.MinDate : value > m_picker.MaxDate ? m_picker.MaxDate : value;
         }
     }
@@ -117,6 +121,8 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemTimeEdit Properties { get { return (RepositoryItemTimeEdit)base.Properties; } }
         public DateTime Time { get { return DateTime; } set { EditValue = value; } }
         protected override DateTime FromPicker(DateTime value) { return value; }
+        /// <summary>The picker shows the time of day (a Time like DateTime.MinValue + ticks is before the picker's range).</summary>
+        protected override DateTime ToPicker(DateTime value) { return DateTime.Today + value.TimeOfDay; }
     }
 
     /// <summary>

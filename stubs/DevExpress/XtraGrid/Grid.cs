@@ -298,8 +298,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         GridColumn m_focusedColumn;
         InplaceEditor m_editor;
         object m_newItem, m_validatedValue;
-        bool m_rowDirty, m_populating, m_hasValidated, m_quiet;
+        bool m_rowDirty, m_populating, m_hasValidated, m_quiet, m_syncing;
         DataGridView m_hooked;
+        CurrencyManager m_manager;
 
         public GridView()
         {
@@ -356,7 +357,34 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             finally { m_quiet = false; }
             ApplyOptions();
+            if (m_manager != null) m_manager.ListChanged -= ListChanged;
+            m_manager = Manager;
+            if (m_manager != null) m_manager.ListChanged += ListChanged;
             m_focusedRow = FocusedRowHandle;
+        }
+
+        void ListChanged(object sender, ListChangedEventArgs e) { Resync(); }
+
+        /// <summary>Rebinds the DataGridView when its rows no longer match the source (it can keep a stale row after AddNew/EndEdit).</summary>
+        void Resync()
+        {
+            DataGridView g = Grid;
+            CurrencyManager cm = Manager;
+            if (g == null || cm == null || m_syncing || g.Rows.Count == cm.Count) return;
+            m_syncing = true;
+            bool quiet = m_quiet;
+            m_quiet = true;
+            try
+            {
+                int column = g.CurrentCell == null ? -1 : g.CurrentCell.ColumnIndex;
+                object source = g.DataSource;
+                g.DataSource = null;
+                g.DataSource = source;
+                int row = cm.Position;
+                if (column < 0 || !g.Columns[column].Visible) { DataGridViewColumn c = g.Columns.GetFirstColumn(DataGridViewElementStates.Visible); column = c == null ? -1 : c.Index; }
+                if (row >= 0 && row < g.Rows.Count && column >= 0) g.CurrentCell = g[column, row];
+            }
+            finally { m_quiet = quiet; m_syncing = false; }
         }
 
         internal override void RefreshData()
@@ -526,12 +554,22 @@ namespace DevExpress.XtraGrid.Views.Grid
                 else
                 {
                     if (i == CurrentIndex) { cm.CancelCurrentEdit(); m_rowDirty = false; }
-                    int index = cm.List.IndexOf(item);
+                    int index = ListIndexOf(cm.List, item);
                     if (index >= 0) cm.RemoveAt(index);
                 }
             }
             finally { m_quiet = false; }
+            Resync();
             RaiseFocusChanges();
+        }
+
+        /// <summary>The item's position in the source list (a DataRowView is matched by its DataRow).</summary>
+        internal static int ListIndexOf(IList list, object item)
+        {
+            DataRowView view = item as DataRowView;
+            for (int i = 0; i < list.Count; i++)
+                if (ReferenceEquals(list[i], item) || (view != null && list[i] is DataRowView && ((DataRowView)list[i]).Row == view.Row)) return i;
+            return -1;
         }
 
         public int[] GetSelectedRows()
@@ -737,6 +775,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             try { if (Manager != null) Manager.EndCurrentEdit(); } finally { m_quiet = false; }
             m_rowDirty = false;
             m_newItem = null;
+            Resync();
             RaiseFocusChanges();
             return true;
         }
@@ -751,6 +790,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             try { if (Manager != null) Manager.CancelCurrentEdit(); } finally { m_quiet = false; }
             m_rowDirty = false;
             m_newItem = null;
+            Resync();
             if (Grid != null) Grid.Refresh();
             RaiseFocusChanges();
         }

@@ -369,7 +369,7 @@ namespace DevExpress.XtraVerticalGrid
             try
             {
                 if (recordIndex == FocusedRecord) { HideEditor(); m_manager.CancelCurrentEdit(); m_dirty = false; ClearRowErrors(); }
-                int index = m_manager.List.IndexOf(record);
+                int index = DevExpress.XtraGrid.Views.Grid.GridView.ListIndexOf(m_manager.List, record);
                 if (index >= 0) m_manager.RemoveAt(index);
             }
             finally { m_quiet = false; }
