@@ -12,6 +12,7 @@ namespace DevExpress.Utils
     public enum WordWrap { Default, NoWrap, Wrap }
     public enum Locations { Default, Top, Bottom, Left, Right }
     public enum ToolTipIconType { None, Hand }
+    public enum DefaultBoolean { True, False, Default }
 
     /// <summary>A collection that tells its owner when it changes (used for the suite's item collections).</summary>
     public class ItemCollection<T> : Collection<T>
@@ -62,6 +63,9 @@ namespace DevExpress.Utils
         }
     }
 
+    /// <summary>An appearance the designer stores with an editor button.</summary>
+    public class SerializableAppearanceObject : AppearanceObject { }
+
     public class KeyShortcut
     {
         public KeyShortcut(Keys key) { Key = key; }
@@ -76,6 +80,7 @@ namespace DevExpress.Utils
     public class ToolTipItem : BaseToolTipItem
     {
         public string Text { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class ToolTipTitleItem : ToolTipItem { }

@@ -22,7 +22,7 @@ namespace DevExpress.XtraEditors
         PictureBox m_errorIcon;
         SuperToolTip m_superTip;
         ToolTipController m_tipController;
-        readonly RepositoryItem m_properties;
+        RepositoryItem m_properties;
 
         protected BaseEdit(RepositoryItem properties, Control inner)
         {
@@ -33,7 +33,30 @@ namespace DevExpress.XtraEditors
             inner.Dock = DockStyle.Fill;
             inner.Validating += (s, e) => OnValidating(e);
             Controls.Add(inner);
-            properties.Changed += (s, e) => ApplyProperties();
+            properties.Changed += PropertiesChanged;
+        }
+
+        /// <summary>Makes an editor for a repository item (as in-place editors do): the editor of the item's type, or of its
+        /// nearest base type that has one (RepositoryItemX -> X, XEdit or XControl), sharing the item as its Properties.</summary>
+        internal static BaseEdit CreateFor(RepositoryItem item)
+        {
+            for (Type type = item.GetType(); type != typeof(RepositoryItem); type = type.BaseType)
+            {
+                string name = "DevExpress.XtraEditors." + type.Name.Substring("RepositoryItem".Length);
+                foreach (string suffix in new[] { "", "Edit", "Control" })
+                {
+                    Type editor = typeof(BaseEdit).Assembly.GetType(name + suffix);
+                    if (editor == null || !typeof(BaseEdit).IsAssignableFrom(editor) || editor.GetConstructor(Type.EmptyTypes) == null) continue;
+                    BaseEdit edit = (BaseEdit)Activator.CreateInstance(editor);
+                    edit.m_properties.Changed -= edit.PropertiesChanged;
+                    edit.m_properties = item;
+                    item.Changed += edit.PropertiesChanged;
+                    edit.ApplyProperties();
+                    edit.RefreshValue();
+                    return edit;
+                }
+            }
+            return null;
         }
 
         public event EventHandler EditValueChanged;
@@ -102,6 +125,12 @@ namespace DevExpress.XtraEditors
         protected virtual void ShowValue() { }
         protected virtual void OnEditValueChanged() { if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
         protected virtual void ApplyProperties() { m_properties.Appearance.ApplyTo(this); }
+        void PropertiesChanged(object sender, EventArgs e) { ApplyProperties(); }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) m_properties.Changed -= PropertiesChanged;
+            base.Dispose(disposing);
+        }
         void ShowTip() { (m_tipController ?? ToolTipController.DefaultController).SetSuperTip(this, m_superTip); }
         protected override Size DefaultSize { get { return new Size(100, 20); } }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner.Focus(); }
@@ -174,7 +203,8 @@ namespace DevExpress.XtraEditors
         readonly ComboBox m_combo;
         int m_index = -1;
 
-        public ComboBoxEdit() : base(new RepositoryItemComboBox(), new ComboBox())
+        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
+        protected ComboBoxEdit(RepositoryItemComboBox properties) : base(properties, new ComboBox())
         {
             m_combo = (ComboBox)Inner;
             m_combo.SelectedIndexChanged += (s, e) => { if (m_combo.SelectedIndex >= 0) ValueFromInner(Properties.Items[m_combo.SelectedIndex]); };
@@ -183,6 +213,8 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler SelectedIndexChanged;
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
+        /// <summary>The chosen item (EditValue).</summary>
+        public object SelectedItem { get { return EditValue; } set { EditValue = value; } }
         public int SelectedIndex
         {
             get { return IndexOf(EditValue); }

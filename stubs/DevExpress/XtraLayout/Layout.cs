@@ -28,7 +28,11 @@ namespace DevExpress.XtraLayout
     {
         public string Name { get; set; }
         public string Text { get; set; } = "";
+        Utils.Padding? m_padding;
         public string CustomizationFormText { get; set; }
+        /// <summary>Space around the item's caption and control (2 on each side unless set).</summary>
+        public Utils.Padding Padding { get { return m_padding ?? new Utils.Padding(2, 2, 2, 2); } set { m_padding = value; } }
+        internal bool PaddingSet { get { return m_padding.HasValue; } }
         public Point Location { get; set; }
         public Size Size { get; set; }
         public bool TextVisible { get; set; } = true;
@@ -50,10 +54,16 @@ namespace DevExpress.XtraLayout
         public int TextToControlDistance { get; set; } = 5;
     }
 
+    /// <summary>Space left empty in the layout (it holds no control).</summary>
+    public class EmptySpaceItem : BaseLayoutItem
+    {
+        public bool AllowHotTrack { get; set; }
+        public Size TextSize { get; set; }
+    }
+
     public class LayoutControlGroup : BaseLayoutItem
     {
         public ItemCollection<BaseLayoutItem> Items { get; } = new ItemCollection<BaseLayoutItem>();
-        public Utils.Padding Padding { get; set; }
     }
 
     /// <summary>Places the controls of Root's items (and of nested groups) with a caption label each.</summary>
@@ -63,6 +73,8 @@ namespace DevExpress.XtraLayout
         readonly Dictionary<LayoutControlItem, Label> m_captions = new Dictionary<LayoutControlItem, Label>();
         LayoutControlGroup m_root = new LayoutControlGroup();
 
+        /// <summary>Items taken out of the layout: their controls are hidden.</summary>
+        public ItemCollection<BaseLayoutItem> HiddenItems { get; } = new ItemCollection<BaseLayoutItem>();
         public LayoutControlGroup Root { get { return m_root; } set { m_root = value ?? new LayoutControlGroup(); PerformLayout(); } }
         public void BeginInit() { }
         public void EndInit() { PerformLayout(); }
@@ -78,19 +90,22 @@ namespace DevExpress.XtraLayout
         {
             foreach (BaseLayoutItem child in group.Items)
             {
-                Point at = new Point(origin.X + child.Location.X + group.Padding.Left, origin.Y + child.Location.Y + group.Padding.Top);
+                Utils.Padding inset = group.PaddingSet ? group.Padding : new Utils.Padding();
+                Point at = new Point(origin.X + child.Location.X + inset.Left, origin.Y + child.Location.Y + inset.Top);
                 if (child is LayoutControlGroup) Arrange((LayoutControlGroup)child, at, ref flowY);
                 LayoutControlItem item = child as LayoutControlItem;
                 if (item == null || item.Control == null) continue;
+                if (HiddenItems.Contains(item)) { item.Control.Visible = false; continue; }
+                Utils.Padding p = item.Padding;
                 Label caption = Caption(item);
                 bool shown = HasCaption(item);
                 Size captionSize = item.TextSize.IsEmpty ? caption.PreferredSize : item.TextSize;
                 if (item.TextAlignMode == TextAlignModeItem.AutoSize) captionSize.Width = caption.PreferredSize.Width;
                 bool top = item.TextLocation == Locations.Top;
-                int height = item.Control.Height + 2 * ItemPadding + (top && shown ? caption.PreferredHeight + ItemPadding : 0);
+                int height = item.Control.Height + p.Top + p.Bottom + (top && shown ? caption.PreferredHeight + ItemPadding : 0);
                 Rectangle r = item.Size.IsEmpty ? new Rectangle(0, flowY, ClientSize.Width, height) : new Rectangle(at, item.Size);
                 flowY = Math.Max(flowY, r.Bottom);
-                r.Inflate(-ItemPadding, -ItemPadding);
+                r = new Rectangle(r.X + p.Left, r.Y + p.Top, Math.Max(0, r.Width - p.Left - p.Right), Math.Max(0, r.Height - p.Top - p.Bottom));
                 if (!shown) captionSize = Size.Empty;
                 if (top)
                 {
