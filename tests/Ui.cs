@@ -73,16 +73,18 @@ namespace Valrovio.VisualFramework.Tests
             }
             catch (Exception ex)
             {
-                Failure = ex.ToString();
-                m_Steps.Clear();
+                Abort(ex.ToString());
             }
             if (m_Steps.Count > 0 && DateTime.Now > m_Deadline)
-            {
-                Failure = "timed out waiting for a dialog";
-                m_Steps.Clear();
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    form.DialogResult = DialogResult.Abort;
-            }
+                Abort("timed out waiting for a dialog; open: " + String.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)"))));
+        }
+
+        private void Abort(string failure)
+        {
+            Failure = failure;
+            m_Steps.Clear();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                form.DialogResult = DialogResult.Abort;
         }
 
         public void Dispose()

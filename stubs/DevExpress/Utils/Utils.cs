@@ -12,7 +12,6 @@ namespace DevExpress.Utils
     public enum WordWrap { Default, NoWrap, Wrap }
     public enum Locations { Default, Top, Bottom, Left, Right }
     public enum ToolTipIconType { None, Hand }
-    public enum DefaultBoolean { True, False, Default }
 
     /// <summary>A collection that tells its owner when it changes (used for the suite's item collections).</summary>
     public class ItemCollection<T> : Collection<T>
