@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
+using DevExpress.XtraTab;
 using Valrovio.VisualFramework.Forms;
 using Xunit;
 
@@ -28,6 +29,11 @@ namespace Valrovio.VisualFramework.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        internal static string Status(frmConnectBase form)
+        {
+            return form.Ribbon.StatusBar.ItemLinks.Select(l => l.Item.Caption).First();
+        }
+
         [Fact]
         public void InternetLoginWithWrongPasswordIsRefusedAndTheDialogStays()
         {
@@ -36,16 +42,17 @@ namespace Valrovio.VisualFramework.Tests
             using (new Ui()
                 .On<frmTrialPaidAndFree>(f =>
                 {
+                    Find<XtraTabControl>(f, "xtraTabControlAccounts").SelectedTabPage = Find<XtraTabPage>(f, "xtraTabAccountLogin");
                     Find<Control>(f, "txtAccountName").Text = "nobody@example.test";
                     Find<Control>(f, "txtAccountPassword").Text = "wrong1";
                     Find<DevExpress.XtraEditors.SimpleButton>(f, "cmdLogin").PerformClick();
                 })
-                .On<frmTrialPaidAndFree>(f => { throw new System.Exception("status: " + string.Join("|", f.Ribbon.StatusBar.ItemLinks.Cast<DevExpress.XtraBars.BarItem>().Select(i => i.Caption)) + " name=" + Find<Control>(f, "txtAccountName").Text); }, f => (System.DateTime.Now.Second % 10) == 0)
                 .Answer(DialogResult.No, messages)
-                .On<frmTrialPaidAndFree>(f => { status = f.Ribbon.StatusBar.ItemLinks.Cast<DevExpress.XtraBars.BarItem>().Select(i => i.Caption).FirstOrDefault(); f.DialogResult = DialogResult.Cancel; }))
+                .On<frmTrialPaidAndFree>(f => { status = Status(f); f.DialogResult = DialogResult.Cancel; }, f => !Status(f).StartsWith("Logging")))
                 Manager(true).Connect(gl, true);
 
             Assert.Contains("recover your password", messages.Single());
+            Assert.Equal("Incorrect Account Login. Please try again.", status);
             Assert.Equal(new[] { "Cancelled" }, events);
         }
 

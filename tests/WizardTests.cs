@@ -24,9 +24,9 @@ namespace Valrovio.VisualFramework.Tests
                 DesignerVerb removePage = host.GetDesigner(first).Verbs.Cast<DesignerVerb>().Single(v => v.Text == "Remove Page");
                 removePage.Invoke();
 
-                Assert.False(wizard.Pages.Contains(first));
-                Assert.False(wizard.Controls.Contains(first));
-                Assert.True(wizard.Pages.Contains(second));
+                Assert.DoesNotContain(first, wizard.Pages);
+                Assert.DoesNotContain(first, wizard.Controls.Cast<Control>());
+                Assert.Contains(second, wizard.Pages);
             }
         }
     }

@@ -232,7 +232,7 @@ namespace Valrovio.VisualFramework
             // 
             // imageListConfiguration
             // 
-            this.imageListConfiguration.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListConfiguration.ImageStream")));
+            this.imageListConfiguration.Images.AddRange(new System.Drawing.Image[] { Properties.Resources.server_network, Properties.Resources.server_client });
             this.imageListConfiguration.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListConfiguration.Images.SetKeyName(0, "");
             this.imageListConfiguration.Images.SetKeyName(1, "");

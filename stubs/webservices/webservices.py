@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # Stand-in for the maker's web services and pages: the ConnectWebService (Login) and Accounts (sign-up) SOAP services,
 # the registration pages, the diagnostics upload and the public-IP page. A plain stand-in: it takes no payment.
-import argparse, datetime, http.server, json, os, re, secrets, ssl, threading, urllib.parse, uuid
+import argparse, datetime, http.server, json, os, re, secrets, sqlite3, ssl, threading, urllib.parse, uuid
 import xml.etree.ElementTree as ET
 from xml.sax.saxutils import escape, quoteattr
 
@@ -50,7 +50,10 @@ def create_database(user):
     while os.path.exists(os.path.join(opt.sql_data, name + ".sqlite")) or (name + "_login").lower() in (k.lower() for k in logins):
         i += 1
         name = "%s_%d" % (base, i)
-    open(os.path.join(opt.sql_data, name + ".sqlite"), "x").close()
+    # the database with the account's login as its owner (CREATE USER ... FOR LOGIN, db_owner), as the SQL stand-in keeps users
+    with sqlite3.connect(os.path.join(opt.sql_data, name + ".sqlite")) as db:
+        db.execute("CREATE TABLE __users (name TEXT PRIMARY KEY COLLATE NOCASE, login TEXT COLLATE NOCASE, roles TEXT)")
+        db.execute("INSERT INTO __users VALUES (?, ?, 'db_owner')", (name + "_login", name + "_login"))
     password = "Vr" + secrets.token_hex(8) + "#1"
     logins[name + "_login"] = {"password": password, "disabled": False, "sysadmin": False, "policy": True}
     write_json(lpath, logins)

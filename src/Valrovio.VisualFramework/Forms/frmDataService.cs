@@ -15,8 +15,6 @@ using System.ComponentModel;
 using DevExpress.Data.Filtering;
 using Valrovio.Framework.Configuration;
 using Valrovio.Domain.Abstract;
-using Valrovio.Domain.Models;
-using Valrovio.Domain.Collections;
 using Valrovio.VisualFramework.Controls;
 
 #endregion

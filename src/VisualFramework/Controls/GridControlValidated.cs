@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using DevExpress.XtraGrid; 
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
-using Valrovio.Domain.Collections;
 
 namespace Valrovio.VisualFramework.Controls
 {

@@ -4,7 +4,6 @@ using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.Events;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
-using Valrovio.Domain.Collections;
 using DevExpress.XtraEditors.Repository;
 
 

@@ -194,7 +194,7 @@ namespace Valrovio.VisualFramework.Forms
         /// <summary>
         /// Collection of column information
         /// </summary>
-        public Domain.Collections.FieldCollection Fields { get; set; }
+        public Controls.FieldCollection Fields { get; set; }
 
         /// <summary>
         /// License Record Count Limit

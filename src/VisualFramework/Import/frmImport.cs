@@ -20,7 +20,7 @@ using Valrovio.Framework.Configuration;
 using Valrovio.Framework.Diagnostics;
 
 using FileHelpers;
-using FileHelpers.RunTime;
+using FileHelpers.Dynamic;
 
 using Valrovio.RuntimeCompilation;
 

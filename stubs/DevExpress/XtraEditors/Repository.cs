@@ -62,11 +62,15 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         TextEditStyles m_style;
-        public event ButtonPressedEventHandler ButtonClick;
-        public ItemCollection<EditorButton> Buttons { get; } = new ItemCollection<EditorButton>();
+        public event ButtonPressedEventHandler ButtonClick, ButtonPressed;
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get { return m_style; } set { m_style = value; OnChanged(); } }
         /// <summary>Raises ButtonClick for one of the Buttons (called by the editor or grid cell showing them).</summary>
-        public void RaiseButtonClick(EditorButton button) { if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs(button)); }
+        public void RaiseButtonClick(EditorButton button)
+        {
+            if (ButtonPressed != null) ButtonPressed(this, new ButtonPressedEventArgs(button));
+            if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs(button));
+        }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -77,6 +81,7 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>0 (with MinValue 0) means no limit, as in the suite.</summary>
         public decimal MaxValue { get { return m_maxValue; } set { m_maxValue = value; OnChanged(); } }
         public decimal MinValue { get { return m_minValue; } set { m_minValue = value; OnChanged(); } }
+        public decimal Increment { get; set; } = 1;
     }
 
     public class RepositoryItemComboBox : RepositoryItemButtonEdit

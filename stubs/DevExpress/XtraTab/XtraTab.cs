@@ -24,6 +24,7 @@ namespace DevExpress.XtraTab
         XtraTabPage m_current, m_pending;
 
         public event TabPageChangedEventHandler SelectedPageChanged;
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 
         /// <summary>The shown page; a page not added yet is shown once it is added.</summary>
         public XtraTabPage SelectedTabPage
