@@ -28,6 +28,17 @@ namespace Valrovio.VisualFramework.Example
             Settings["HOSTED.LOGINURL1"] = services + "/ConnectWebService.asmx";
             Settings["HOSTED.LOGINURL2"] = services + "/ConnectWebService.asmx";
             Settings["HOSTED.ACCOUNTURL"] = services + "/Accounts.asmx";
+            Settings["REGISTRATION.SUBSCRIBEURL"] = "https://www.valrovio.example/subscribe";
+            Settings["HELP.ACCOUNTSWEBSITESIGNIN"] = "https://www.valrovio.example/account/signin";
+            Settings["PRICING.PLANURL"] = "https://www.valrovio.example/pricing";
+            Settings["PRICING.FREEPRODUCTID"] = "6f1c2a52-3c1e-4c55-9a0e-2b1f4f0b7a10";
+            Settings["PRICING.FREEMAINHEADER"] = "Free Account";
+            Settings["PRICING.FREEFORMHEADER"] = "Create your free account";
+            Settings["PRICING.PAIDMAINHEADER"] = "30-Day Trial";
+            Settings["PRICING.PAIDFORMHEADER"] = "Start your 30-day trial";
+            Settings["PRICING.FREEPLANLICENSELIMITCAPTION"] = "Free (1 Computer)";
+            Settings["PRICING.PAIDPLANLICENSELIMITCAPTION"] = "30-Day Trial (up to 3 Computers)";
+            Settings["ADVERTISER.REFERRER"] = "example";
             Settings["CLICKONCE.PUBLISHER"] = "Example Publisher";
             Settings["CLICKONCE.PRODUCTNAME"] = "Example";
             Value["GUI.FORMICON"] = SystemIcons.Application;

@@ -3,7 +3,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
+using System;
+using System.IO;
+using System.Reflection;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
+using Microsoft.Win32;
+using Valrovio.VisualFramework.Validation.ControlValidators;
 using Valrovio.VisualFramework.Forms;
 using Xunit;
 
@@ -13,6 +19,11 @@ namespace Valrovio.VisualFramework.Tests
     {
         private readonly ExampleConfiguration gl = new ExampleConfiguration();
         private readonly List<string> events = new List<string>();
+
+        public ConnectionTests()
+        {
+            Sql.EnsureDatabase("Example");
+        }
 
         private ConnectionManager Manager(bool internet)
         {
@@ -43,9 +54,9 @@ namespace Valrovio.VisualFramework.Tests
                 .On<frmTrialPaidAndFree>(f =>
                 {
                     Find<XtraTabControl>(f, "xtraTabControlAccounts").SelectedTabPage = Find<XtraTabPage>(f, "xtraTabAccountLogin");
-                    Find<Control>(f, "txtAccountName").Text = "nobody@example.test";
-                    Find<Control>(f, "txtAccountPassword").Text = "wrong1";
-                    Find<DevExpress.XtraEditors.SimpleButton>(f, "cmdLogin").PerformClick();
+                    Find<TextEdit>(f, "txtAccountName").Text = "nobody@example.test";
+                    Find<TextEdit>(f, "txtAccountPassword").Text = "wrong1";
+                    Find<SimpleButton>(f, "cmdLogin").PerformClick();
                 })
                 .Answer(DialogResult.No, messages)
                 .On<frmTrialPaidAndFree>(f => { status = Status(f); f.DialogResult = DialogResult.Cancel; }, f => !Status(f).StartsWith("Logging")))
@@ -54,6 +65,177 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Contains("recover your password", messages.Single());
             Assert.Equal("Incorrect Account Login. Please try again.", status);
             Assert.Equal(new[] { "Cancelled" }, events);
+        }
+
+        [Fact]
+        public void LanConnectThroughManualServerAndPortTestsThenConnects()
+        {
+            string testStatus = null;
+            ConnectionManager manager = Manager(false);
+            using (new Ui()
+                .Answer(DialogResult.OK)    // Mono has no SqlDataSourceEnumerator: the discovery error is reported
+                .On<frmConnect>(f =>
+                {
+                    Find<XtraTabControl>(f, "xtraTabControl1").SelectedTabPage = Find<XtraTabPage>(f, "xtraTabManualConnect");
+                    Find<TextEdit>(f, "txtServer").EditValue = "127.0.0.1";
+                    Find<SpinEdit>(f, "numericPort").EditValue = 1433;
+                    Find<SimpleButton>(f, "cmdTest").PerformClick();
+                    testStatus = Status(f);
+                    Find<SimpleButton>(f, "cmdOK").PerformClick();
+                }, f => Status(f).StartsWith("Search found")))
+                manager.Connect(gl, true);
+
+            Assert.Equal("Test connection to 127.0.0.1 succeeded.", testStatus);
+            Assert.Equal(new[] { "Succeeded", "Finished" }, events);
+            Assert.Equal("127.0.0.1", manager.Server);
+            Assert.Equal("1433", manager.Port);
+            Assert.True(manager.IsConnected);
+        }
+
+        [Fact]
+        public void LanConnectToAServerThatDoesNotAnswerIsRefusedThenCancelled()
+        {
+            gl.Value["DB.TIMEOUT"] = 3;
+            List<string> messages = new List<string>();
+            using (new Ui()
+                .Answer(DialogResult.OK)
+                .On<frmConnect>(f =>
+                {
+                    Find<XtraTabControl>(f, "xtraTabControl1").SelectedTabPage = Find<XtraTabPage>(f, "xtraTabManualConnect");
+                    Find<TextEdit>(f, "txtServer").EditValue = "127.0.0.1";
+                    Find<SpinEdit>(f, "numericPort").EditValue = 1;
+                    Find<SimpleButton>(f, "cmdOK").PerformClick();
+                }, f => !Status(f).StartsWith("Locating"))
+                .Answer(DialogResult.OK, messages)
+                .On<frmConnect>(f => Find<SimpleButton>(f, "cmdCancel").PerformClick()))
+                Manager(false).Connect(gl, true);
+
+            Assert.StartsWith("Failed to connect to 127.0.0.1.", messages.Single());
+            Assert.Equal(new[] { "Cancelled" }, events);
+        }
+
+        [Fact]
+        public void EasyConnectListsTheLocalServerWithThePortSqlServerRegistered()
+        {
+            using (RegistryKey names = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server\Instance Names\SQL"))
+                names.SetValue("MSSQLSERVER", "MSSQL15.MSSQLSERVER");
+            using (RegistryKey ipAll = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server\MSSQL15.MSSQLSERVER\MSSQLServer\SuperSocketNetLib\Tcp\IPAll"))
+                ipAll.SetValue("TcpPort", "1433");
+            ConnectionManager manager = Manager(false);
+            using (new Ui()
+                .Answer(DialogResult.OK)
+                .On<frmConnect>(f =>
+                {
+                    CheckedListBoxControl servers = Find<CheckedListBoxControl>(f, "lstServers");
+                    Assert.Equal("LOCALHOST", Convert.ToString(servers.Items[0].Value));
+                    ((CheckedListBox)servers.Controls[0]).SetItemChecked(0, true);    // the user ticks it
+                    Find<SimpleButton>(f, "cmdOK").PerformClick();
+                }, f => Find<CheckedListBoxControl>(f, "lstServers").Items.Count > 0))
+                manager.Connect(gl, true);
+
+            Assert.Equal(new[] { "Succeeded", "Finished" }, events);
+            Assert.Equal("LOCALHOST", manager.Server);
+            Assert.Equal("1433", manager.Port);
+        }
+
+        [Fact]
+        public void FreePlanSignUpThenLogsInToTheAccountDatabase()
+        {
+            string email = "free" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.test";
+            List<string> messages = new List<string>();
+            ConnectionManager manager = Manager(true);
+            using (new Ui()
+                .On<frmTrialPaidAndFree>(f =>
+                {
+                    Find<TextEdit>(f, "txtBillingEmail").Text = email;
+                    Find<TextEdit>(f, "txtBillingPassword").Text = "Secret12";
+                    Find<TextEdit>(f, "txtConfirmBillingPassword").Text = "Secret12";
+                    Find<TextEdit>(f, "txtCompany").Text = "Example Ltd";
+                    Find<SimpleButton>(f, "cmdSignup").PerformClick();
+                })
+                .Answer(DialogResult.OK, messages)
+                .On<frmTrialPaidAndFree>(f => Find<SimpleButton>(f, "cmdLogin").PerformClick(),
+                    f => Find<XtraTabControl>(f, "xtraTabControlAccounts").SelectedTabPage.Name == "xtraTabAccountLogin"))
+                manager.Connect(gl, true);
+
+            Assert.Contains("has been created", messages.Single());
+            Assert.Equal(new[] { "Succeeded", "Finished" }, events);
+            Assert.Equal(email, manager.AccountName);
+            Assert.StartsWith("Valrovio_", manager.Database);
+            Assert.True(Valrovio.Framework.Database.VerifyDatabaseConnectivity.VerifyDBConnection(manager.ConnectionString));
+        }
+
+        [Fact]
+        public void SignUpWithBlankOrMalformedFieldsIsRefusedByTheRules()
+        {
+            List<string> messages = new List<string>();
+            string status = null;
+            using (new Ui()
+                .On<frmTrialPaidAndFree>(f =>
+                {
+                    Find<TextEdit>(f, "txtBillingEmail").Text = "not-an-address";
+                    Find<TextEdit>(f, "txtBillingPassword").Text = "short";
+                    Find<TextEdit>(f, "txtConfirmBillingPassword").Text = "short";
+                    Find<TextEdit>(f, "txtCompany").Text = "Example Ltd";
+                    Find<SimpleButton>(f, "cmdSignup").PerformClick();
+                })
+                .Answer(DialogResult.OK, messages)
+                .Answer(DialogResult.OK, messages)
+                .On<frmTrialPaidAndFree>(f => { status = Status(f); f.DialogResult = DialogResult.Cancel; }, f => Status(f).StartsWith("Could not validate")))
+                Manager(true).Connect(gl, true);
+
+            Assert.Contains(ComplexPasswordValidationRule.FriendlyValidationErrorText, messages);
+            Assert.Contains(EmailValidationRule.FriendlyValidationErrorText, messages);
+            Assert.Equal(new[] { "Cancelled" }, events);
+        }
+
+        [Fact]
+        public void ReestablishConnectionWaitsUntilTheDatabaseAnswersAgain()
+        {
+            ConnectionManager manager = Manager(false);
+            manager.ConnectionReestablished += (s, e) => events.Add("Reestablished");
+            manager.IsDebug = true;
+            manager.DebugServer = "127.0.0.1";
+            manager.DebugPort = "1433";
+            manager.Connect(gl, false);
+            events.Clear();
+            Sql.Run("master", "ALTER DATABASE [Example] SET OFFLINE WITH ROLLBACK IMMEDIATE");
+            try
+            {
+                using (new Ui().On<frmReestablishingConnection>(f => Sql.Run("master", "ALTER DATABASE [Example] SET ONLINE")))
+                    manager.ReestablishConnection();
+            }
+            finally
+            {
+                Sql.Run("master", "ALTER DATABASE [Example] SET ONLINE");
+            }
+            Assert.Equal(new[] { "Reestablished", "Finished" }, events);
+            Assert.True(manager.IsConnected);
+        }
+
+        [Fact]
+        public void LinksOpenTheBrowserAndTheStartupBoxAddsTheApplicationToStartup()
+        {
+            string menuShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "applications", "Example Publisher", "Example.appref-ms");
+            string startupShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart", "Example.appref-ms");
+            Directory.CreateDirectory(Path.GetDirectoryName(menuShortcut));
+            File.WriteAllText(menuShortcut, "https://www.valrovio.example/example.application");
+            File.Delete(startupShortcut);
+            bool startupAdded = false;
+            using (new Ui().On<frmTrialPaidAndFree>(f =>
+            {
+                LinkLabel forgot = Find<LinkLabel>(f, "linkForgotLogin");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(forgot, new object[] { new LinkLabelLinkClickedEventArgs(forgot.Links[0]) });
+                Find<CheckEdit>(f, "checkEditLaunchOnWindowsStart").Checked = true;
+                startupAdded = File.Exists(startupShortcut);
+                Find<CheckEdit>(f, "checkEditLaunchOnWindowsStart").Checked = false;
+                f.DialogResult = DialogResult.Cancel;
+            }))
+                Manager(true).Connect(gl, true);
+
+            Assert.True(startupAdded);
+            Assert.False(File.Exists(startupShortcut));
+            Assert.Contains(gl["HELP.ACCOUNTSWEBSITESIGNIN"], Browser.Opened());
         }
 
         [Fact]

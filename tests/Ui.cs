@@ -11,7 +11,7 @@ namespace Valrovio.VisualFramework.Tests
     /// </summary>
     public class Ui : IDisposable
     {
-        private readonly Queue<Func<bool>> m_Steps = new Queue<Func<bool>>();
+        private readonly LinkedList<Func<bool>> m_Steps = new LinkedList<Func<bool>>();
         private readonly Timer m_Timer = new Timer { Interval = 50 };
         private readonly DateTime m_Deadline;
         public string Failure { get; private set; }
@@ -26,12 +26,24 @@ namespace Valrovio.VisualFramework.Tests
         /// <summary>When a form of type T is open (and the condition holds), acts on it.</summary>
         public Ui On<T>(Action<T> action, Func<T, bool> ready = null) where T : Form
         {
-            m_Steps.Enqueue(() =>
+            m_Steps.AddLast(() =>
             {
                 T form = Open<T>();
                 if (form == null || !form.Visible || (ready != null && !ready(form)))
                     return false;
-                action(form);
+                // Acted on outside the timer's tick: Mono holds a timer back while its tick runs, and the action
+                // may open a dialog of its own that the next steps answer.
+                form.BeginInvoke((MethodInvoker)delegate
+                {
+                    try
+                    {
+                        action(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        Abort(ex.ToString());
+                    }
+                });
                 return true;
             });
             return this;
@@ -40,7 +52,7 @@ namespace Valrovio.VisualFramework.Tests
         /// <summary>Answers the next message box with the given button and keeps its text.</summary>
         public Ui Answer(DialogResult result, List<string> texts = null)
         {
-            m_Steps.Enqueue(() =>
+            m_Steps.AddLast(() =>
             {
                 Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                 if (box == null)
@@ -66,22 +78,40 @@ namespace Valrovio.VisualFramework.Tests
 
         private void Tick(object sender, EventArgs e)
         {
-            try
+            // A step is taken off before it runs, so that the steps after it can run from inside a dialog it opens.
+            while (m_Steps.Count > 0)
             {
-                while (m_Steps.Count > 0 && m_Steps.Peek()())
-                    m_Steps.Dequeue();
+                Func<bool> step = m_Steps.First.Value;
+                m_Steps.RemoveFirst();
+                bool done;
+                try
+                {
+                    done = step();
+                }
+                catch (Exception ex)
+                {
+                    Abort(ex.ToString());
+                    return;
+                }
+                if (!done)
+                {
+                    m_Steps.AddFirst(step);
+                    break;
+                }
             }
-            catch (Exception ex)
-            {
-                Abort(ex.ToString());
-            }
-            if (m_Steps.Count > 0 && DateTime.Now > m_Deadline)
-                Abort("timed out waiting for a dialog; open: " + String.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)"))));
+            if (DateTime.Now > m_Deadline && Application.OpenForms.Cast<Form>().Any(f => f.Modal))
+                Abort((m_Steps.Count > 0 ? "timed out waiting for a dialog (" + m_Steps.Count + " steps left)" : "a dialog was left open") + "; open: " + String.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)") + Status(f))));
+        }
+
+        private static string Status(Form form)
+        {
+            DevExpress.XtraBars.Ribbon.RibbonForm ribbonForm = form as DevExpress.XtraBars.Ribbon.RibbonForm;
+            return ribbonForm == null || ribbonForm.StatusBar == null ? "" : " [" + String.Join("|", ribbonForm.StatusBar.ItemLinks.Select(l => l.Item.Caption)) + "]";
         }
 
         private void Abort(string failure)
         {
-            Failure = failure;
+            Failure = Failure ?? failure;
             m_Steps.Clear();
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 form.DialogResult = DialogResult.Abort;
