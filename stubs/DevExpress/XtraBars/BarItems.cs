@@ -85,7 +85,8 @@ namespace DevExpress.XtraBars
         public int ItemIndex { get; set; } = -1;
         public event ListItemClickEventHandler ListItemClick;
 
-        internal void PerformListItemClick(int index)
+        /// <summary>Does what a user's choice of Strings[index] does.</summary>
+        public void PerformListItemClick(int index)
         {
             ItemIndex = index;
             if (ListItemClick != null) ListItemClick(this, new ListItemClickEventArgs(this, index));
