@@ -36,6 +36,16 @@ namespace Valrovio.VisualFramework.Tests
         /// <summary>Makes the table in the SQL Server stand-in's ImportTests database and returns its schema, as an application hands it in.</summary>
         private Hashtable Table(string name, string columns)
         {
+            Connect();
+            Sql("CREATE TABLE " + name + " (" + columns + ")");
+            DataTable schema = new DataTable(name);
+            using (SqlConnection conn = new SqlConnection(gl.ConnectionStringValue))
+                new SqlDataAdapter("SELECT * FROM " + name, conn).FillSchema(schema, SchemaType.Source);
+            return new Hashtable { { name, schema } };
+        }
+
+        private void Connect()
+        {
             using (SqlConnection master = new SqlConnection(gl.SqlConnection("127.0.0.1", "", 15, "", "master")))
             {
                 master.Open();
@@ -43,11 +53,6 @@ namespace Valrovio.VisualFramework.Tests
             }
             gl.Set("DB.DATABASE", "ImportTests");
             gl.ConnectionStringValue = gl.SqlConnection("127.0.0.1");
-            Sql("CREATE TABLE " + name + " (" + columns + ")");
-            DataTable schema = new DataTable(name);
-            using (SqlConnection conn = new SqlConnection(gl.ConnectionStringValue))
-                new SqlDataAdapter("SELECT * FROM " + name, conn).FillSchema(schema, SchemaType.Source);
-            return new Hashtable { { name, schema } };
         }
 
         private DataTable Sql(string sql)
@@ -138,7 +143,7 @@ namespace Valrovio.VisualFramework.Tests
                     Map(f, "Name", "Name");
                     Map(f, "Qty", "Qty");
                     Map(f, "Price", "Price");
-                    Map(f, "Source", "file");
+                    Map(f, "Source", @"C:\in");
                     VGridControl grid = Find<VGridControl>(f, "vGridControlTargetTable");
                     grid.FocusedRow = Row(f, "Label");
                     RepositoryItemComboBox fields = (RepositoryItemComboBox)Row(f, "Label").Properties.RowEdit;
@@ -168,10 +173,158 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal(0, afterTestPass);
             Assert.Contains("Successful row count: 2\nFailed row count: 1", messages[0]);
             Assert.StartsWith("Import To Database completed", messages[1]);
-            Assert.Equal(new[] { "Apple 3 1.50 Apple 3 file", "Plum 5 2.50 Plum 5 file" },
+            Assert.Equal(new[] { @"Apple 3 1.50 Apple 3 C:\in", @"Plum 5 2.50 Plum 5 C:\in" },
                 Sql("SELECT Name, Qty, Price, Label, Source FROM Goods ORDER BY Name").Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
             DataRow error = errors.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "2", "Qty", "Qty", "INT32", "x" }, error.ItemArray.Take(5));
+        }
+
+        [Fact]
+        public void MappingGridGroupsTheTargetColumnsByWhatTheyNeed()
+        {
+            DataTable schema = new DataTable("Stock");
+            schema.Columns.Add(new DataColumn("Id", typeof(int)) { AutoIncrement = true, AllowDBNull = false, Unique = true });
+            schema.Columns.Add(new DataColumn("Code", typeof(string)) { AllowDBNull = false, Unique = true });
+            schema.Columns.Add(new DataColumn("Name", typeof(string)) { AllowDBNull = false });
+            schema.Columns.Add(new DataColumn("Status", typeof(string)) { AllowDBNull = false });
+            schema.Columns.Add(new DataColumn("Kind", typeof(string)));
+            schema.Columns.Add(new DataColumn("Note", typeof(string)));
+            using (frmImport form = new frmImport(gl, new Hashtable { { "Stock", schema } }))
+            {
+                form.AddColumnDefaultValues(new Dictionary<string, string> { { "Status", "New" } });
+                form.AddStringListColumns(new Dictionary<string, List<string>> { { "Kind", new List<string> { "tool", "part" } } });
+                form.Show();
+                Item<BarListItem>(form, "barImportTables").PerformListItemClick(0);
+
+                VGridControl grid = Find<VGridControl>(form, "vGridControlTargetTable");
+                Assert.Equal(new[] { "Code", "Name", "Status", "Kind Note" },
+                    grid.Rows.Cast<BaseRow>().Select(c => string.Join(" ", c.ChildRows.Cast<BaseRow>().Select(r => r.Properties.FieldName))));
+                Assert.Equal("New", Row(form, "Status").Properties.Value);
+                Assert.Equal(new object[] { "part", "tool" }, ((RepositoryItemComboBox)Row(form, "Kind").Properties.RowEdit).Items);
+                Assert.NotSame(Row(form, "Kind").Properties.RowEdit, Row(form, "Note").Properties.RowEdit);
+            }
+        }
+
+        private static Dictionary<string, string> Values(string insert)
+        {
+            Func<string, string, string[]> between = (start, end) =>
+            {
+                int from = insert.IndexOf(start) + start.Length;
+                return insert.Substring(from, insert.IndexOf(end, from) - from).Split(new[] { ", " }, StringSplitOptions.None);
+            };
+            Assert.StartsWith("INSERT INTO Typed(", insert);
+            string[] names = between("Typed(", ")"), values = between("VALUES(", ");");
+            return names.Zip(values, (n, v) => new { n, v }).ToDictionary(p => p.n, p => p.v);
+        }
+
+        [Fact]
+        public void InsertsConvertEachTypeAndABadExpressionOrValueIsReported()
+        {
+            Connect();
+            DataTable schema = new DataTable("Typed");
+            foreach (Type type in new[] { typeof(bool), typeof(DateTime), typeof(int), typeof(char), typeof(string), typeof(Guid) })
+                schema.Columns.Add(type.Name, type);
+            string path = Write("typed.csv", "Boolean,DateTime,Int32,Char,String,Guid\ntrue,2024-01-02,1,Y,A,x\n");
+            List<string> messages = new List<string>();
+            DataTable rows = null;
+            frmImport form = new frmImport(gl, new Hashtable { { "Typed", schema } });
+            using (Open(new Ui(), path, true)
+                .On<frmImport>(f =>
+                {
+                    Item<BarListItem>(f, "barImportTables").PerformListItemClick(0);
+                    foreach (DataColumn c in schema.Columns)
+                        Map(f, c.ColumnName, c.ColumnName);
+                    Map(f, "Guid", "=row[\"Guid\"");
+                    Later(f, Item<BarButtonItem>(f, "barPerformTestPass").PerformClick);
+                })
+                .Answer(DialogResult.OK, messages)
+                .On<frmImport>(f =>
+                {
+                    Map(f, "Guid", "Guid");
+                    Later(f, Item<BarButtonItem>(f, "barPerformTestPass").PerformClick);
+                })
+                .Answer(DialogResult.OK, messages)
+                .On<frmImport>(f => { rows = Data(f, "gridControlImportPreview"); f.Close(); }, f => Data(f, "gridControlErrors") != null))
+                form.ShowDialog();
+
+            Assert.StartsWith("There was an error compiling custom column code for field 'Guid'", messages[0]);
+            Assert.StartsWith("Test Pass completed", messages[1]);
+            Guid guid = Guid.NewGuid();
+            Assert.Equal(new Dictionary<string, string> { { "Boolean", "1" }, { "DateTime", "'" + new DateTime(2024, 1, 2, 3, 4, 5).ToString() + "'" },
+                { "Int32", "42" }, { "Char", "'Y'" }, { "String", "'O''Brien'" }, { "Guid", "'" + guid + "'" } },
+                Values(form.GenerateInserts(rows.Rows.Add("true", "2024-01-02 03:04:05", "42", "Y", "O'Brien", guid.ToString()), "Typed", false)));
+            Assert.Equal(new Dictionary<string, string> { { "Boolean", "0" }, { "DateTime", "'" + new DateTime(2024, 1, 2).ToString() + "'" },
+                { "Int32", "NULL" }, { "Char", "NULL" }, { "String", "''" }, { "Guid", "NULL" } },
+                Values(form.GenerateInserts(rows.Rows.Add("false", "2024-01-02", "", "", "", ""), "Typed", false)));
+            Exception error = Assert.Throws<Exception>(() => form.GenerateInserts(rows.Rows.Add("true", "2024-01-02", "4x", "Y", "", ""), "Typed", false));
+            Assert.Equal(new object[] { "Int32", "Int32", "Int32", "system.int32", "4x" },
+                new[] { "Originating Column", "Column", "Column Caption", "Column Type", "Value" }.Select(k => error.Data[k]));
+        }
+
+        [Fact]
+        public void ExpressionBuilderAddsFieldsAndTextValidatesAndPreviews()
+        {
+            DataTable rows = new DataTable();
+            rows.Columns.Add("Name");
+            rows.Columns.Add("Qty");
+            rows.Rows.Add("Apple", "3");
+            rows.Rows.Add("Pear", "4");
+            string expression = null, valid = null, preview = null, invalid = null;
+            frmImportExpression form = new frmImportExpression(gl, rows, "");
+            using (new Ui().On<frmImportExpression>(x =>
+            {
+                ListBoxControl list = Find<ListBoxControl>(x, "listImportFields");
+                MemoEdit memo = Find<MemoEdit>(x, "memoExpression"), results = Find<MemoEdit>(x, "memoExpressionResults");
+                list.SelectedItem = "Name";
+                Find<SimpleButton>(x, "cmdAdd").PerformClick();
+                Find<ComboBoxEdit>(x, "comboStaticText").EditValue = "\\";
+                Find<SimpleButton>(x, "cmdAddStaticText").PerformClick();
+                list.SelectedItem = "Qty";
+                Find<SimpleButton>(x, "cmdAdd").PerformClick();
+                expression = memo.Text;
+                Item<BarButtonItem>(x, "barValidateExpression").PerformClick();
+                valid = results.Text;
+                Item<BarButtonItem>(x, "barPreviewExpression").PerformClick();
+                preview = results.Text;
+                memo.Text += " +";
+                Item<BarButtonItem>(x, "barValidateExpression").PerformClick();
+                invalid = results.Text;
+                Item<BarButtonItem>(x, "barCancel").PerformClick();
+            }))
+                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+
+            Assert.Equal(@"row[""Name""] + ""\\"" + "" "" + row[""Qty""]", expression);
+            Assert.Equal("Expression Validated Successfully", valid);
+            Assert.Equal("Apple\\ 3\r\nPear\\ 4\r\n", preview.Replace(Environment.NewLine, "\r\n"));
+            Assert.Contains("Unexpected symbol", invalid);
+            Assert.Equal("", form.ValidatedExpression);
+        }
+
+        [Fact]
+        public void OutlookImportTakesTheAppointmentsInTheRangeForTheChosenResource()
+        {
+            Func<string, string, string> vevent = (start, subject) => "BEGIN:VEVENT\r\nDTSTART:" + start + "\r\nDTEND:" + start.Substring(0, 9) + "235900\r\nSUMMARY:" + subject + "\r\nEND:VEVENT\r\n";
+            Environment.SetEnvironmentVariable("VALROVIO_OUTLOOK_CALENDAR", Write("outlook.ics", "BEGIN:VCALENDAR\r\nVERSION:2.0\r\n"
+                + vevent("20240530T090000", "Before") + vevent("20240603T100000", "Inside") + vevent("20240612T090000", "After") + "END:VCALENDAR\r\n"));
+            SchedulerStorage storage = new SchedulerStorage();
+            storage.Resources.Add(new Resource(1, "Room A"));
+            storage.Resources.Add(new Resource(2, "Room B"));
+            List<string> messages = new List<string>();
+            using (SchedulerControl scheduler = new SchedulerControl { Storage = storage })
+            using (new Ui()
+                .On<frmOutlookImport>(x =>
+                {
+                    Find<AppointmentResourceEdit>(x, "appointmentResourceEdit1").ResourceId = 2;
+                    Later(x, Find<SimpleButton>(x, "cmdImport").PerformClick);
+                })
+                .Answer(DialogResult.Yes, messages)
+                .Answer(DialogResult.OK, messages))
+                new frmOutlookImport(gl, storage, scheduler, new TimeInterval(new DateTime(2024, 6, 1), new DateTime(2024, 6, 10))).ShowDialog();
+
+            Assert.Equal("Import from Outlook succeeded.", messages[1]);
+            Appointment imported = storage.Appointments.Items.Single();
+            Assert.Equal("Inside", imported.Subject);
+            Assert.Equal(2, imported.ResourceId);
         }
     }
 }

@@ -92,7 +92,7 @@ namespace Valrovio.VisualFramework.Forms
             } else if ((comboStaticText.Text == "{tab}")) {
                 AddToken("\"\\t\"", false);
             } else {
-                AddToken("\"" + comboStaticText.Text + "\"", false);
+                AddToken("\"" + comboStaticText.Text.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"", false);
             }
         }
 

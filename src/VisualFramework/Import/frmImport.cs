@@ -587,7 +587,7 @@ namespace Valrovio.VisualFramework.Forms
                                     else
                                     {
                                         MethodResults mr = null; 
-                                        mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(\"" + strImportColumn + "\"); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
+                                        mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(\"" + strImportColumn.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
                                         m_hashTargetCustomCode.Add(row.Properties.FieldName, mr);
                                     }
                                 }
