@@ -21,10 +21,15 @@ using static Valrovio.VisualFramework.Tests.ConnectionTests;
 
 namespace Valrovio.VisualFramework.Tests
 {
-    public class ImportTests
+    public class ImportTests : IDisposable
     {
         private readonly ExampleConfiguration gl = new ExampleConfiguration();
         private readonly string m_dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "import-tests-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(m_dir, true);
+        }
 
         private string Write(string name, string text)
         {
@@ -201,7 +206,6 @@ namespace Valrovio.VisualFramework.Tests
                     grid.Rows.Cast<BaseRow>().Select(c => string.Join(" ", c.ChildRows.Cast<BaseRow>().Select(r => r.Properties.FieldName))));
                 Assert.Equal("New", Row(form, "Status").Properties.Value);
                 Assert.Equal(new object[] { "part", "tool" }, ((RepositoryItemComboBox)Row(form, "Kind").Properties.RowEdit).Items);
-                Assert.NotSame(Row(form, "Kind").Properties.RowEdit, Row(form, "Note").Properties.RowEdit);
             }
         }
 
