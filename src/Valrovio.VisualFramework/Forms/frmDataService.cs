@@ -698,7 +698,7 @@ namespace Valrovio.VisualFramework.Forms
 
         private void frmData_FocusedColumnChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventArgs e)
         {
-            if (Fields[e.FocusedColumn.FieldName] != null)
+            if (Fields.ContainsField(e.FocusedColumn.FieldName))
             {
                 // Using this text for a generic messaging API.
                 barStatus.Caption = Fields[e.FocusedColumn.FieldName].Help;
@@ -1025,7 +1025,7 @@ namespace Valrovio.VisualFramework.Forms
 
         private void SetBarStatusCaptionByFieldName(string fieldName)
         {
-            if (Fields[fieldName] != null)
+            if (Fields.ContainsField(fieldName))
             {
                 SetBarCaption(Fields[fieldName].Help);
             }

@@ -448,7 +448,7 @@ namespace Valrovio.VisualFramework.Forms
             }
             DevExpress.XtraVerticalGrid.Rows.EditorRow er = (DevExpress.XtraVerticalGrid.Rows.EditorRow)e.Row;
 
-            if (Fields[er.Properties.FieldName] != null)
+            if (Fields.ContainsField(er.Properties.FieldName))
             {
                 barStatus.Caption = Fields[er.Properties.FieldName].Help;
             }
@@ -567,7 +567,7 @@ namespace Valrovio.VisualFramework.Forms
 
         private void frmData_FocusedColumnChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventArgs e)
         {
-            if (Fields[e.FocusedColumn.FieldName] != null)
+            if (Fields.ContainsField(e.FocusedColumn.FieldName))
             {
                 barStatus.Caption = Fields[e.FocusedColumn.FieldName].Help;
             }

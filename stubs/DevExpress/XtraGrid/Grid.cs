@@ -62,6 +62,12 @@ namespace DevExpress.XtraGrid
         public void BeginInit() { }
         public void EndInit() { }
         protected override Size DefaultSize { get { return new Size(400, 200); } }
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            base.OnBindingContextChanged(e);
+            GridView view = m_mainView as GridView;
+            if (view != null) view.AttachManager();
+        }
     }
 }
 
@@ -301,6 +307,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool m_rowDirty, m_populating, m_hasValidated, m_quiet, m_syncing;
         DataGridView m_hooked;
         CurrencyManager m_manager;
+        IBindingList m_list;
 
         public GridView()
         {
@@ -357,13 +364,41 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             finally { m_quiet = false; }
             ApplyOptions();
-            if (m_manager != null) m_manager.ListChanged -= ListChanged;
-            m_manager = Manager;
-            if (m_manager != null) m_manager.ListChanged += ListChanged;
+            AttachManager();
             m_focusedRow = FocusedRowHandle;
         }
 
-        void ListChanged(object sender, ListChangedEventArgs e) { Resync(); }
+        /// <summary>Follows the source's list changes (again when the grid gets its binding context).</summary>
+        internal void AttachManager()
+        {
+            if (m_manager != null) m_manager.ListChanged -= ListChanged;
+            if (m_list != null) m_list.ListChanged -= ItemAdded;
+            m_manager = Manager;
+            m_list = m_manager == null ? null : m_manager.List as IBindingList;
+            if (m_manager != null) m_manager.ListChanged += ListChanged;
+            if (m_list != null) m_list.ListChanged += ItemAdded;
+        }
+
+        /// <summary>A row added through the source (AddNew on a DataTable's view, e.g. by a BindingSource) is focused and initialised as a new row.</summary>
+        void ItemAdded(object sender, ListChangedEventArgs e)
+        {
+            DataGridView g = Grid;
+            if (m_quiet || e.ListChangedType != ListChangedType.ItemAdded || g == null || e.NewIndex < 0 || e.NewIndex >= g.Rows.Count) return;
+            DataRowView view = g.Rows[e.NewIndex].DataBoundItem as DataRowView;
+            if (view == null || !view.IsNew) return;
+            m_rowDirty = true;
+            FocusedRowHandle = GridControl.NewItemRowHandle;
+            RaiseFocusChanges();
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(GridControl.NewItemRowHandle));
+        }
+
+        void ListChanged(object sender, ListChangedEventArgs e)
+        {
+            // An added item: the DataGridView adds its row itself, after this (see RowsAdded in Hook).
+            DataGridView g = Grid;
+            if (e.ListChangedType == ListChangedType.ItemAdded && g != null && Manager != null && g.Rows.Count == Manager.Count - 1) return;
+            Resync();
+        }
 
         /// <summary>Rebinds the DataGridView when its rows no longer match the source (it can keep a stale row after AddNew/EndEdit).</summary>
         void Resync()

@@ -233,7 +233,14 @@ namespace DevExpress.XtraVerticalGrid
             RefreshRows();
         }
         protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); if (m_dataSource != null) Bind(); }
-        void ListChanged(object sender, ListChangedEventArgs e) { if (!m_quiet) RefreshValues(); }
+        void ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (m_quiet) return;
+            RefreshValues();
+            // A record added through the source (AddNew on a DataTable's view, e.g. by a BindingSource) is initialised as a new record.
+            DataRowView view = e.ListChangedType == ListChangedType.ItemAdded ? GetRecordObject(e.NewIndex) as DataRowView : null;
+            if (view != null && view.IsNew) InitNewRecord?.Invoke(this, new RecordIndexEventArgs(e.NewIndex));
+        }
         void PositionChanged(object sender, EventArgs e)
         {
             if (m_quiet) return;
