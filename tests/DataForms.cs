@@ -263,7 +263,6 @@ namespace Valrovio.VisualFramework.Tests
             g.CurrentCell = g[g.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == field).Index, row];
             g.BeginEdit(true);
             g.EditingControl.Text = text;
-            g.NotifyCurrentCellDirty(true); // what a keystroke in the editor reports
         }
 
         /// <summary>Types into a field of the vertical grid's focused record; the editor stays open.</summary>
@@ -273,7 +272,6 @@ namespace Valrovio.VisualFramework.Tests
             g.CurrentCell = g[1, g.Rows.Cast<DataGridViewRow>().First(r => ((DevExpress.XtraVerticalGrid.Rows.BaseRow)r.Tag).Properties.FieldName == field).Index];
             g.BeginEdit(true);
             g.EditingControl.Text = text;
-            g.NotifyCurrentCellDirty(true); // what a keystroke in the editor reports
         }
 
         public static string ErrorOf(GridControlValidated grid, int row, string field)

@@ -308,6 +308,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         DataGridView m_hooked;
         CurrencyManager m_manager;
         IBindingList m_list;
+        readonly System.Collections.Generic.HashSet<Control> m_typing = new System.Collections.Generic.HashSet<Control>();
 
         public GridView()
         {
@@ -636,13 +637,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 GridColumn column = FocusedColumn;
                 m_editor = new InplaceEditor(column == null ? null : column.ColumnEdit, () => EditedValue(), v => { if (g.EditingControl != null) g.EditingControl.Text = Convert.ToString(v, CultureInfo.CurrentCulture); });
                 m_hasValidated = false;
+                // Each change typed in the editor raises CellValueChanging (Mono's DataGridView reports no dirty state).
+                if (m_typing.Add(e.Control))
+                    e.Control.TextChanged += (s2, e2) => { if (m_editor != null && g.IsCurrentCellInEditMode) CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(FocusedRowHandle, FocusedColumn, EditedValue())); };
                 ShownEditor?.Invoke(this, EventArgs.Empty);
             };
             g.CurrentCellDirtyStateChanged += (s, e) =>
             {
-                if (!g.IsCurrentCellDirty || g.CurrentCell == null) return;
-                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(FocusedRowHandle, FocusedColumn, EditedValue()));
-                if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                if (g.IsCurrentCellDirty && g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             g.CellValidating += (s, e) =>
             {

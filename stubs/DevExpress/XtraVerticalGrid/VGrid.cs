@@ -176,6 +176,7 @@ namespace DevExpress.XtraVerticalGrid
         };
         readonly Dictionary<RowProperties, string> m_errors = new Dictionary<RowProperties, string>();
         readonly List<Label> m_buttons = new List<Label>();
+        readonly HashSet<Control> m_typing = new HashSet<Control>();
         object m_dataSource, m_validatedValue;
         CurrencyManager m_manager;
         BaseRow m_focusedRow;
@@ -576,13 +577,14 @@ namespace DevExpress.XtraVerticalGrid
                 RepositoryItemButtonEdit buttons = row == null ? null : row.Properties.RowEdit as RepositoryItemButtonEdit;
                 if (box != null) box.DropDownStyle = buttons != null && buttons.TextEditStyle == TextEditStyles.Standard && !(buttons is RepositoryItemLookUpEditBase) ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
                 if (buttons != null) ShowButtons(buttons);
+                // Each change typed in the editor raises CellValueChanging (Mono's DataGridView reports no dirty state).
+                if (m_typing.Add(e.Control))
+                    e.Control.TextChanged += (s2, e2) => { if (m_editor != null && m_focusedRow != null && g.IsCurrentCellInEditMode) CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(m_focusedRow, FocusedRecord, EditedValue())); };
                 ShownEditor?.Invoke(this, EventArgs.Empty);
             };
             g.CurrentCellDirtyStateChanged += (s, e) =>
             {
-                if (!g.IsCurrentCellDirty || m_focusedRow == null) return;
-                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(m_focusedRow, FocusedRecord, EditedValue()));
-                if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                if (g.IsCurrentCellDirty && g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             g.CellValidating += (s, e) => { if (g.IsCurrentCellInEditMode && !m_hasValidated && !ValidateEditor()) e.Cancel = true; };
             g.CellParsing += (s, e) => { if (m_hasValidated) { e.Value = m_validatedValue ?? DBNull.Value; e.ParsingApplied = true; } };
