@@ -213,5 +213,293 @@ namespace Valrovio.VisualFramework.Tests
             Assert.StartsWith("Ann:ann@example.test:AU", Data.Customers(live));
             Assert.Equal(DataRowState.Modified, form.FormDataTable.Rows[0].RowState);
         }
+
+        [Fact]
+        public void RecordLimitSendsTheUserToThePlansInsteadOfAdding()
+        {
+            CustomerForm form = Customers(show: false);
+            form.LicenseRecordCountLimit = 3;
+            form.IsLicenseRestricted = true;
+            form.PlanUrl = "http://www.valrovio.example/plans";
+            form.ResourceFormLimitMessage = "Your plan keeps 3 customers.";
+            form.Show();
+            Data.Pump();
+            // Mono cannot run the browser stand-in for Process.Start(url) here (see the report), so the user declines the plans page.
+            using (new Ui().Answer(DialogResult.No, messages))
+                form.Item("barAddRecord").PerformClick();
+
+            Assert.Equal("Your plan keeps 3 customers.", messages.Single());
+            Assert.False(((DataRowView)form.FormBindingSource.Current).IsNew);
+            Assert.Null(form.FormDataTable.GetChanges());
+        }
+
+        [Fact]
+        public void ViewSwitchesBetweenTheVerticalGridAndTheTable()
+        {
+            CustomerForm form = Customers();
+            BarEditItem view = (BarEditItem)form.Item("barEditItemView");
+            Assert.Equal(new object[] { "Vertical Grid View", "Table View" }, ((DevExpress.XtraEditors.Repository.RepositoryItemComboBox)view.Edit).Items.ToArray());
+            Assert.True(form.VGrid.Visible);
+            Assert.False(form.Grid.Visible);
+
+            view.EditValue = "Table View";
+            Assert.True(form.Grid.Visible);
+            Assert.False(form.VGrid.Visible);
+            view.EditValue = "Vertical Grid View";
+            Assert.True(form.VGrid.Visible);
+        }
+
+        [Fact]
+        public void ExportWritesTheTableAsCsvTabOrPipeText()
+        {
+            CustomerForm form = Customers();
+            string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string[] lines = new[] { "CSV - Comma Delimited [,]\n\"", "TAB - Tab Delimited [{tab}]\n{None}", "PIPE - Pipe Delimited [|]\n'" }.Select((choice, i) =>
+            {
+                ((BarEditItem)form.Item("barEditItemFormat")).EditValue = choice.Split('\n')[0];
+                ((BarEditItem)form.Item("barEditItemQualifier")).EditValue = choice.Split('\n')[1];
+                string file = Path.Combine(folder, "customers" + i + ".txt");
+                using (new Ui().On<Form>(f =>
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                }, f => f.Text == "Export To CSV"))
+                    form.Item("barExportToFile").PerformClick();
+                return String.Join("/", File.ReadAllLines(file).Take(2));
+            }).ToArray();
+
+            Assert.Equal("\"Id\",\"Name\",\"Email\",\"Country\"/\"1\",\"Ann\",\"ann@example.test\",\"NZ\"", lines[0]);
+            Assert.Equal("Id\tName\tEmail\tCountry/1\tAnn\tann@example.test\tNZ", lines[1]);
+            Assert.Equal("'Id'|'Name'|'Email'|'Country'/'1'|'Ann'|'ann@example.test'|'NZ'", lines[2]);
+        }
+
+        [Fact]
+        public void PermissionsRefuseViewingAddingAndDeleting()
+        {
+            CustomerForm hidden = Customers(view: false, show: false);
+            using (new Ui().Answer(DialogResult.OK, messages))
+                hidden.ShowWithPermission();
+            Assert.False(hidden.Visible);
+            using (new Ui().Answer(DialogResult.OK, messages))
+                Assert.Equal(DialogResult.Abort, hidden.ShowDialogWithPermission());
+
+            CustomerForm form = Customers(create: false, delete: false, show: false);
+            form.ShowWithPermission();
+            Data.Pump();
+            Assert.True(form.Visible);
+            using (new Ui().Answer(DialogResult.OK, messages))
+                form.Item("barAddRecord").PerformClick();
+            using (new Ui().Answer(DialogResult.OK, messages))
+                form.Item("barDeleteRecord").PerformClick();
+
+            Assert.Equal(4, messages.Count);
+            Assert.All(messages.Take(2), m => Assert.Contains("permission to view this form", m));
+            Assert.Contains("permission to create new records", messages[2]);
+            Assert.Contains("permission to delete records", messages[3]);
+            Assert.Null(form.FormDataTable.GetChanges());
+        }
+
+        private ContactServiceForm Contacts()
+        {
+            ContactServiceForm form = new ContactServiceForm(gl);
+            forms.Add(form);
+            form.Show();
+            Data.Pump();
+            return form;
+        }
+
+        private static string Names(IEnumerable<Contact> contacts)
+        {
+            return String.Join(", ", contacts);
+        }
+
+        [Fact]
+        public void ServiceFormAddsARecordWithTheDefaultsAndKeepsItOpenWhileInvalid()
+        {
+            ContactServiceForm form = Contacts();
+            form.Item("barAddRecord").PerformClick();
+            Assert.Equal(3, form.List.Count);
+            Assert.Equal("new@example.test", form.List[2].Email);
+            Assert.Equal("Name", form.VGrid.FocusedRow.Properties.FieldName);
+
+            // Leaving the record without a name: the user chooses to correct it.
+            using (new Ui().Answer(DialogResult.Yes, messages))
+                form.VGrid.FocusedRecord = 0;
+            Assert.Contains("Some fields are either missing or invalid", messages.Single());
+            Assert.Equal(2, form.VGrid.FocusedRecord);
+
+            Data.Type(form.VGrid, "Name", "Dee");
+            form.VGrid.CloseEditor();
+            form.Item("barSave").PerformClick();
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>, Dee <new@example.test>", Names(form.Store));
+        }
+
+        [Fact]
+        public void ServiceFormDeletesTheFocusedRecord()
+        {
+            ContactServiceForm form = Contacts();
+            form.Item("barDeleteRecord").PerformClick();
+            Assert.Equal("Bob <bob@example.test>", Names(form.List));
+            Assert.True(form.Item("barCancelAllChanges").Enabled);
+            Assert.Equal(2, form.Store.Count);
+        }
+
+        [Fact]
+        public void ServiceFormUndoesTheRecordsChanges()
+        {
+            ContactServiceForm form = Contacts();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            Assert.Equal("ann@example.org", form.List[0].Email);
+            Assert.True(form.Item("barCancelCurrentRecord").Enabled);
+
+            form.Item("barCancelCurrentRecord").PerformClick();
+            Assert.Equal("ann@example.test", form.List[0].Email);
+            Assert.False(form.Item("barCancelCurrentRecord").Enabled);
+        }
+
+        [Fact]
+        public void ServiceFormRevertsToTheSavedData()
+        {
+            ContactServiceForm form = Contacts();
+            Data.Type(form.VGrid, "Name", "Anne");
+            form.VGrid.CloseEditor();
+            form.VGrid.FocusedRecord = 1;
+            form.Item("barDeleteRecord").PerformClick();
+            Assert.True(form.List.IsDirty);
+
+            form.Item("barCancelAllChanges").PerformClick();
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
+            Assert.False(form.Item("barCancelAllChanges").Enabled);
+        }
+
+        [Fact]
+        public void ServiceFormSavesAndAsksOnClosingWithChanges()
+        {
+            ContactServiceForm form = Contacts();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            form.Item("barSave").PerformClick();
+            Assert.Equal("Ann <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
+            Assert.False(form.List.IsDirty);
+
+            Data.Type(form.VGrid, "Name", "Anne");
+            form.VGrid.CloseEditor();
+            using (new Ui().Answer(DialogResult.Cancel, messages))
+                form.Close();
+            Assert.True(form.Visible);
+            using (new Ui().Answer(DialogResult.Yes, messages))
+                form.Close();
+            Assert.Contains("You have made changes to one or more records", messages[1]);
+            Assert.Equal("Anne <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
+            Assert.Same(form.List[0], form.CurrentRow);
+        }
+
+        [Fact]
+        public void TimeZoneLookupListsTheZonesAndGivesTheChosenStandardName()
+        {
+            TimeZoneLookupEdit edit = new TimeZoneLookupEdit();
+            Form host = new Form();
+            host.Controls.Add(edit);
+            forms.Add(host);
+            host.Show();
+            Data.Pump();
+
+            var zones = Valrovio.Framework.Helper.DateTimeHelper.TimeZoneHelper.WindowsTimeZones.TimeZones;
+            Assert.Same(zones, edit.Properties.DataSource);
+            Assert.Equal(TimeZoneInfo.GetSystemTimeZones().Count, zones.Count);
+            Assert.Equal(new[] { "DisplayName", "StandardName" }, edit.Properties.Columns.Select(c => c.FieldName));
+            ComboBox list = edit.Controls.OfType<ComboBox>().Single();
+            list.SelectedIndex = zones.Count - 1;
+            Assert.Equal(zones[zones.Count - 1].StandardName, edit.EditValue);
+        }
+
+        /// <summary>One control of each kind persistence knows, and one it is not asked to keep.</summary>
+        private static Panel Settings(bool filled)
+        {
+            Panel panel = new Panel();
+            panel.Controls.Add(new TextBox { Name = "txtName", Text = filled ? "Ann" : "" });
+            panel.Controls.Add(new ComboBox { Name = "cboCity", Text = filled ? "Wellington" : "" });
+            panel.Controls.Add(new NumericUpDown { Name = "numLimit", DecimalPlaces = 2, Maximum = 1000, Value = filled ? 12.5m : 0 });
+            panel.Controls.Add(new RadioButton { Name = "optFast", Checked = filled });
+            Panel inner = new Panel { Name = "pnlInner" };
+            panel.Controls.Add(inner);
+            inner.Controls.Add(new TextEdit { Name = "edtNote", Text = filled ? "Call first" : "" });
+            inner.Controls.Add(new ComboBoxEdit { Name = "cbeSize", EditValue = filled ? "Large" : "Small" });
+            inner.Controls.Add(new RadioGroup { Name = "rgMode", EditValue = filled ? "B" : "A" });
+            inner.Controls.Add(new SpinEdit { Name = "speLevel", EditValue = filled ? 7m : 1m });
+            inner.Controls.Add(new CheckEdit { Name = "chkActive", Checked = filled });
+            inner.Controls.Add(new DateEdit { Name = "dteStart", DateTime = filled ? new DateTime(2024, 3, 1) : new DateTime(2000, 1, 1) });
+            inner.Controls.Add(new TimeEdit { Name = "tmeAt", Time = DateTime.MinValue.AddHours(filled ? 9.5 : 0) });
+            inner.Controls.Add(new DevExpress.XtraScheduler.UI.DurationEdit { Name = "durLength", EditValue = TimeSpan.FromMinutes(filled ? 30 : 0) });
+            CheckedListBoxControl days = new CheckedListBoxControl { Name = "clbDays" };
+            foreach (string day in new[] { "Mon", "Tue", "Wed" }) days.Items.Add(day);
+            days.Items[0].CheckState = days.Items[2].CheckState = filled ? CheckState.Checked : CheckState.Unchecked;
+            inner.Controls.Add(days);
+            panel.Controls.Add(new TextBox { Name = "txtCountry" });
+            panel.Controls.Add(new TextBox { Name = "txtOther", Text = filled ? "kept apart" : "" });
+            return panel;
+        }
+
+        private static string Values(Panel panel)
+        {
+            Func<string, Control> c = name => panel.Controls.Find(name, true).Single();
+            return String.Join(";", c("txtName").Text, c("cboCity").Text, ((NumericUpDown)c("numLimit")).Value, ((RadioButton)c("optFast")).Checked,
+                c("edtNote").Text, ((BaseEdit)c("cbeSize")).EditValue, ((BaseEdit)c("rgMode")).EditValue, Convert.ToDecimal(((BaseEdit)c("speLevel")).EditValue),
+                ((CheckEdit)c("chkActive")).Checked, ((DateEdit)c("dteStart")).DateTime.ToString("yyyy-MM-dd"), ((TimeEdit)c("tmeAt")).Time.TimeOfDay,
+                ((BaseEdit)c("durLength")).EditValue, String.Join(",", ((CheckedListBoxControl)c("clbDays")).CheckedItems), c("txtCountry").Text, c("txtOther").Text);
+        }
+
+        /// <summary>Registers the controls; when restoring, also one never saved, with its default.</summary>
+        private static void Keep(Action<string> add, Action<string, string, string> addWithDefault, bool restoring)
+        {
+            foreach (string name in new[] { "txtName", "cboCity", "numLimit", "optFast", "edtNote", "cbeSize", "rgMode", "speLevel", "chkActive", "dteStart", "tmeAt", "durLength", "clbDays" })
+                add(name);
+            if (restoring)
+                addWithDefault("txtCountry", "Country", "NZ");
+        }
+
+        private const string Restored = "Ann;Wellington;12.5;True;Call first;Large;B;7;True;2024-03-01;09:30:00;00:30:00;Mon,Wed;NZ;";
+
+        [Fact]
+        public void DBControlPersistenceSavesControlValuesAndRestoresThemIntoNewControls()
+        {
+            Data.NewCustomersDatabase(gl);
+            Panel saved = Settings(true);
+            DBControlPersistence store = new DBControlPersistence(saved, gl.ConnectionStringValue);
+            Keep(store.addPersistControl, store.addPersistControl, false);
+            store.saveConfiguration();
+
+            Panel restored = Settings(false);
+            store = new DBControlPersistence(restored, gl.ConnectionStringValue);
+            Keep(store.addPersistControl, store.addPersistControl, true);
+            store.getConfiguration();
+            Assert.Equal(Restored, Values(restored));
+            Assert.Equal("Ann", Data.Scalar(gl.ConnectionStringValue, "SELECT SettingValue FROM AppSettings WHERE SettingKey = 'txtName'"));
+        }
+
+        [Fact]
+        public void XMLControlPersistenceSavesControlValuesAndRestoresThemIntoNewControls()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
+            Panel saved = Settings(true);
+            XMLControlPersistence store = new XMLControlPersistence(saved, folder, "settings.xml");
+            Keep(store.addPersistControl, store.addPersistControl, false);
+            store.saveConfiguration();
+
+            Panel restored = Settings(false);
+            store = new XMLControlPersistence(restored, folder, "settings.xml");
+            Keep(store.addPersistControl, store.addPersistControl, true);
+            store.getConfiguration();
+            Assert.Equal(Restored, Values(restored));
+
+            // One control alone, and a setting of the application's own.
+            TextBox name = new TextBox { Name = "txtName" };
+            store.getConfiguration(name);
+            Assert.Equal("Ann", name.Text);
+            store.savesetting("LastExport", "customers.csv");
+            Assert.Equal("customers.csv", new XMLControlPersistence(restored, folder, "settings.xml").getsetting("LastExport", null));
+        }
     }
 }
