@@ -1007,7 +1007,6 @@ namespace Valrovio.VisualFramework
 					
 					//Update the status bar accordingly
 					this.barStatusPanel.Caption = "Transferred " + strTable + ".";
-					TransferConfigurationTableValues();
    				}
 				
 				//Commit the sql
@@ -1022,6 +1021,7 @@ namespace Valrovio.VisualFramework
 				this.logger.Send(strMessage + "\nError Message: " + err.Message, LogType.Exception);
 				return false;
 			}
+			TransferConfigurationTableValues();
 
 			//If we made it this far we must have succeeded!
 			this.logger.SetPrompt(false, "");

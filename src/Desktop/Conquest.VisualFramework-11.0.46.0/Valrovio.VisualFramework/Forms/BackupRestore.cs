@@ -144,12 +144,13 @@ namespace Valrovio.VisualFramework.Forms
             }
         }
         
-        public frmBackupRestore(string ServerName, string IPAddress, string TabName)
+        public frmBackupRestore(IGlobalConfiguration globalconfiguration, string ServerName, string IPAddress, string TabName)
         {
             //
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            gl = globalconfiguration;
 
             logger = new Logger(Assembly.GetExecutingAssembly().GetModules()[0].Name, gl["ERRORLOGGER.SMTPSERVER"], gl["ERRORLOGGER.REPORTTOEMAIL"], gl["ERRORLOGGER.REPORTFROMEMAIL"], LogType.ERROR);
             
@@ -168,12 +169,13 @@ namespace Valrovio.VisualFramework.Forms
             }
         }
 
-        public frmBackupRestore(string ServerName, string IPAddress, string ConnectionString, string TabName)
+        public frmBackupRestore(IGlobalConfiguration globalconfiguration, string ServerName, string IPAddress, string ConnectionString, string TabName)
         {
             //
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            gl = globalconfiguration;
 
             logger = new Logger(Assembly.GetExecutingAssembly().GetModules()[0].Name, gl["ERRORLOGGER.SMTPSERVER"], gl["ERRORLOGGER.REPORTTOEMAIL"], gl["ERRORLOGGER.REPORTFROMEMAIL"], LogType.ERROR);
 
@@ -192,12 +194,13 @@ namespace Valrovio.VisualFramework.Forms
             }
         }
 
-        public frmBackupRestore(string IPAddress, int Port, string TabName)
+        public frmBackupRestore(IGlobalConfiguration globalconfiguration, string IPAddress, int Port, string TabName)
         {
             //
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            gl = globalconfiguration;
 
             logger = new Logger(Assembly.GetExecutingAssembly().GetModules()[0].Name, gl["ERRORLOGGER.SMTPSERVER"], gl["ERRORLOGGER.REPORTTOEMAIL"], gl["ERRORLOGGER.REPORTFROMEMAIL"], LogType.ERROR);
 
@@ -312,13 +315,13 @@ namespace Valrovio.VisualFramework.Forms
             // 
             this.saveFileDialog.DefaultExt = "bak";
             this.saveFileDialog.FileName = "*.bak";
-            this.saveFileDialog.Filter = "*.bak|Backup File";
+            this.saveFileDialog.Filter = "Backup File|*.bak";
             this.saveFileDialog.Title = "Choose backup";
             // 
             // openFileDialog
             // 
             this.openFileDialog.FileName = "*.*";
-            this.openFileDialog.Filter = "*.*|All Files|*.bak|Backup File";
+            this.openFileDialog.Filter = "All Files|*.*|Backup File|*.bak";
             this.openFileDialog.FilterIndex = 2;
             this.openFileDialog.Title = "Restore";
             // 
@@ -835,7 +838,7 @@ namespace Valrovio.VisualFramework.Forms
                 if (textEditBackupFile.Text == "")
                     buttonPerformBackup.Enabled = false;
                 else
-                    buttonPerformBackup.Enabled = false;
+                    buttonPerformBackup.Enabled = true;
             }
             catch (Exception exc)
             {
