@@ -21,6 +21,7 @@ namespace Valrovio.VisualFramework.Tests
     public class AdminTests
     {
         private readonly ExampleConfiguration gl = new ExampleConfiguration();
+        private readonly List<string> messages = new List<string>();
 
         #region helpers
         private string Connection(string database)
@@ -54,9 +55,15 @@ namespace Valrovio.VisualFramework.Tests
             return String.Join(",", rows);
         }
 
-        private static T Field<T>(object form, string name)
+        /// <summary>A private field of the object (or of its base classes).</summary>
+        private static T Field<T>(object o, string name)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            for (Type type = o.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(o);
+            }
         }
 
         /// <summary>Clicks later, from the form's message loop, so that the dialogs the click opens can be driven.</summary>
@@ -97,10 +104,9 @@ namespace Valrovio.VisualFramework.Tests
             gl.Set("DB.DATABASE", newDatabase);
         }
 
-        /// <summary>Runs the upgrade dialog from the old database on 127.0.0.1:1433 (Manual Connect, OK, Yes) and returns the messages shown after.</summary>
-        private List<string> Upgrade(OrderedDictionary mappings)
+        /// <summary>Runs the upgrade dialog from the old database on 127.0.0.1:1433 (Manual Connect, OK, Yes), keeping the message shown after.</summary>
+        private void Upgrade(OrderedDictionary mappings)
         {
-            List<string> messages = new List<string>();
             using (frmUpgrade form = new frmUpgrade(gl, "127.0.0.1", "1433", mappings, new List<string> { "Company" }))
             using (new Ui()
                 .Answer(DialogResult.OK)    // the search for servers failed: this platform has no SQL Server enumerator
@@ -114,14 +120,13 @@ namespace Valrovio.VisualFramework.Tests
                 .Answer(DialogResult.OK, messages)
                 .On<frmUpgrade>(f => f.Close()))
                 form.ShowDialog();
-            return messages;
         }
 
         [Fact]
         public void UpgradeCopiesTheMappedTablesAndSettingsFromTheOldDatabase()
         {
             OldAndNewDatabases("UpgradeOld", "UpgradeNew");
-            List<string> messages = Upgrade(Mappings("Customer"));
+            Upgrade(Mappings("Customer"));
 
             Assert.Equal("Successfully migrated data from Old Example.", messages.Single());
             Assert.Equal("1 Ann,2 Bob", Rows("UpgradeNew", "SELECT id, name FROM Customer ORDER BY id"));
@@ -132,7 +137,7 @@ namespace Valrovio.VisualFramework.Tests
         public void UpgradeRollsEverythingBackWhenATableFails()
         {
             OldAndNewDatabases("UpgradeOld2", "UpgradeNew2");
-            List<string> messages = Upgrade(Mappings("Customer", "Missing"));
+            Upgrade(Mappings("Customer", "Missing"));
 
             Assert.Equal("Failed to migrate table Missing.", messages.Single());
             Assert.Equal("1 Zed", Rows("UpgradeNew2", "SELECT id, name FROM Customer"));
@@ -141,29 +146,25 @@ namespace Valrovio.VisualFramework.Tests
         #endregion
 
         #region frmBackupRestore
-        [Fact]
-        public void RestoreBringsBackTheDataOfTheBackup()
+        /// <summary>
+        /// A database with one row (Item: 'kept') that the configuration points at, with someone using it; opens the Backup
+        /// and Restore window on it, acts, restores the file (answering Yes to exit, overwrite and disconnect) and keeps the messages.
+        /// </summary>
+        private void BackupRestore(string database, string file, Action<frmBackupRestore> act)
         {
-            string database = "BackupRestore", file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bak");
             Sql("master", "CREATE DATABASE " + database);
-            Sql(database, "CREATE TABLE Item (name nvarchar(50))", "INSERT INTO Item (name) VALUES ('backed up')");
+            Sql(database, "CREATE TABLE Item (name nvarchar(50))", "INSERT INTO Item (name) VALUES ('kept')");
             gl.Set("DB.DATABASE", database);
             gl.ServerValue = "127.0.0.1";
             gl.PortValue = "1433";
-            string backupStatus = null;
-            List<string> messages = new List<string>();
             try
             {
-                using (SqlConnection user = new SqlConnection(Connection(database)))    // someone using the database: the restore puts them out
+                using (SqlConnection user = new SqlConnection(Connection(database)))
                 using (frmBackupRestore form = new frmBackupRestore(gl, "127.0.0.1", 1433, "Restore"))
                 using (new Ui()
                     .On<frmBackupRestore>(f => Click(f, () =>
                     {
-                        ConnectionTests.Find<XtraTabControl>(f, "xtraTabControl").SelectedTabPage = ConnectionTests.Find<XtraTabPage>(f, "xtraTabBackup");
-                        ConnectionTests.Find<TextEdit>(f, "textEditBackupFile").Text = file;
-                        ConnectionTests.Find<SimpleButton>(f, "buttonPerformBackup").PerformClick();
-                        backupStatus = Field<BarStaticItem>(f, "barStatusPanel").Caption;
-                        Sql(database, "UPDATE Item SET name = 'changed'");
+                        act(f);
                         ConnectionTests.Find<XtraTabControl>(f, "xtraTabControl").SelectedTabPage = ConnectionTests.Find<XtraTabPage>(f, "xtraTabRestore");
                         ConnectionTests.Find<TextEdit>(f, "textEditRestore").Text = file;
                         ConnectionTests.Find<SimpleButton>(f, "buttonRestore").PerformClick();
@@ -171,52 +172,166 @@ namespace Valrovio.VisualFramework.Tests
                     .Answer(DialogResult.Yes, messages)     // the application will exit after the restore
                     .Answer(DialogResult.Yes, messages)     // overwrite the database?
                     .Answer(DialogResult.Yes, messages)     // disconnect the users?
-                    .Answer(DialogResult.OK, messages))     // restored; the application closes
+                    .Answer(DialogResult.OK, messages)      // restored (the application closes), or failed
+                    .On<frmBackupRestore>(f => f.Close()))    // after a failed restore
                 {
                     user.Open();
                     form.ShowDialog();
                 }
+                Application.DoEvents();    // takes the quit message of Application.Exit, which would end the next dialog's loop
             }
             finally
             {
-                SqlConnection.ClearAllPools();
+                SqlConnection.ClearAllPools();    // the restore ended the pooled connections
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void RestoreBringsBackTheDataOfTheBackup()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bak"), backupStatus = null;
+            BackupRestore("BackupRestore", file, f =>
+            {
+                ConnectionTests.Find<XtraTabControl>(f, "xtraTabControl").SelectedTabPage = ConnectionTests.Find<XtraTabPage>(f, "xtraTabBackup");
+                ConnectionTests.Find<TextEdit>(f, "textEditBackupFile").Text = file;
+                ConnectionTests.Find<SimpleButton>(f, "buttonPerformBackup").PerformClick();
+                backupStatus = Field<BarStaticItem>(f, "barStatusPanel").Caption;
+                Sql("BackupRestore", "UPDATE Item SET name = 'changed'");
+            });
 
             Assert.Equal("Successfully backed up 'BackupRestore' database on '127.0.0.1' ....", backupStatus);
             Assert.Contains("connection(s) open to the database", messages[2]);
             Assert.Equal("Database was restored successfully.  The application will now close.", messages[3]);
-            Assert.Equal("backed up", Rows(database, "SELECT name FROM Item"));
+            Assert.Equal("kept", Rows("BackupRestore", "SELECT name FROM Item"));
+        }
+
+        [Fact]
+        public void RestoreFromAFileThatIsNoBackupPutsTheDatabaseBackOnline()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bak");
+            File.WriteAllText(file, "not a backup");
+            BackupRestore("RestoreFails", file, f => { });
+
+            Assert.Equal("Unable to perform restore. Placing database back online.", messages[3]);
+            Assert.Equal("kept", Rows("RestoreFails", "SELECT name FROM Item"));
         }
         #endregion
 
         #region frmDiagnostics
-        /// <summary>Opens the diagnostics window (answering the message that the platform found no servers), acts, and returns what the memo shows when ready.</summary>
-        private string Diagnostics(Action<frmDiagnostics> act, Func<frmDiagnostics, bool> ready, Ui more = null)
+        /// <summary>Opens the diagnostics window, acts on it (from its message loop, then closes it) while the Ui steps after drive what it opens.</summary>
+        private void Diagnostics(Action<frmDiagnostics> act, Func<Ui, Ui> more = null)
         {
-            string memo = null;
             using (frmDiagnostics form = new frmDiagnostics(gl))
-            using (new Ui(120)
-                .Answer(DialogResult.OK)    // could not populate the server dropdown
-                .On<frmDiagnostics>(f => Click(f, () => act(f)))
-                .On<frmDiagnostics>(f => { memo = Field<MemoEdit>(f, "memoDiagnostics").Text; f.Close(); }, ready))
-                form.ShowDialog();
-            return memo;
+            {
+                Ui ui = new Ui()
+                    .Answer(DialogResult.OK, messages)  // the server list: this platform has no SQL Server enumerator
+                    .On<frmDiagnostics>(f => Click(f, () => { act(f); f.Close(); }));
+                using (more == null ? ui : more(ui))
+                    form.ShowDialog();
+            }
         }
 
-        private static string Status(frmDiagnostics form)
+        private static MemoEdit Memo(frmDiagnostics form)
         {
-            return Field<BarStaticItem>(form, "barStatus").Caption;
+            return Field<MemoEdit>(form, "memoDiagnostics");
+        }
+
+        private static void Press(frmDiagnostics form, string item)
+        {
+            Field<BarItem>(form, item).PerformClick();
         }
 
         [Fact]
         public void DiagnosticsReportShowsWhatThePlatformAnswered()
         {
-            string report = Diagnostics(f => Field<BarButtonItem>(f, "barRunDiagnostics").PerformClick(), f => Status(f) != "Ready" && !Status(f).StartsWith("Running"));
+            string report = null, status = null;
+            Diagnostics(f => { Press(f, "barRunDiagnostics"); report = Memo(f).Text; status = Field<BarStaticItem>(f, "barStatus").Caption; });
 
-            Assert.Contains("System Information", report);
-            Assert.Contains("+ Win32_Process\r\n" + new NotImplementedException().Message, report);
+            Assert.Equal("Could not populate the server dropdown.", messages.Single());
+            Assert.Equal("Ready.", status);
+            string notImplemented = new NotImplementedException().Message;
+            Assert.Contains("Computer:", report);
+            Assert.Contains("Server Versions" + Environment.NewLine + "".PadRight(80, '=') + Environment.NewLine + notImplemented, report);
+            Assert.Contains("+ Win32_Process\r\n" + notImplemented, report);
             Assert.Contains("Event Viewer Information", report);
+        }
+
+        private static string ConnectToPort(frmDiagnostics form, string port)
+        {
+            Field<BarEditItem>(form, "barEditItemServers").EditValue = "127.0.0.1";
+            Field<BarEditItem>(form, "barEditItemPort").EditValue = port;
+            Press(form, "barButtonItemConnectToPort");
+            return Memo(form).Text;
+        }
+
+        [Fact]
+        public void ConnectToPortTellsAnOpenPortWithItsDatabaseFromAClosedPort()
+        {
+            Sql("master", "CREATE DATABASE Diagnostics");
+            gl.Set("DB.DATABASE", "Diagnostics");
+            string open = null, closed = null;
+            Diagnostics(f => { open = ConnectToPort(f, "1433"); closed = ConnectToPort(f, "1"); });
+
+            Assert.Contains("Connection to remote port [1433]: Successful.\r\n|Connection to remote database [Diagnostics]: Successful.", open);
+            Assert.Contains("Connection to remote port [1]: Failed\r\n", closed);
+            Assert.Contains("This may be caused by the service being stopped", closed);
+        }
+
+        [Fact]
+        public void ResolveHostToIPReplacesTheNameOrSaysItCannot()
+        {
+            string resolved = null;
+            Diagnostics(f =>
+            {
+                BarEditItem server = Field<BarEditItem>(f, "barEditItemServers");
+                DevExpress.XtraEditors.Repository.RepositoryItemComboBox servers = Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(f, "repositoryItemComboBoxServers");
+                server.EditValue = "localhost";
+                servers.RaiseButtonClick(servers.Buttons[1]);
+                resolved = (string)server.EditValue;
+                server.EditValue = "no-such-host.invalid";
+                servers.RaiseButtonClick(servers.Buttons[1]);
+            }, ui => ui.Answer(DialogResult.OK, messages));
+
+            Assert.Equal("127.0.0.1", resolved);
+            Assert.Equal("Could not resolve host name.", messages.Last());
+        }
+
+        [Fact]
+        public void SaveWritesTheReportToTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            Diagnostics(f => { Memo(f).Text = "Diagnostics report"; Press(f, "barButtonItemSaveLog"); },
+                ui => ui.On<Form>(d =>
+                {
+                    SaveFileDialog dialog = Field<SaveFileDialog>(Ui.Open<frmDiagnostics>(), "saveFileDialog1");
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                }, d => d.GetType().Name == "DialogForm"));
+            try
+            {
+                Assert.Equal("Diagnostics report", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SubmitSendsTheReportToTheMaker()
+        {
+            string report = "Diagnostics report " + Guid.NewGuid(), status = null;
+            Diagnostics(f => { Memo(f).Text = report; Press(f, "barSubmit"); status = Field<BarStaticItem>(f, "barStatus").Caption; },
+                ui => ui.Answer(DialogResult.OK, messages));
+
+            Assert.StartsWith("You are about to submit", messages.Last());
+            Assert.Equal("Diagnostics submitted successfully. " + report.Length + " sent.", status);
+            // tests/run gives the web stand-in the data folder next to the SQL Server stand-in's
+            string uploads = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VALROVIO_SQL_DATA")), "web", "diagnostics");
+            string stored = Directory.GetFiles(uploads).Select(File.ReadAllText).Single(t => t.Contains(report));
+            Assert.StartsWith("ApplicationLog: Example\nComputerName: " + Environment.MachineName + "\n", stored);
+            Assert.EndsWith("\n\n" + report, stored);
         }
         #endregion
     }

@@ -84,6 +84,7 @@ namespace Valrovio.VisualFramework.Forms {
 
         private string EventViewerToString(int numberofentries) {
             StringBuilder s = new StringBuilder(10000);
+            try {
             EventLog myNewLog = new EventLog("Application");
             if (numberofentries == 0) {
                 numberofentries = myNewLog.Entries.Count;
@@ -91,7 +92,6 @@ namespace Valrovio.VisualFramework.Forms {
                 numberofentries = Math.Min(numberofentries, myNewLog.Entries.Count);
             }
 
-            try {
                 for (int i = 0; i < numberofentries; i++) {
                     try {
                         EventLogEntry myNewLogEntry = myNewLog.Entries[(myNewLog.Entries.Count) - 1 - i];
