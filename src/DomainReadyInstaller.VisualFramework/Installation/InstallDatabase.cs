@@ -65,7 +65,7 @@ namespace Valrovio.VisualFramework.Installation
 
 		public void StampDatabaseVersion()
 		{
-			Valrovio.Framework.Configuration.DBAppSettings appSettings = new Valrovio.Framework.Configuration.DBAppSettings(sqlConnDatabase.ConnectionString);
+			Valrovio.Framework.Configuration.DBAppSettings appSettings = new Valrovio.Framework.Configuration.DBAppSettings("SERVER =" + gl["DB.SERVERNAME"].ToString() + "\\" + gl["DB.INSTANCENAME"].ToString() + ";Connect Timeout=" + gl.Value["DB.TIMEOUT"] + ";DATABASE =" + gl["DB.DATABASE"].ToString() + "; User ID =" + gl["DB.USER"].ToString() + ";Pwd =" + gl["DB.PWD"].ToString());
 			appSettings.SaveSetting("DB.VERSION", gl["DB.VERSION"]);		
 		}
 
