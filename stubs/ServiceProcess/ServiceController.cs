@@ -24,16 +24,11 @@ namespace System.ServiceProcess
     {
         private readonly string m_strServiceName, m_strMachineName;
 
-        public ServiceController(string name) : this(name, ".") { }
-
         public ServiceController(string name, string machineName)
         {
             m_strServiceName = name;
             m_strMachineName = machineName;
         }
-
-        public string ServiceName { get { return m_strServiceName; } }
-        public string MachineName { get { return m_strMachineName; } }
 
         public ServiceControllerStatus Status
         {
