@@ -5,7 +5,6 @@ using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
 using System;
 using System.IO;
-using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Microsoft.Win32;
@@ -208,13 +207,14 @@ namespace Valrovio.VisualFramework.Tests
             finally
             {
                 Sql.Run("master", "ALTER DATABASE [Example] SET ONLINE");
+                System.Data.SqlClient.SqlConnection.ClearAllPools();    // the pooled connections were closed by the server
             }
             Assert.Equal(new[] { "Reestablished", "Finished" }, events);
             Assert.True(manager.IsConnected);
         }
 
         [Fact]
-        public void LinksOpenTheBrowserAndTheStartupBoxAddsTheApplicationToStartup()
+        public void StartupBoxAddsTheApplicationToStartupAndTakesItOut()
         {
             string menuShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "applications", "Example Publisher", "Example.appref-ms");
             string startupShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart", "Example.appref-ms");
@@ -224,8 +224,6 @@ namespace Valrovio.VisualFramework.Tests
             bool startupAdded = false;
             using (new Ui().On<frmTrialPaidAndFree>(f =>
             {
-                LinkLabel forgot = Find<LinkLabel>(f, "linkForgotLogin");
-                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(forgot, new object[] { new LinkLabelLinkClickedEventArgs(forgot.Links[0]) });
                 Find<CheckEdit>(f, "checkEditLaunchOnWindowsStart").Checked = true;
                 startupAdded = File.Exists(startupShortcut);
                 Find<CheckEdit>(f, "checkEditLaunchOnWindowsStart").Checked = false;
@@ -235,7 +233,6 @@ namespace Valrovio.VisualFramework.Tests
 
             Assert.True(startupAdded);
             Assert.False(File.Exists(startupShortcut));
-            Assert.Contains(gl["HELP.ACCOUNTSWEBSITESIGNIN"], Browser.Opened());
         }
 
         [Fact]

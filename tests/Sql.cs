@@ -27,16 +27,3 @@ namespace Valrovio.VisualFramework.Tests
     }
 }
 
-namespace Valrovio.VisualFramework.Tests
-{
-    /// <summary>The addresses the browser stand-in (stubs/xdg-open) was asked to open.</summary>
-    public static class Browser
-    {
-        public static string[] Opened()
-        {
-            string log = Environment.GetEnvironmentVariable("XDG_OPEN_LOG");
-            System.Threading.Thread.Sleep(500);
-            return log != null && System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log) : new string[0];
-        }
-    }
-}

@@ -6,9 +6,14 @@ namespace Valrovio.Framework.Network
     /// <summary>Tells whether a TCP port of a host accepts a connection.</summary>
     public static class PortTester
     {
+        /// <summary>True when the port accepts the connection; a refusal or time-out is thrown (SocketException) to the caller.</summary>
         public static bool ConnectToPortSuccessful(string host, int port)
         {
-            return ConnectToPortSuccessful(host, port, 5000);
+            using (TcpClient client = new TcpClient())
+            {
+                client.Connect(host, port);
+                return client.Connected;
+            }
         }
 
         public static bool ConnectToPortSuccessful(string host, int port, int timeoutMilliseconds)
