@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 namespace Valrovio.Framework.Database
 {
-    /// <summary>Builds SQL Server connection strings from their parts, as GlobalConfiguration.SqlConnection does.</summary>
+    /// <summary>Builds SQL Server connection strings from their parts (GlobalConfiguration.SqlConnection builds on it).</summary>
     public static class ConnectionStringHelper
     {
         /// <summary>server[\instance][,port]; an empty or "0" port uses the instance's own.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Valrovio.Framework.Database;
 
 namespace Valrovio.Framework.Configuration
 {
@@ -60,18 +61,7 @@ namespace Valrovio.Framework.Configuration
         /// <summary>server[\instance][,port]; an empty or "0" port uses the instance's own.</summary>
         public string SqlConnection(string server, string port, int timeout, string instance, string database, string user, string password, bool trustServerCertificate, bool encrypt)
         {
-            string dataSource = server;
-            if (!String.IsNullOrEmpty(instance))
-                dataSource += "\\" + instance;
-            if (!String.IsNullOrEmpty(port) && port != "0")
-                dataSource += "," + port;
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-            builder.DataSource = dataSource;
-            if (!String.IsNullOrEmpty(database))
-                builder.InitialCatalog = database;
-            builder.UserID = user ?? "";
-            builder.Password = password ?? "";
-            builder.ConnectTimeout = timeout;
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(ConnectionStringHelper.SqlConnectionString(server, port, timeout, instance, database, user, password));
             builder.TrustServerCertificate = trustServerCertificate;
             builder.Encrypt = encrypt;
             return builder.ConnectionString;
