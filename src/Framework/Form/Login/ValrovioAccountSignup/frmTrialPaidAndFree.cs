@@ -10,7 +10,6 @@ using Valrovio.Framework.Database;
 using Valrovio.Framework.Platform;
 using Valrovio.Framework.Diagnostics;
 
-using DBAccess = Valrovio.Framework.Database.DataAccess;
 using Valrovio.VisualFramework.ConnectWebService;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
