@@ -154,7 +154,7 @@ namespace Valrovio.VisualFramework.Tests
                 })
                 .Answer(DialogResult.OK, messages)
                 .On<frmTrialPaidAndFree>(f => Find<SimpleButton>(f, "cmdLogin").PerformClick(),
-                    f => Find<XtraTabControl>(f, "xtraTabControlAccounts").SelectedTabPage.Name == "xtraTabAccountLogin"))
+                    f => Find<XtraTabControl>(f, "xtraTabControlAccounts").Enabled && Find<TextEdit>(f, "txtAccountName").Text == email))
                 manager.Connect(gl, true);
 
             Assert.Contains("has been created", messages.Single());
