@@ -95,23 +95,25 @@ namespace Valrovio.VisualFramework.Tests
             return registration.Element("RegistrationKeys").Elements().Select(k => k.Value).ToArray();
         }
 
+        /// <summary>Options "new" → the account page filled in → information page (phone support ticked) → completion page.</summary>
+        private void NewAccount(Form f)
+        {
+            Assert.Equal("wizardPageCreateUserAccount", Start(f, "new"));
+            foreach (string name in new[] { "txtFirstName", "txtLastName", "txtCompanyName", "txtAddress", "txtCity", "txtState",
+                                            "txtPostalCode", "txtWherePurchased", "txtHearAboutSoftware" })
+                Find<TextEdit>(f, name).Text = "Example " + name.Substring(3);
+            Find<TextEdit>(f, "txtEmailAddress").Text = email;
+            Find<TextEdit>(f, "txtPassword").Text = "Secret12";
+            Find<TextEdit>(f, "txtConfirmPassword").Text = "Secret12";
+            Assert.Equal("wizardPageRequestInformation", Next(f));
+            Find<CheckEdit>(f, "checkPhoneSupport").Checked = true;
+            Assert.Equal("completionWizardPage1", Next(f, 2));
+        }
+
         [Fact]
         public void NewUserPostsTheRegistrationAndTheSiteStoresTheCustomer()
         {
-            DialogResult result = Run(f =>
-            {
-                Assert.Equal("wizardPageCreateUserAccount", Start(f, "new"));
-                foreach (string name in new[] { "txtFirstName", "txtLastName", "txtCompanyName", "txtAddress", "txtCity", "txtState",
-                                                "txtPostalCode", "txtWherePurchased", "txtHearAboutSoftware" })
-                    Find<TextEdit>(f, name).Text = "Example " + name.Substring(3);
-                Find<TextEdit>(f, "txtEmailAddress").Text = email;
-                Find<TextEdit>(f, "txtPassword").Text = "Secret12";
-                Find<TextEdit>(f, "txtConfirmPassword").Text = "Secret12";
-                Assert.Equal("wizardPageRequestInformation", Next(f));
-                Find<CheckEdit>(f, "checkPhoneSupport").Checked = true;
-                Assert.Equal("completionWizardPage1", Next(f, 2));
-                Next(f);
-            });
+            DialogResult result = Run(f => { NewAccount(f); Next(f); });
 
             Assert.Equal(DialogResult.OK, result);
             XElement registration = Registration();
@@ -122,6 +124,24 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Example", (string)registration.Element("Application"));
             Assert.Empty(Keys(registration));
             Assert.Equal("true", Settings.GetSetting("DisableUserRegistration", ""));
+        }
+
+        [Fact]
+        public void WhenTheSiteRefusesTheRegistrationFinishStaysOpenWithTheReason()
+        {
+            RegisterOnSite("Other123");    // the e-mail address is taken
+            string finishText = null;
+            Run(f =>
+            {
+                NewAccount(f);
+                Assert.Equal("completionWizardPage1", Next(f));
+                finishText = Find<CompletionWizardPage>(f, "completionWizardPage1").FinishText;
+                f.DialogResult = DialogResult.Cancel;
+            });
+
+            Assert.StartsWith("Could not reach the Valrovio registration server.", finishText);
+            Assert.Equal("Other123", (string)Registration().Element("Password"));
+            Assert.Equal("", Settings.GetSetting("DisableUserRegistration", ""));
         }
 
         [Fact]
