@@ -33,8 +33,6 @@ namespace Valrovio.VisualFramework.Tests
 
         private DBAppSettings Settings { get { return new DBAppSettings(gl.ConnectionStringValue); } }
 
-        private static BaseWizardPage Page(Form f) { return Find<WizardControl>(f, "wizardControl1").SelectedPage; }
-
         private static Button NextButton(Form f)
         {
             return Find<WizardControl>(f, "wizardControl1").Controls.OfType<Button>().First(b => b.Text != "< &Back" && b.Text != "Cancel");
@@ -45,7 +43,7 @@ namespace Valrovio.VisualFramework.Tests
         {
             for (int i = 0; i < times; i++)
                 NextButton(f).PerformClick();
-            return f.Visible ? Page(f).Name : null;
+            return f.Visible ? Find<WizardControl>(f, "wizardControl1").SelectedPage.Name : null;
         }
 
         private static void Choose(Form f, string option) { Find<RadioGroup>(f, "radioGroupUserRegistration").EditValue = option; }
@@ -60,11 +58,9 @@ namespace Valrovio.VisualFramework.Tests
 
         private DialogResult Run(Action<frmUserRegistrationWizard> steps)
         {
-            DialogResult result;
             using (new Ui().On(steps))
             using (frmUserRegistrationWizard wizard = new frmUserRegistrationWizard(gl))
-                result = wizard.ShowDialog();
-            return result;
+                return wizard.ShowDialog();
         }
 
         private void Login(Form f, string password)
@@ -74,12 +70,10 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         /// <summary>A customer registered on the site earlier (through its registration page).</summary>
-        private string RegisterOnSite(string password)
+        private void RegisterOnSite(string password)
         {
-            string customerId = Guid.NewGuid().ToString();
             using (WebClient client = new WebClient())
-                client.UploadValues(Site + "userregistration.aspx", new NameValueCollection { { "CustomerId", customerId }, { "Email", email }, { "Password", password } });
-            return customerId;
+                client.UploadValues(Site + "userregistration.aspx", new NameValueCollection { { "CustomerId", Guid.NewGuid().ToString() }, { "Email", email }, { "Password", password } });
         }
 
         /// <summary>What the registration site stored for the e-mail address (null if nothing).</summary>
