@@ -543,7 +543,7 @@ namespace Valrovio.VisualFramework.Forms
                 email.ErrorText = EmailValidationRule.FriendlyValidationErrorText;
                 email.ErrorType = ErrorType.Default;
 
-                BillingEmailExistsValidationRule billingEmailExists = new BillingEmailExistsValidationRule(this.accountwebservice);
+                ValidationRule billingEmailExists = new frmConnectInternetSignupShort.BillingEmailExistsValidationRule(this.accountwebservice);
                 billingEmailExists.ErrorType = ErrorType.Default;
 
                 AccountUsernameExistsValidationRule accountUsernameExists = new AccountUsernameExistsValidationRule(this.accountwebservice);

@@ -203,6 +203,8 @@ namespace Valrovio.VisualFramework.Forms
             dxValidationProviderSpecialChecks.SetValidationRule(txtCompany, companyvalidationrule);
 
             dxValidationProviderSpecialChecks.SetValidationRule(txtBillingEmail, emailvalidationrule);
+            dxValidationProviderVerifyExistingAccountData.SetValidationRule(txtBillingEmail, accountUsernameExistsValidationRule);
+            dxValidationProviderVerifyExistingBillingData.SetValidationRule(txtBillingEmail, billingEmailExistsValidationRule);
 
         }
 
