@@ -145,6 +145,8 @@ namespace Valrovio.VisualFramework.Forms
             dxValidationProviderSpecialChecks.SetValidationRule(txtBillingPassword, complexpasswordvalidationrule);
             dxValidationProviderSpecialChecks.SetValidationRule(txtCompany, companyvalidationrule);
             dxValidationProviderSpecialChecks.SetValidationRule(txtBillingEmail, emailvalidationrule);
+            dxValidationProviderVerifyExistingAccountData.SetValidationRule(txtBillingEmail, accountUsernameExistsValidationRule);
+            dxValidationProviderVerifyExistingBillingData.SetValidationRule(txtBillingEmail, billingEmailExistsValidationRule);
         }
 
         private void ProcessTrialResponseByWebServiceThreadSafe(string ReceivedResponse)
