@@ -25,6 +25,8 @@ namespace Valrovio.VisualFramework.Tests
 
         private frmConnectBase Make(string kind)
         {
+            if (kind == "free")
+                return new frmTrialPaidAndFree(gl);
             return kind == "full" ? (frmConnectBase)new frmConnectInternetSignup(gl) : new frmConnectInternetSignupShort(gl);
         }
 
@@ -217,13 +219,15 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal(new[] { UserNameUsed, BillingEmailUsed }, errors);
         }
 
-        [Fact]
-        public void ShortFormSignUpWithAUsedUserNameOrBillingEmailIsRefusedWithTheRulesMessages()
+        [Theory]
+        [InlineData("short")]
+        [InlineData("free")]
+        public void ShortOrFreeFormSignUpWithAUsedUserNameOrBillingEmailIsRefusedWithTheRulesMessages(string kind)
         {
             string[] account = NewAccount();
             List<string> errors = new List<string>();
             string status = null;
-            Show(Make("short"), new Ui().On<frmConnectBase>(f =>
+            Show(Make(kind), new Ui().On<frmConnectBase>(f =>
             {
                 Type(f, "txtBillingEmail", account[1], "txtBillingPassword", "Secret12", "txtConfirmBillingPassword", "Secret12", "txtCompany", "Example Ltd");
                 Find<SimpleButton>(f, "cmdSignup").PerformClick();
