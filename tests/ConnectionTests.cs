@@ -137,8 +137,10 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("1433", manager.Port);
         }
 
-        [Fact]
-        public void FreePlanSignUpThenLogsInToTheAccountDatabase()
+        [Theory]
+        [InlineData(0, "6f1c2a52-3c1e-4c55-9a0e-2b1f4f0b7a10")]     // free plan: PRICING.FREEPRODUCTID
+        [InlineData(1, "00000000-0000-0000-0000-000000000000")]     // 30-day trial
+        public void FreePlanOrTrialSignUpThenLogsInToTheAccountDatabase(int plan, string productId)
         {
             string email = "free" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.test";
             List<string> messages = new List<string>();
@@ -150,6 +152,7 @@ namespace Valrovio.VisualFramework.Tests
                     Find<TextEdit>(f, "txtBillingPassword").Text = "Secret12";
                     Find<TextEdit>(f, "txtConfirmBillingPassword").Text = "Secret12";
                     Find<TextEdit>(f, "txtCompany").Text = "Example Ltd";
+                    Find<RadioGroup>(f, "planRadioGroup").SelectedIndex = plan;
                     Find<SimpleButton>(f, "cmdSignup").PerformClick();
                 })
                 .Answer(DialogResult.OK, messages)
@@ -158,6 +161,7 @@ namespace Valrovio.VisualFramework.Tests
                 manager.Connect(gl, true);
 
             Assert.Contains("has been created", messages.Single());
+            Assert.Contains(productId, SignupFormTests.Plan(email));
             Assert.Equal(new[] { "Succeeded", "Finished" }, events);
             Assert.Equal(email, manager.AccountName);
             Assert.StartsWith("Valrovio_", manager.Database);

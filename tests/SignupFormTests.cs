@@ -92,7 +92,7 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         /// <summary>The plan the Accounts stand-in recorded for the account (the arguments the form sent).</summary>
-        private static string Plan(string user)
+        internal static string Plan(string user)
         {
             string json = File.ReadAllText(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VALROVIO_SQL_DATA")), "web", "accounts.json"));
             return Regex.Match(json, "\"userName\": \"" + Regex.Escape(user) + "\"[^}]*\"plan\": \\{([^}]*)\\}").Groups[1].Value;
