@@ -217,14 +217,21 @@ namespace Valrovio.VisualFramework.Tests
             Assert.True(manager.IsConnected);
         }
 
-        [Fact]
-        public void StartupBoxAddsTheApplicationToStartupAndTakesItOut()
+        /// <summary>The Start-menu shortcut a ClickOnce install makes; answers where the startup shortcut goes (removed).</summary>
+        internal static string InstallMenuShortcut()
         {
             string menuShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "applications", "Example Publisher", "Example.appref-ms");
             string startupShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart", "Example.appref-ms");
             Directory.CreateDirectory(Path.GetDirectoryName(menuShortcut));
             File.WriteAllText(menuShortcut, "https://www.valrovio.example/example.application");
             File.Delete(startupShortcut);
+            return startupShortcut;
+        }
+
+        [Fact]
+        public void StartupBoxAddsTheApplicationToStartupAndTakesItOut()
+        {
+            string startupShortcut = InstallMenuShortcut();
             bool startupAdded = false;
             using (new Ui().On<frmTrialPaidAndFree>(f =>
             {

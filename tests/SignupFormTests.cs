@@ -314,11 +314,7 @@ namespace Valrovio.VisualFramework.Tests
         [Fact]
         public void FullFormStartupBoxShowsTheStateAddsTheApplicationToStartupAndTakesItOut()
         {
-            string menuShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "applications", "Example Publisher", "Example.appref-ms");
-            string startupShortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart", "Example.appref-ms");
-            Directory.CreateDirectory(Path.GetDirectoryName(menuShortcut));
-            File.WriteAllText(menuShortcut, "https://www.valrovio.example/example.application");
-            File.Delete(startupShortcut);
+            string startupShortcut = ConnectionTests.InstallMenuShortcut();
             bool[] states = null;
             Show(Make("full"), new Ui().On<frmConnectBase>(f =>
             {
