@@ -307,7 +307,7 @@ namespace Valrovio.VisualFramework.Tests
                     SaveFileDialog dialog = Field<SaveFileDialog>(Ui.Open<frmDiagnostics>(), "saveFileDialog1");
                     Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
                     Field<Button>(dialog, "openSaveButton").PerformClick();
-                }, d => d.GetType().Name == "DialogForm"));
+                }, Ui.FileDialogReady));
             try
             {
                 Assert.Equal("Diagnostics report", File.ReadAllText(file));

@@ -93,7 +93,7 @@ namespace Valrovio.VisualFramework.Tests
                 {
                     d.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                     d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-                }, d => d.GetType().Name == "DialogForm")
+                }, Ui.FileDialogReady)
                 .On<frmImport>(f =>
                 {
                     if (!qualifier)

@@ -70,6 +70,20 @@ namespace Valrovio.VisualFramework.Tests
             return Application.OpenForms.OfType<T>().LastOrDefault();
         }
 
+        /// <summary>
+        /// Whether the form is Mono's file dialog with its folder listed: the dialog lists it on a thread of its own that
+        /// reports back to the dialog, and pressing Open or Save before then can end the process once the dialog is closed.
+        /// </summary>
+        public static bool FileDialogReady(Form form)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            if (form.GetType().Name != "DialogForm")
+                return false;
+            object vfs = typeof(FileDialog).GetField("vfs", flags).GetValue(form.GetType().GetField("owner", flags).GetValue(form));
+            System.Threading.Thread worker = (System.Threading.Thread)vfs.GetType().GetField("worker", flags).GetValue(vfs);
+            return worker != null && !worker.IsAlive;
+        }
+
         public static string MessageText(Form box)
         {
             System.Reflection.FieldInfo field = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
