@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Resources;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Valrovio.Framework.Configuration;
@@ -86,9 +88,10 @@ namespace Valrovio.VisualFramework.Tests
             }
         }
 
-        private static string ServiceState(string service)
+        /// <summary>The service's status (part 1) or its process id (part 2).</summary>
+        private static string ServiceState(string service, int part = 1)
         {
-            return File.ReadAllLines(Environment.GetEnvironmentVariable("SERVICE_STATES")).Single(l => l.StartsWith(service + "=")).Split('=', ' ')[1];
+            return File.ReadAllLines(Environment.GetEnvironmentVariable("SERVICE_STATES")).Single(l => l.StartsWith(service + "=")).Split('=', ' ')[part];
         }
 
         [Fact]
@@ -101,6 +104,31 @@ namespace Valrovio.VisualFramework.Tests
             Assert.False(CanLogIn(login, "Install.pw1"));
             Assert.True(installer.DatabaseExists(gl["DB.DATABASE"]));
             Assert.Equal(new[] { "Ada", "Grace" }, Customers());
+        }
+
+        [Fact]
+        public void SaKeepsThePasswordTheInstallerSetWhenTheServiceStartsAgain()
+        {
+            // an application installed as sa: GenerateDatabase locks sa with the application's password
+            gl.Set("DB.USER", "sa");
+            gl.Set("DB.INSTALLUSER", "sa");
+            gl.Set("DB.INSTALLPWD", sa["DB.PWD"]);
+            InstallDatabase installer = new InstallDatabase(gl, Scripts(""));
+            installer.GenerateDatabase(AppPath);
+            try
+            {
+                // the computer restarts: the service's process ends, and the installer starts the service again
+                int pid = int.Parse(ServiceState("MSSQL$VALROVIO", 2));
+                Process.GetProcessById(pid).Kill();
+                SpinWait.SpinUntil(() => !Directory.Exists("/proc/" + pid), 10000);
+                SqlConnection.ClearAllPools();
+                installer.StartService("MSSQL$VALROVIO");
+                Assert.True(CanLogIn("sa", "Example.db1"));
+            }
+            finally
+            {
+                installer.ChangePassword("sa", "Example.db1", sa["DB.PWD"], login, "Install.pw1");
+            }
         }
 
         [Fact]

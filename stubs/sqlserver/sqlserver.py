@@ -8,8 +8,8 @@ DIR/logins.json   {"login": {"password": "pw", "disabled": false, "sysadmin": fa
 DIR/X.sqlite      database X (an existing file, even empty, is the database); DIR/master.sqlite is master and
                   holds __databases (state ONLINE/OFFLINE, SINGLE_USER flag, owner). Users of a database are kept
                   in its table __users (name, login, roles).
---sa-password     sets (creating if absent) the sysadmin login sa at start; without it sa is left as it is (created
-                  with an empty password if missing).
+--sa-password     the password of the sysadmin login sa when it is created (the login store has no sa yet, as at
+                  setup); an existing sa keeps its password (empty when created without it).
 --instance N[=P]  named instance N listening on its own TCP port P (default port+1, +2...) and announced by the
                   SQL Browser answer on UDP HOST:1434; all instances share DIR.
 """
@@ -1825,9 +1825,7 @@ def main():
     meta('SELECT 1')
     logins = load_logins()
     k = find_login(logins, 'sa') or 'sa'
-    sa = logins.setdefault(k, {'password': '', 'disabled': False, 'sysadmin': True, 'policy': True})
-    if a.sa_password is not None:
-        sa.update(password=a.sa_password, disabled=False)
+    sa = logins.setdefault(k, {'password': a.sa_password or '', 'disabled': False, 'sysadmin': True, 'policy': True})
     sa['sysadmin'] = True
     save_logins(logins)
     insts = []
