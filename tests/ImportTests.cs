@@ -136,8 +136,8 @@ namespace Valrovio.VisualFramework.Tests
         [Fact]
         public void TestPassRollsBackAndImportCommitsTheMappedRowsListingTheRowThatCannotConvert()
         {
-            Hashtable tables = Table("Goods", "Id int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(50) NOT NULL, Qty int NOT NULL, Price decimal(10,2) NULL, Label nvarchar(100) NULL, Source nvarchar(20) NULL");
-            string path = Write("goods.csv", "Name,Qty,Price\nApple,3,1.5\nPear,x,2\nPlum,5,2.5\n");
+            Hashtable tables = Table("Goods", "Id int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(50) NOT NULL, Qty int NOT NULL, Price decimal(10,2) NULL, Label nvarchar(100) NULL, Source nvarchar(20) NULL, Sold datetime NULL");
+            string path = Write("goods.csv", "Name,Qty,Price,Sold\nApple,3,1.5,2024-05-01\nPear,x,2,2024-05-02\nPlum,5,2.5,2024-04-01\n");
             List<string> messages = new List<string>();
             int afterTestPass = -1;
             DataTable testPassErrors = null, errors = null;
@@ -149,6 +149,7 @@ namespace Valrovio.VisualFramework.Tests
                     Map(f, "Qty", "Qty");
                     Map(f, "Price", "Price");
                     Map(f, "Source", @"C:\in");
+                    Map(f, "Sold", "Sold");
                     VGridControl grid = Find<VGridControl>(f, "vGridControlTargetTable");
                     grid.FocusedRow = Row(f, "Label");
                     RepositoryItemComboBox fields = (RepositoryItemComboBox)Row(f, "Label").Properties.RowEdit;
@@ -180,6 +181,7 @@ namespace Valrovio.VisualFramework.Tests
             Assert.StartsWith("Import To Database completed", messages[1]);
             Assert.Equal(new[] { @"Apple 3 1.50 Apple 3 C:\in", @"Plum 5 2.50 Plum 5 C:\in" },
                 Sql("SELECT Name, Qty, Price, Label, Source FROM Goods ORDER BY Name").Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            Assert.Equal(new object[] { "Apple", new DateTime(2024, 5, 1) }, Sql("SELECT Name, Sold FROM Goods WHERE Sold >= '2024-04-30'").Rows.Cast<DataRow>().Single().ItemArray);
             DataRow error = errors.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "2", "Qty", "Qty", "INT32", "x" }, error.ItemArray.Take(5));
         }

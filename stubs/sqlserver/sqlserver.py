@@ -299,6 +299,17 @@ def parse_dt(v):
     return d
 
 
+def us_date(v):
+    """A date string in the us_english form m/d/y [h:m[:s[.f]] [AM|PM]] as SQL Server keeps it (ISO); others as they are."""
+    m = re.match(r'^\s*(\d\d?)/(\d\d?)/(\d{4})(?:\s+(\d\d?):(\d\d)(?::(\d\d(?:\.\d+)?))?\s*([AP]M)?)?\s*$', v, re.I) \
+        if isinstance(v, str) else None
+    if not m:
+        return v
+    mo, d, y, h, mi, sec, ampm = m.groups()
+    h = int(h or 0) % 12 + (12 if ampm.upper() == 'PM' else 0) if ampm else int(h or 0)
+    return fmt_dt(datetime.datetime(int(y), int(mo), int(d), h) + datetime.timedelta(minutes=int(mi or 0), seconds=float(sec or 0)))
+
+
 # ---------------------------------------------------------------- result columns (T-SQL type kinds)
 def kind_of(decl):
     """Declared SQLite/T-SQL type -> (kind, size, prec, scale)."""
@@ -1020,6 +1031,7 @@ class Session(threading.Thread):
         c.create_function('suser_name', -1, self.f_suser_sname)
         c.create_function('user_name', -1, lambda *a: 'dbo')
         c.create_function('newid', 0, lambda: str(uuid.uuid4()).upper())
+        c.create_function('us_date', 1, us_date)
         c.create_function('host_name', 0, lambda: self.host)
         c.create_function('object_id', -1, lambda n, *a: self.f_object_id(n))
         c.executescript('''
@@ -1231,9 +1243,17 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
         cur = self.conn.execute(tr.sql, params)
         if cur.description is None:
             self.rowcount = max(cur.rowcount, 0)
+            if w in ('INSERT', 'UPDATE') and tr.tables:
+                self.us_dates(tr.tables[0])
             return self.sdone(self.rowcount, {'INSERT': 0xC3, 'DELETE': 0xC4, 'UPDATE': 0xC5}.get(w, 0))
         rows = cur.fetchall()
         self.result(cur.description, rows, tr)
+
+    def us_dates(self, table):
+        """Date strings written to the table's datetime columns in the us_english form, converted as SQL Server does."""
+        for c in self.columns_of(table)[1]:
+            if (kind_of(c['type']) or ('',))[0] == 'datetime':
+                self.conn.execute("UPDATE %s SET %s = us_date(%s) WHERE %s LIKE '%%/%%'" % ((qident(table),) + (qident(c['name']),) * 3))
 
     def columns_of(self, table):
         try:
