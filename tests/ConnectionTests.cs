@@ -44,17 +44,23 @@ namespace Valrovio.VisualFramework.Tests
             return form.Ribbon.StatusBar.ItemLinks.Select(l => l.Item.Caption).First();
         }
 
-        [Fact]
-        public void InternetLoginWithWrongPasswordIsRefusedAndTheDialogStays()
+        [Theory]
+        [InlineData("nobody@example.test", "wrong1", null)]
+        [InlineData("expired{0}@example.test", "Secret12", -1)]     // a 30-day trial signed up 31 days ago
+        public void InternetLoginWithWrongPasswordOrExpiredTrialIsRefusedAndTheDialogStays(string account, string password, int? expiresInDays)
         {
+            account = string.Format(account, Guid.NewGuid().ToString("N").Substring(0, 8));
+            if (expiresInDays.HasValue)
+                Assert.Contains("has been created", new AccountsWebService.Accounts { Url = gl["HOSTED.ACCOUNTURL"] }.ProcessTrialWithMobileWithFreePlan(gl["APP.NAME"], 1, 0,
+                    account, password, false, account, password, "Example Ltd", "", "", "", "", "Desktop App Short Signup", Guid.Empty, DateTime.Now.AddDays(expiresInDays.Value)));
             List<string> messages = new List<string>();
             string status = null;
             using (new Ui()
                 .On<frmTrialPaidAndFree>(f =>
                 {
                     Find<XtraTabControl>(f, "xtraTabControlAccounts").SelectedTabPage = Find<XtraTabPage>(f, "xtraTabAccountLogin");
-                    Find<TextEdit>(f, "txtAccountName").Text = "nobody@example.test";
-                    Find<TextEdit>(f, "txtAccountPassword").Text = "wrong1";
+                    Find<TextEdit>(f, "txtAccountName").Text = account;
+                    Find<TextEdit>(f, "txtAccountPassword").Text = password;
                     Find<SimpleButton>(f, "cmdLogin").PerformClick();
                 })
                 .Answer(DialogResult.No, messages)

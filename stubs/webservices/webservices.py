@@ -96,6 +96,10 @@ def login(a):
         acct = load_store()["accounts"].get(a.get("accountName", "").strip().lower())
     if acct is None or acct["password"] != a.get("password", ""):
         return None
+    # a plan whose subscription has run out (a trial after its 30 days) is refused as a failed log-in is
+    expires = acct["plan"].get("subscriptionExpiration")
+    if expires and datetime.datetime.fromisoformat(expires[:19]) < datetime.datetime.now():
+        return None
     return [acct["dbUser"], acct["dbPassword"], opt.sql_server, str(opt.sql_port), opt.sql_instance, acct["database"]]
 
 
