@@ -8,8 +8,8 @@ DIR/logins.json   {"login": {"password": "pw", "disabled": false, "sysadmin": fa
 DIR/X.sqlite      database X (an existing file, even empty, is the database); DIR/master.sqlite is master and
                   holds __databases (state ONLINE/OFFLINE, SINGLE_USER flag, owner). Users of a database are kept
                   in its table __users (name, login, roles).
---sa-password     sets (creating if absent) the sysadmin login sa at start; without it sa is left as it is (created
-                  with an empty password if missing).
+--sa-password     the password of the sysadmin login sa when it is created (the login store has no sa yet, as at
+                  setup); an existing sa keeps its password (empty when created without it).
 --instance N[=P]  named instance N listening on its own TCP port P (default port+1, +2...) and announced by the
                   SQL Browser answer on UDP HOST:1434; all instances share DIR.
 """
@@ -297,6 +297,17 @@ def parse_dt(v):
         sec = decimal.Decimal(p[2]) if len(p) > 2 else 0
         d += datetime.timedelta(hours=int(p[0]), minutes=int(p[1]), microseconds=int(sec * 1000000))
     return d
+
+
+def us_date(v):
+    """A date string in the us_english form m/d/y [h:m[:s[.f]] [AM|PM]] as SQL Server keeps it (ISO); others as they are."""
+    m = re.match(r'^\s*(\d\d?)/(\d\d?)/(\d{4})(?:\s+(\d\d?):(\d\d)(?::(\d\d(?:\.\d+)?))?\s*([AP]M)?)?\s*$', v, re.I) \
+        if isinstance(v, str) else None
+    if not m:
+        return v
+    mo, d, y, h, mi, sec, ampm = m.groups()
+    h = int(h or 0) % 12 + (12 if ampm.upper() == 'PM' else 0) if ampm else int(h or 0)
+    return fmt_dt(datetime.datetime(int(y), int(mo), int(d), h) + datetime.timedelta(minutes=int(mi or 0), seconds=float(sec or 0)))
 
 
 # ---------------------------------------------------------------- result columns (T-SQL type kinds)
@@ -1020,6 +1031,7 @@ class Session(threading.Thread):
         c.create_function('suser_name', -1, self.f_suser_sname)
         c.create_function('user_name', -1, lambda *a: 'dbo')
         c.create_function('newid', 0, lambda: str(uuid.uuid4()).upper())
+        c.create_function('us_date', 1, us_date)
         c.create_function('host_name', 0, lambda: self.host)
         c.create_function('object_id', -1, lambda n, *a: self.f_object_id(n))
         c.executescript('''
@@ -1231,9 +1243,17 @@ CREATE TEMP VIEW sys_database_principals AS SELECT name, login, roles, 'S' AS ty
         cur = self.conn.execute(tr.sql, params)
         if cur.description is None:
             self.rowcount = max(cur.rowcount, 0)
+            if w in ('INSERT', 'UPDATE') and tr.tables:
+                self.us_dates(tr.tables[0])
             return self.sdone(self.rowcount, {'INSERT': 0xC3, 'DELETE': 0xC4, 'UPDATE': 0xC5}.get(w, 0))
         rows = cur.fetchall()
         self.result(cur.description, rows, tr)
+
+    def us_dates(self, table):
+        """Date strings written to the table's datetime columns in the us_english form, converted as SQL Server does."""
+        for c in self.columns_of(table)[1]:
+            if (kind_of(c['type']) or ('',))[0] == 'datetime':
+                self.conn.execute("UPDATE %s SET %s = us_date(%s) WHERE %s LIKE '%%/%%'" % ((qident(table),) + (qident(c['name']),) * 3))
 
     def columns_of(self, table):
         try:
@@ -1825,9 +1845,7 @@ def main():
     meta('SELECT 1')
     logins = load_logins()
     k = find_login(logins, 'sa') or 'sa'
-    sa = logins.setdefault(k, {'password': '', 'disabled': False, 'sysadmin': True, 'policy': True})
-    if a.sa_password is not None:
-        sa.update(password=a.sa_password, disabled=False)
+    sa = logins.setdefault(k, {'password': a.sa_password or '', 'disabled': False, 'sysadmin': True, 'policy': True})
     sa['sysadmin'] = True
     save_logins(logins)
     insts = []
