@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
@@ -50,6 +51,18 @@ namespace Valrovio.VisualFramework.Tests
 
             Assert.Contains("not valid", status);
             Assert.Equal(new[] { "Cancelled", "InvalidLicense" }, events);
+        }
+
+        [Fact]
+        public void LicenceDialogShowsItsWholeInstructionText()
+        {
+            Form dialog = null;
+            using (new Ui().On<frmTrialRegistration>(f => { dialog = f; f.CancelButton.PerformClick(); }))
+                Manager(false).Verify(gl, "", "", true);
+
+            Control label = dialog.Controls["lblInstructions"];
+            Size need = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, int.MaxValue), TextFormatFlags.WordBreak);
+            Assert.True(label.Right <= dialog.ClientSize.Width && label.Height >= need.Height && label.Bottom <= dialog.Controls["txtRegistrationKey"].Top);
         }
     }
 }
