@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Valrovio.Framework.Configuration;
 using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
 using Valrovio.VisualFramework.Forms;
+using Valrovio.VisualFramework.Installation;
 using Xunit;
 
 namespace Valrovio.VisualFramework.Tests
@@ -22,6 +25,15 @@ namespace Valrovio.VisualFramework.Tests
             manager.RegistrationChanged += (s, e) => events.Add("Changed");
             manager.DeviceSuccessfullyRegistered += (s, e) => events.Add("DeviceRegistered");
             return manager;
+        }
+
+        /// <summary>The trial key that the installer's job saves in a new database's settings.</summary>
+        private string TrialKey()
+        {
+            gl.Set("DB.INSTANCENAME", "VALROVIO");
+            Sql.EnsureDatabase(gl.Set("DB.DATABASE", "Licence" + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            new InstallDatabase(gl, null).CreateTrialKey();
+            return new DBAppSettings(gl.SqlConnection("127.0.0.1", "1433", 15, "", gl["DB.DATABASE"])).GetSetting("RegistrationKey", null);
         }
 
         [Fact]
@@ -63,6 +75,17 @@ namespace Valrovio.VisualFramework.Tests
             Control label = dialog.Controls["lblInstructions"];
             Size need = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, int.MaxValue), TextFormatFlags.WordBreak);
             Assert.True(label.Right <= dialog.ClientSize.Width && label.Height >= need.Height && label.Bottom <= dialog.Controls["txtRegistrationKey"].Top);
+        }
+
+        [Fact]
+        public void VerifyWithUsersKeepsTheUsersLicenceAfterOKInTheTrialDialog()
+        {
+            RegistrationManager manager = Manager(false);
+            using (new Ui().On<frmTrialRegistration>(f => f.AcceptButton.PerformClick()))
+                manager.VerifyWithUsers(gl, "", "", TrialKey(), "", true, true);
+
+            Assert.Equal(new[] { "Changed", "ValidLicense", "DeviceRegistered" }, events);
+            Assert.NotNull(manager.LicenseManagerUsers);
         }
     }
 }

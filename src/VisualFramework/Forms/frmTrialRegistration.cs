@@ -7,7 +7,14 @@ namespace Valrovio.VisualFramework.Forms
     public class frmTrialRegistration : frmLicenseManagerBase
     {
         public frmTrialRegistration(IGlobalConfiguration globalconfiguration, string RegistrationKey, string Devices)
-            : base(globalconfiguration, RegistrationKey, Devices)
+            : this(globalconfiguration, RegistrationKey, Devices, null, null)
+        {
+        }
+
+        /// <summary>With the users key and users of the application, kept for the users licence (not shown).</summary>
+        public frmTrialRegistration(IGlobalConfiguration globalconfiguration, string RegistrationKey, string Devices,
+            string RegistrationKeyUsers, string Users)
+            : base(globalconfiguration, RegistrationKey, Devices, RegistrationKeyUsers, Users, false)
         {
             Text = "Trial Registration";
         }

@@ -205,7 +205,7 @@ namespace Valrovio.VisualFramework.Components
                 if (EnableInternetRegistration)
                     LMForm = new frmInternetLicenseManager(gl, RegistrationKey, Devices, RegistrationKeyUsers, Users, ShowMobileTab);
                 else
-                    LMForm = new frmTrialRegistration(gl, RegistrationKey, Devices);
+                    LMForm = new frmTrialRegistration(gl, RegistrationKey, Devices, RegistrationKeyUsers, Users);
 
 
                 // Show the license manager form
