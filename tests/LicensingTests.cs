@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Valrovio.Framework.Configuration;
+using Valrovio.Framework.Licensing;
 using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
 using Valrovio.VisualFramework.Forms;
@@ -24,6 +26,7 @@ namespace Valrovio.VisualFramework.Tests
             manager.RegistrationCancelledByUser += (s, e) => events.Add("Cancelled");
             manager.RegistrationChanged += (s, e) => events.Add("Changed");
             manager.DeviceSuccessfullyRegistered += (s, e) => events.Add("DeviceRegistered");
+            manager.LocalDeviceUnregistered += (s, e) => events.Add("LocalDeviceUnregistered");
             return manager;
         }
 
@@ -75,6 +78,19 @@ namespace Valrovio.VisualFramework.Tests
             Control label = dialog.Controls["lblInstructions"];
             Size need = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, int.MaxValue), TextFormatFlags.WordBreak);
             Assert.True(label.Right <= dialog.ClientSize.Width && label.Height >= need.Height && label.Bottom <= dialog.Controls["txtRegistrationKey"].Top);
+        }
+
+        [Fact]
+        public void RemovingThisComputerClosesTheDialogAndReportsTheLicenceWithoutIt()
+        {
+            Device local = Device.GenerateLocalDevice();
+            string id = (string)typeof(Device).GetProperty("Id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(local);
+            RegistrationManager manager = Manager(false);
+            using (new Ui().On<frmTrialRegistration>(f => ((Button)f.Controls["cmdRemoveDevice"]).PerformClick(), f => f.Controls["cmdRemoveDevice"].Visible))
+                manager.Verify(gl, id, "", false);
+
+            Assert.Equal(new[] { "Cancelled", "LocalDeviceUnregistered" }, events);
+            Assert.False(manager.LicenseManager.UnregisterDevice(local));
         }
 
         [Fact]

@@ -48,5 +48,13 @@ namespace Valrovio.Framework.Licensing
             m_lstDevices.Add(strId);
             return true;
         }
+
+        /// <summary>
+        /// Removes the device from the registered devices; false if it was not among them.
+        /// </summary>
+        public bool UnregisterDevice(Device device)
+        {
+            return m_lstDevices.Remove(device.Id.ToUpperInvariant());
+        }
     }
 }
