@@ -1,8 +1,14 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
+using Valrovio.Framework.Configuration;
+using Valrovio.Framework.Licensing;
 using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
 using Valrovio.VisualFramework.Forms;
+using Valrovio.VisualFramework.Installation;
 using Xunit;
 
 namespace Valrovio.VisualFramework.Tests
@@ -20,7 +26,17 @@ namespace Valrovio.VisualFramework.Tests
             manager.RegistrationCancelledByUser += (s, e) => events.Add("Cancelled");
             manager.RegistrationChanged += (s, e) => events.Add("Changed");
             manager.DeviceSuccessfullyRegistered += (s, e) => events.Add("DeviceRegistered");
+            manager.LocalDeviceUnregistered += (s, e) => events.Add("LocalDeviceUnregistered");
             return manager;
+        }
+
+        /// <summary>The trial key that the installer's job saves in a new database's settings.</summary>
+        private string TrialKey()
+        {
+            gl.Set("DB.INSTANCENAME", "VALROVIO");
+            Sql.EnsureDatabase(gl.Set("DB.DATABASE", "Licence" + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            new InstallDatabase(gl, null).CreateTrialKey();
+            return new DBAppSettings(gl.SqlConnection("127.0.0.1", "1433", 15, "", gl["DB.DATABASE"])).GetSetting("RegistrationKey", null);
         }
 
         [Fact]
@@ -50,6 +66,42 @@ namespace Valrovio.VisualFramework.Tests
 
             Assert.Contains("not valid", status);
             Assert.Equal(new[] { "Cancelled", "InvalidLicense" }, events);
+        }
+
+        [Fact]
+        public void LicenceDialogShowsItsWholeInstructionText()
+        {
+            Form dialog = null;
+            using (new Ui().On<frmTrialRegistration>(f => { dialog = f; f.CancelButton.PerformClick(); }))
+                Manager(false).Verify(gl, "", "", true);
+
+            Control label = dialog.Controls["lblInstructions"];
+            Size need = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, int.MaxValue), TextFormatFlags.WordBreak);
+            Assert.True(label.Right <= dialog.ClientSize.Width && label.Height >= need.Height && label.Bottom <= dialog.Controls["txtRegistrationKey"].Top);
+        }
+
+        [Fact]
+        public void RemovingThisComputerClosesTheDialogAndReportsTheLicenceWithoutIt()
+        {
+            Device local = Device.GenerateLocalDevice();
+            string id = (string)typeof(Device).GetProperty("Id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(local);
+            RegistrationManager manager = Manager(false);
+            using (new Ui().On<frmTrialRegistration>(f => ((Button)f.Controls["cmdRemoveDevice"]).PerformClick(), f => f.Controls["cmdRemoveDevice"].Visible))
+                manager.Verify(gl, id, "", false);
+
+            Assert.Equal(new[] { "Cancelled", "LocalDeviceUnregistered" }, events);
+            Assert.False(manager.LicenseManager.UnregisterDevice(local));
+        }
+
+        [Fact]
+        public void VerifyWithUsersKeepsTheUsersLicenceAfterOKInTheTrialDialog()
+        {
+            RegistrationManager manager = Manager(false);
+            using (new Ui().On<frmTrialRegistration>(f => f.AcceptButton.PerformClick()))
+                manager.VerifyWithUsers(gl, "", "", TrialKey(), "", true, true);
+
+            Assert.Equal(new[] { "Changed", "ValidLicense", "DeviceRegistered" }, events);
+            Assert.NotNull(manager.LicenseManagerUsers);
         }
     }
 }
