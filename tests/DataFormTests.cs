@@ -336,6 +336,21 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ServiceFormLeavesAndSavesARecordWhoseFieldWithoutARuleIsEmpty()
+        {
+            ContactServiceForm form = Contacts();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            using (new Ui().Answer(DialogResult.No, messages))
+                form.VGrid.FocusedRecord = 1;
+            form.Item("barSave").PerformClick();
+
+            Assert.Empty(messages);
+            Assert.Equal(1, form.VGrid.FocusedRecord);
+            Assert.Equal("Ann <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
+        }
+
+        [Fact]
         public void ServiceFormDeletesTheFocusedRecord()
         {
             ContactServiceForm form = Contacts();

@@ -83,13 +83,14 @@ namespace Valrovio.VisualFramework.Tests
     /// <summary>The application's entity.</summary>
     public class Contact : IBaseEntity, ICloneable, INotifyPropertyChanged
     {
-        string m_name, m_email;
+        string m_name, m_email, m_notes;
         public event PropertyChangedEventHandler PropertyChanged;
         public string Name { get { return m_name; } set { m_name = value; Changed("Name"); } }
         public string Email { get { return m_email; } set { m_email = value; Changed("Email"); } }
+        public string Notes { get { return m_notes; } set { m_notes = value; Changed("Notes"); } }
         void Changed(string name) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name)); }
-        public void CopyValues(IBaseEntity source) { Name = ((Contact)source).Name; Email = ((Contact)source).Email; }
-        public object Clone() { return new Contact { Name = Name, Email = Email }; }
+        public void CopyValues(IBaseEntity source) { Name = ((Contact)source).Name; Email = ((Contact)source).Email; Notes = ((Contact)source).Notes; }
+        public object Clone() { return new Contact { Name = Name, Email = Email, Notes = Notes }; }
         public override string ToString() { return Name + " <" + Email + ">"; }
     }
 
@@ -155,7 +156,8 @@ namespace Valrovio.VisualFramework.Tests
             Fields = new FieldCollection
             {
                 { "Name", new Field(@"^\S", "A name is required.", "Contact", null, "The contact's name.", false, "") },
-                { "Email", new Field(@"^[^@\s]+@[^@\s]+\.\w+$", "Not an e-mail address.", "E-mail", "new@example.test", "Where to write.", false, "") }
+                { "Email", new Field(@"^[^@\s]+@[^@\s]+\.\w+$", "Not an e-mail address.", "E-mail", "new@example.test", "Where to write.", false, "") },
+                { "Notes", new Field("Notes", "Anything to remember; may stay empty.") }
             };
             Grid.DataSource = FormBindingSource;
             VGrid.DataSource = FormBindingSource;

@@ -92,7 +92,7 @@ namespace Valrovio.VisualFramework.Controls
             foreach (String key in Fields.Keys)
             {
                 BaseRow row = GetRowByFieldName(key);
-                if (Fields[key].ValidationRegex != null)
+                if (!String.IsNullOrEmpty(Fields[key].ValidationRegex))
                 {
                     Regex regex = new Regex(Fields[key].ValidationRegex);
                     Object obj = this.GetCellValue(row, e.RecordIndex);
