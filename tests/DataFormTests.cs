@@ -249,6 +249,13 @@ namespace Valrovio.VisualFramework.Tests
             Assert.True(form.VGrid.Visible);
         }
 
+        /// <summary>Names the file in the export's save dialog and saves.</summary>
+        private static void SaveAs(Form dialog, string file)
+        {
+            dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+        }
+
         [Fact]
         public void ExportWritesTheTableAsCsvTabOrPipeText()
         {
@@ -260,11 +267,7 @@ namespace Valrovio.VisualFramework.Tests
                 ((BarEditItem)form.Item("barEditItemFormat")).EditValue = choice.Split('\n')[0];
                 ((BarEditItem)form.Item("barEditItemQualifier")).EditValue = choice.Split('\n')[1];
                 string file = Path.Combine(folder, "customers" + i + ".txt");
-                using (new Ui().On<Form>(f =>
-                {
-                    f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                    f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                }, f => f.Text == "Export To CSV"))
+                using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV"))
                     form.Item("barExportToFile").PerformClick();
                 return String.Join("/", File.ReadAllLines(file).Take(2));
             }).ToArray();
@@ -409,6 +412,17 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Contains("You have made changes to one or more records", messages[1]);
             Assert.Equal("Anne <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
             Assert.Same(form.List[0], form.CurrentRow);
+        }
+
+        [Fact]
+        public void ServiceFormExportWritesItsRecords()
+        {
+            ContactServiceForm form = Contacts();
+            string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV"))
+                form.Item("barExportToFile").PerformClick();
+
+            Assert.Equal(new[] { "\"Name\",\"Email\",\"Notes\"", "\"Ann\",\"ann@example.test\",\"\"", "\"Bob\",\"bob@example.test\",\"\"" }, File.ReadAllLines(file));
         }
 
         [Fact]

@@ -170,6 +170,7 @@ namespace Valrovio.VisualFramework.Tests
             Captioning = "Contact";
             CaptioningPlural = "Contacts";
             NewRecordFocusedRowFieldName = "Name";
+            EnableExportToCSV = true;
             InitializeForm();
         }
 

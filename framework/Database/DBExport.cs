@@ -1,8 +1,11 @@
 using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 
 namespace Valrovio.Framework.Database
 {
@@ -18,6 +21,18 @@ namespace Valrovio.Framework.Database
                 foreach (DataRow row in table.Rows)
                     if (row.RowState != DataRowState.Deleted)
                         writer.WriteLine(String.Join(delimiter, row.ItemArray.Select(v => Qualify(Convert.ToString(v), qualifier))));
+            }
+        }
+
+        /// <summary>The same for a bound list (a BindingSource, a BindingList): a column per property of its items.</summary>
+        public static void ExportListToFile(IList list, string fileName, string delimiter, string qualifier)
+        {
+            PropertyDescriptor[] properties = ListBindingHelper.GetListItemProperties(list).Cast<PropertyDescriptor>().ToArray();
+            using (StreamWriter writer = new StreamWriter(fileName, false, Encoding.UTF8))
+            {
+                writer.WriteLine(String.Join(delimiter, properties.Select(p => Qualify(p.Name, qualifier))));
+                foreach (object item in list)
+                    writer.WriteLine(String.Join(delimiter, properties.Select(p => Qualify(Convert.ToString(p.GetValue(item)), qualifier))));
             }
         }
 

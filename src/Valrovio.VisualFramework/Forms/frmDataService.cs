@@ -1144,6 +1144,8 @@ namespace Valrovio.VisualFramework.Forms
                     {
                         delimiter = "|";
                     }
+
+                    Framework.Database.DBExport.ExportListToFile(FormBindingSource, saveFileDialogCSV.FileName, delimiter, textQualifier);
                 }
 
             }
