@@ -426,7 +426,7 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
-        public void TimeZoneLookupListsTheZonesAndGivesTheChosenStandardName()
+        public void TimeZoneLookupListsEachWindowsZoneOnceAndSelectsAStoredStandardName()
         {
             TimeZoneLookupEdit edit = new TimeZoneLookupEdit();
             Form host = new Form();
@@ -437,8 +437,11 @@ namespace Valrovio.VisualFramework.Tests
 
             var zones = Valrovio.Framework.Helper.DateTimeHelper.TimeZoneHelper.WindowsTimeZones.TimeZones;
             Assert.Same(zones, edit.Properties.DataSource);
-            Assert.Equal(TimeZoneInfo.GetSystemTimeZones().Count, zones.Count);
+            Assert.Equal(zones.Count, zones.Select(z => z.DisplayName).Distinct().Count());
+            Assert.Equal(zones.Count, zones.Select(z => z.StandardName).Distinct().Count());
             Assert.Equal(new[] { "DisplayName", "StandardName" }, edit.Properties.Columns.Select(c => c.FieldName));
+            edit.EditValue = "W. Europe Standard Time";
+            Assert.Equal("(UTC+01:00) Amsterdam, Berlin, Bern, Rome, Stockholm, Vienna", ((Valrovio.Framework.Helper.DateTimeHelper.TimeZoneHelper.TimeZoneEntry)edit.GetSelectedDataRow()).DisplayName);
             ComboBox list = edit.Controls.OfType<ComboBox>().Single();
             list.SelectedIndex = zones.Count - 1;
             Assert.Equal(zones[zones.Count - 1].StandardName, edit.EditValue);
