@@ -143,6 +143,17 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("1 Zed", Rows("UpgradeNew2", "SELECT id, name FROM Customer"));
             Assert.Null(new DBAppSettings(Connection("UpgradeNew2")).GetSetting("Company", null));
         }
+
+        [Fact]
+        public void UpgradeLeavesAnOldDatabaseWithoutSettingsAsItIs()
+        {
+            OldAndNewDatabases("UpgradeOld3", "UpgradeNew3");
+            Sql("UpgradeOld3", "DROP TABLE AppSettings");
+            Upgrade(Mappings("Customer"));
+
+            Assert.Equal("Successfully migrated data from Old Example.", messages.Single());
+            Assert.Equal("", Rows("UpgradeOld3", "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings'"));
+        }
         #endregion
 
         #region frmBackupRestore

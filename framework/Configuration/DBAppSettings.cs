@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 namespace Valrovio.Framework.Configuration
 {
     /// <summary>
-    /// The application's settings kept in its database, by key, in the table AppSettings (made when first needed).
+    /// The application's settings kept in its database, by key, in the table AppSettings (made when a setting is first saved).
     /// Each call opens its own connection.
     /// </summary>
     public class DBAppSettings
@@ -34,8 +34,9 @@ namespace Valrovio.Framework.Configuration
         /// <summary>The setting's value, or defaultValue when the key has none.</summary>
         public string GetSetting(string key, string defaultValue)
         {
-            using (SqlConnection connection = Open())
-            using (SqlCommand command = new SqlCommand("SELECT SettingValue FROM AppSettings WHERE SettingKey = @key", connection))
+            using (SqlConnection connection = Open(false))
+            using (SqlCommand command = new SqlCommand("IF EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings') " +
+                "SELECT SettingValue FROM AppSettings WHERE SettingKey = @key", connection))
             {
                 command.Parameters.AddWithValue("@key", key);
                 object value = command.ExecuteScalar();
@@ -45,7 +46,7 @@ namespace Valrovio.Framework.Configuration
 
         public void SaveSetting(string key, string value)
         {
-            using (SqlConnection connection = Open())
+            using (SqlConnection connection = Open(true))
             using (SqlCommand update = new SqlCommand("UPDATE AppSettings SET SettingValue = @value WHERE SettingKey = @key", connection))
             {
                 update.Parameters.AddWithValue("@key", key);
@@ -58,13 +59,15 @@ namespace Valrovio.Framework.Configuration
             }
         }
 
-        private SqlConnection Open()
+        /// <summary>An open connection; with createTable, the table is made first if the database has none.</summary>
+        private SqlConnection Open(bool createTable)
         {
             SqlConnection connection = new SqlConnection(m_strConnectionString);
             connection.Open();
-            using (SqlCommand create = new SqlCommand("IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings') " +
-                "CREATE TABLE AppSettings (SettingKey nvarchar(255) NOT NULL PRIMARY KEY, SettingValue nvarchar(max) NULL)", connection))
-                create.ExecuteNonQuery();
+            if (createTable)
+                using (SqlCommand create = new SqlCommand("IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings') " +
+                    "CREATE TABLE AppSettings (SettingKey nvarchar(255) NOT NULL PRIMARY KEY, SettingValue nvarchar(max) NULL)", connection))
+                    create.ExecuteNonQuery();
             return connection;
         }
     }
