@@ -173,6 +173,29 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void FullFormSignUpOfAnExistingCustomerCreatesTheAccountThenLogsIn()
+        {
+            string[] account = NewAccount();
+            string user = NewEmail("more");
+            List<string> messages = new List<string>();
+            frmConnectBase form = Make("full");
+            DialogResult result = Show(form, new Ui()
+                .On<frmConnectBase>(f =>
+                {
+                    Tab(f, "xtraTabNewTrialSetup");
+                    Find<CheckEdit>(f, "checkEditHaveValrovioAccount").Checked = true;
+                    Type(f, "txtBillingEmail", account[0], "txtBillingPassword", account[2],
+                        "txtNewAccountUsername", user, "txtNewAccountPassword", "Secret34", "txtConfirmNewAccountPassword", "Secret34");
+                    Find<SimpleButton>(f, "cmdSignup").PerformClick();
+                })
+                .Answer(DialogResult.OK, messages)
+                .On<frmConnectBase>(f => Find<SimpleButton>(f, "cmdLogin").PerformClick(), LoginTabReady));
+
+            Assert.Contains("has been created", messages.Single());
+            AssertLoggedIn(result, form, user);
+        }
+
+        [Fact]
         public void ShortFormSignUpSendsTheReferrerCreatesTheAccountThenLogsIn()
         {
             string email = NewEmail("short");

@@ -561,7 +561,6 @@ namespace Valrovio.VisualFramework.Forms
                     return 
                         dxValidationProviderRequired.Validate() &&
                         dxValidationProviderSpecialChecks.Validate() &&
-                        dxValidationProviderPasswordMatch.Validate() &&
                         dxValidationProviderVerifyExistingAccountData.Validate();
                 }
                 else
