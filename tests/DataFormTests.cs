@@ -249,6 +249,13 @@ namespace Valrovio.VisualFramework.Tests
             Assert.True(form.VGrid.Visible);
         }
 
+        /// <summary>Names the file in the export's save dialog and saves.</summary>
+        private static void SaveAs(Form dialog, string file)
+        {
+            dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+        }
+
         [Fact]
         public void ExportWritesTheTableAsCsvTabOrPipeText()
         {
@@ -260,11 +267,7 @@ namespace Valrovio.VisualFramework.Tests
                 ((BarEditItem)form.Item("barEditItemFormat")).EditValue = choice.Split('\n')[0];
                 ((BarEditItem)form.Item("barEditItemQualifier")).EditValue = choice.Split('\n')[1];
                 string file = Path.Combine(folder, "customers" + i + ".txt");
-                using (new Ui().On<Form>(f =>
-                {
-                    f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                    f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                }, f => f.Text == "Export To CSV"))
+                using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV"))
                     form.Item("barExportToFile").PerformClick();
                 return String.Join("/", File.ReadAllLines(file).Take(2));
             }).ToArray();
@@ -336,6 +339,21 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ServiceFormLeavesAndSavesARecordWhoseFieldWithoutARuleIsEmpty()
+        {
+            ContactServiceForm form = Contacts();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            using (new Ui().Answer(DialogResult.No, messages))
+                form.VGrid.FocusedRecord = 1;
+            form.Item("barSave").PerformClick();
+
+            Assert.Empty(messages);
+            Assert.Equal(1, form.VGrid.FocusedRecord);
+            Assert.Equal("Ann <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
+        }
+
+        [Fact]
         public void ServiceFormDeletesTheFocusedRecord()
         {
             ContactServiceForm form = Contacts();
@@ -397,7 +415,18 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
-        public void TimeZoneLookupListsTheZonesAndGivesTheChosenStandardName()
+        public void ServiceFormExportWritesItsRecords()
+        {
+            ContactServiceForm form = Contacts();
+            string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV"))
+                form.Item("barExportToFile").PerformClick();
+
+            Assert.Equal(new[] { "\"Name\",\"Email\",\"Notes\"", "\"Ann\",\"ann@example.test\",\"\"", "\"Bob\",\"bob@example.test\",\"\"" }, File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void TimeZoneLookupListsEachWindowsZoneOnceAndSelectsAStoredStandardName()
         {
             TimeZoneLookupEdit edit = new TimeZoneLookupEdit();
             Form host = new Form();
@@ -408,8 +437,11 @@ namespace Valrovio.VisualFramework.Tests
 
             var zones = Valrovio.Framework.Helper.DateTimeHelper.TimeZoneHelper.WindowsTimeZones.TimeZones;
             Assert.Same(zones, edit.Properties.DataSource);
-            Assert.Equal(TimeZoneInfo.GetSystemTimeZones().Count, zones.Count);
+            Assert.Equal(zones.Count, zones.Select(z => z.DisplayName).Distinct().Count());
+            Assert.Equal(zones.Count, zones.Select(z => z.StandardName).Distinct().Count());
             Assert.Equal(new[] { "DisplayName", "StandardName" }, edit.Properties.Columns.Select(c => c.FieldName));
+            edit.EditValue = "W. Europe Standard Time";
+            Assert.Equal("(UTC+01:00) Amsterdam, Berlin, Bern, Rome, Stockholm, Vienna", ((Valrovio.Framework.Helper.DateTimeHelper.TimeZoneHelper.TimeZoneEntry)edit.GetSelectedDataRow()).DisplayName);
             ComboBox list = edit.Controls.OfType<ComboBox>().Single();
             list.SelectedIndex = zones.Count - 1;
             Assert.Equal(zones[zones.Count - 1].StandardName, edit.EditValue);
