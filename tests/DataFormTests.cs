@@ -267,7 +267,7 @@ namespace Valrovio.VisualFramework.Tests
                 ((BarEditItem)form.Item("barEditItemFormat")).EditValue = choice.Split('\n')[0];
                 ((BarEditItem)form.Item("barEditItemQualifier")).EditValue = choice.Split('\n')[1];
                 string file = Path.Combine(folder, "customers" + i + ".txt");
-                using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV"))
+                using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV" && Ui.FileDialogReady(f)))
                     form.Item("barExportToFile").PerformClick();
                 return String.Join("/", File.ReadAllLines(file).Take(2));
             }).ToArray();
@@ -419,7 +419,7 @@ namespace Valrovio.VisualFramework.Tests
         {
             ContactServiceForm form = Contacts();
             string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
-            using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV"))
+            using (new Ui().On<Form>(f => SaveAs(f, file), f => f.Text == "Export To CSV" && Ui.FileDialogReady(f)))
                 form.Item("barExportToFile").PerformClick();
 
             Assert.Equal(new[] { "\"Name\",\"Email\",\"Notes\"", "\"Ann\",\"ann@example.test\",\"\"", "\"Bob\",\"bob@example.test\",\"\"" }, File.ReadAllLines(file));
