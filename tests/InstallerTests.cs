@@ -277,6 +277,19 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void TheAdministratorBoxStaysTickedSoNoAdministratorLoginIsAsked()
+        {
+            using (frmServerFirewall form = new frmServerFirewall(gl))
+            {
+                form.Show();
+                Choose(form, 0, 0);
+
+                Assert.True(ConnectionTests.Find<DevExpress.XtraEditors.CheckEdit>(form, "checkLoggedInAsAdministrator").Checked);
+                Assert.False(ConnectionTests.Find<DevExpress.XtraEditors.TextEdit>(form, "textUserName").Enabled);
+            }
+        }
+
+        [Fact]
         public void PublicAddressPageShowsTheAddressAndThePort()
         {
             using (frmServerFirewall form = new frmServerFirewall(gl))

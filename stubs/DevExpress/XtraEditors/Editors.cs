@@ -271,6 +271,8 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemCheckEdit Properties { get { return (RepositoryItemCheckEdit)base.Properties; } }
         public bool Checked { get { return EditValue is bool && (bool)EditValue; } set { EditValue = value; } }
         public override object EditValue { get { return base.EditValue; } set { base.EditValue = value is bool ? value : (object)false; } }
+        /// <summary>The caption (Properties.Caption); setting it leaves the box ticked or not.</summary>
+        public override string Text { get { return Properties.Caption; } set { Properties.Caption = value; } }
 
         protected override void ShowValue() { m_box.Checked = Checked; }
         protected override void OnEditValueChanged()
