@@ -346,6 +346,17 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ServiceFormDeletesTheLastRowOfTheTable()
+        {
+            ContactServiceForm form = Contacts();
+            ((BarEditItem)form.Item("barEditItemView")).EditValue = "Table View";
+            ((GridView)form.Grid.MainView).FocusedRowHandle = 1;
+            form.Item("barDeleteRecord").PerformClick();
+            Assert.Equal("Ann <ann@example.test>", Names(form.List));
+            Assert.Equal(1, ((GridView)form.Grid.MainView).RowCount);
+        }
+
+        [Fact]
         public void ServiceFormUndoesTheRecordsChanges()
         {
             ContactServiceForm form = Contacts();

@@ -395,9 +395,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void ListChanged(object sender, ListChangedEventArgs e)
         {
-            // An added item: the DataGridView adds its row itself, after this (see RowsAdded in Hook).
+            // An added or deleted item: the DataGridView adds or removes its row itself, after this (see RowsAdded in Hook).
             DataGridView g = Grid;
             if (e.ListChangedType == ListChangedType.ItemAdded && g != null && Manager != null && g.Rows.Count == Manager.Count - 1) return;
+            if (e.ListChangedType == ListChangedType.ItemDeleted && g != null && Manager != null && g.Rows.Count == Manager.Count + 1) return;
             Resync();
         }
 
