@@ -371,6 +371,23 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ServiceFormCancelCellEditDropsTheTypingAndTurnsItselfOff()
+        {
+            ContactServiceForm form = Contacts();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            Assert.True(form.Item("barCancelEdit").Enabled);
+            form.Item("barCancelEdit").PerformClick();
+            Assert.False(form.Item("barCancelEdit").Enabled);
+
+            ((BarEditItem)form.Item("barEditItemView")).EditValue = "Table View";
+            Data.Type(form.Grid, 1, "Email", "bob@example.org");
+            Assert.True(form.Item("barCancelEdit").Enabled);
+            form.Item("barCancelEdit").PerformClick();
+            Assert.False(form.Item("barCancelEdit").Enabled);
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
+        }
+
+        [Fact]
         public void ServiceFormRevertsToTheSavedData()
         {
             ContactServiceForm form = Contacts();

@@ -209,6 +209,27 @@ namespace Valrovio.VisualFramework.Tests
             }
         }
 
+        [Fact]
+        public void AMappingCellShowsOneBuilderButtonWhenEditedAgain()
+        {
+            DataTable schema = new DataTable("Stock");
+            schema.Columns.Add(new DataColumn("Note", typeof(string)) { AllowDBNull = false });
+            using (frmImport form = new frmImport(gl, new Hashtable { { "Stock", schema } }))
+            {
+                form.Show();
+                Item<BarListItem>(form, "barImportTables").PerformListItemClick(0);
+                VGridControl grid = Find<VGridControl>(form, "vGridControlTargetTable");
+                DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
+                Map(form, "Note", "=0");
+                grid.FocusedRow = Row(form, "Note");
+                cells.BeginEdit(true);
+                Map(form, "Note", "=1");    // as the expression builder's OK sets the cell
+                cells.BeginEdit(true);
+
+                Assert.Single(cells.Controls.OfType<Label>(), l => l.Text == "...");
+            }
+        }
+
         private static Dictionary<string, string> Values(string insert)
         {
             Func<string, string, string[]> between = (start, end) =>

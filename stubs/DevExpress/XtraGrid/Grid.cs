@@ -658,13 +658,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.Value = m_validatedValue ?? DBNull.Value;
                 e.ParsingApplied = true;
             };
-            g.CellEndEdit += (s, e) =>
-            {
-                if (m_editor == null) return;
-                m_editor = null;
-                m_hasValidated = false;
-                HiddenEditor?.Invoke(this, EventArgs.Empty);
-            };
+            g.CellEndEdit += (s, e) => EditorClosed();
             g.CellValueChanged += (s, e) =>
             {
                 if (m_quiet || e.RowIndex < 0 || e.ColumnIndex < 0) return;
@@ -696,6 +690,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                     TextRenderer.DrawText(e.Graphics, args.Info.DisplayText, g.Font, Rectangle.Inflate(bounds, -2, 0), g.RowHeadersDefaultCellStyle.ForeColor,
                         TextFormatFlags.VerticalCenter | TextFormatFlags.Right);
             };
+        }
+
+        void EditorClosed()
+        {
+            if (m_editor == null) return;
+            m_editor = null;
+            m_hasValidated = false;
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
         void RaiseFocusChanges()
@@ -769,6 +771,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             m_validatedValue = g.CurrentCell.Value is DBNull ? null : g.CurrentCell.Value;
             g.CancelEdit();
             if (g.IsCurrentCellInEditMode) g.EndEdit();
+            // Mono's CancelEdit leaves edit mode without raising CellEndEdit.
+            EditorClosed();
         }
 
         bool IsRowDirty(int index)

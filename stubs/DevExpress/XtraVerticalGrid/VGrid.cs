@@ -562,6 +562,8 @@ namespace DevExpress.XtraVerticalGrid
             m_validatedValue = cell.Value is DBNull ? null : cell.Value;
             m_grid.CancelEdit();
             if (m_grid.IsCurrentCellInEditMode) m_grid.EndEdit();
+            // Mono's CancelEdit leaves edit mode without raising CellEndEdit.
+            EditorClosed();
         }
 
         void Hook()
@@ -588,15 +590,7 @@ namespace DevExpress.XtraVerticalGrid
             };
             g.CellValidating += (s, e) => { if (g.IsCurrentCellInEditMode && !m_hasValidated && !ValidateEditor()) e.Cancel = true; };
             g.CellParsing += (s, e) => { if (m_hasValidated) { e.Value = m_validatedValue ?? DBNull.Value; e.ParsingApplied = true; } };
-            g.CellEndEdit += (s, e) =>
-            {
-                foreach (Label b in m_buttons) b.Dispose();
-                m_buttons.Clear();
-                if (m_editor == null) return;
-                m_editor = null;
-                m_hasValidated = false;
-                HiddenEditor?.Invoke(this, EventArgs.Empty);
-            };
+            g.CellEndEdit += (s, e) => EditorClosed();
             g.CellValueChanged += (s, e) =>
             {
                 if (m_quiet || e.RowIndex < 0 || e.ColumnIndex != 1) return;
@@ -635,6 +629,16 @@ namespace DevExpress.XtraVerticalGrid
                 }
                 RaiseRowChanged();
             };
+        }
+
+        void EditorClosed()
+        {
+            foreach (Label b in m_buttons) b.Dispose();
+            m_buttons.Clear();
+            if (m_editor == null) return;
+            m_editor = null;
+            m_hasValidated = false;
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Shows the editor's non-drop-down buttons over the right of the cell; a click raises the item's ButtonClick.</summary>
