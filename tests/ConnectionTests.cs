@@ -137,6 +137,19 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("1433", manager.Port);
         }
 
+        [Fact]
+        public void EasyConnectShowsTheRefreshButtonBelowItsDescription()
+        {
+            using (frmConnect form = new frmConnect(gl, "", ""))
+            using (frmUpgrade upgrade = new frmUpgrade(gl, "", "", new System.Collections.Specialized.OrderedDictionary(), "Old", "Old", "Old", 15, "", "sa", "", false, false, null))
+            {
+                SimpleButton refresh = Find<SimpleButton>(form, "cmdRefresh");
+                Assert.NotNull(refresh.Image);
+                Assert.True(Find<LabelControl>(form, "labelEasyConnectDescription").Bottom <= refresh.Top);
+                Assert.NotNull(Find<SimpleButton>(upgrade, "cmdRefresh").Image);
+            }
+        }
+
         [Theory]
         [InlineData(0, "6f1c2a52-3c1e-4c55-9a0e-2b1f4f0b7a10")]     // free plan: PRICING.FREEPRODUCTID
         [InlineData(1, "00000000-0000-0000-0000-000000000000")]     // 30-day trial

@@ -46,6 +46,8 @@ namespace DevExpress.Utils
         Color m_back = Color.Empty, m_fore = Color.Empty;
         Font m_font;
         public event EventHandler Changed;
+        /// <summary>The suite's own font (Tahoma 8.25), which its controls use where no font is given.</summary>
+        public static Font DefaultFont { get; } = new Font("Tahoma", 8.25f);
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
         public Color BackColor { get { return m_back; } set { m_back = value; Options.UseBackColor = true; OnChanged(); } }

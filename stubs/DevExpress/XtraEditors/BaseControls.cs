@@ -39,7 +39,7 @@ namespace DevExpress.XtraEditors
         { return MessageBox.Show(owner, text, caption, buttons, icon); }
     }
 
-    /// <summary>A label; AutoSizeMode Vertical keeps the width and grows the height to the wrapped text.</summary>
+    /// <summary>A label in the suite's font; AutoSizeMode Vertical keeps the width and grows the height to the wrapped text.</summary>
     public class LabelControl : Label
     {
         LabelAutoSizeMode m_autoSizeMode;
@@ -47,6 +47,7 @@ namespace DevExpress.XtraEditors
         public LabelControl()
         {
             AutoSize = true;
+            Font = AppearanceObject.DefaultFont;
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }
 
