@@ -134,6 +134,19 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void UpgradeTextsNameTheEarlierAndThisApplication()
+        {
+            using (frmUpgrade form = new frmUpgrade(gl, "127.0.0.1", "1433", Mappings("Customer"), "Legacy", "Legacy", "LegacyData", 15, "", "sa", "", false, false, new List<string>()))
+            {
+                Assert.Equal("Connect to Existing Legacy Server", form.Text);
+                Assert.Contains("the Legacy server", ConnectionTests.Find<LabelControl>(form, "labelEasyConnectDescription").Text);
+                Assert.Contains("the Legacy server", ConnectionTests.Find<LabelControl>(form, "labelManualConnectDescription").Text);
+                Assert.Equal(ConnectionTests.Find<LabelControl>(form, "labelInfo").Text, ConnectionTests.Find<LabelControl>(form, "labelInfo2").Text);
+                Assert.StartsWith("The data of Legacy will be copied into the Example database.", ConnectionTests.Find<LabelControl>(form, "labelInfo").Text);
+            }
+        }
+
+        [Fact]
         public void UpgradeRollsEverythingBackWhenATableFails()
         {
             OldAndNewDatabases("UpgradeOld2", "UpgradeNew2");
