@@ -364,6 +364,17 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ServiceFormDeletesTheLastRowOfTheTable()
+        {
+            ContactServiceForm form = Contacts();
+            ((BarEditItem)form.Item("barEditItemView")).EditValue = "Table View";
+            ((GridView)form.Grid.MainView).FocusedRowHandle = 1;
+            form.Item("barDeleteRecord").PerformClick();
+            Assert.Equal("Ann <ann@example.test>", Names(form.List));
+            Assert.Equal(1, ((GridView)form.Grid.MainView).RowCount);
+        }
+
+        [Fact]
         public void ServiceFormUndoesTheRecordsChanges()
         {
             ContactServiceForm form = Contacts();
@@ -375,6 +386,23 @@ namespace Valrovio.VisualFramework.Tests
             form.Item("barCancelCurrentRecord").PerformClick();
             Assert.Equal("ann@example.test", form.List[0].Email);
             Assert.False(form.Item("barCancelCurrentRecord").Enabled);
+        }
+
+        [Fact]
+        public void ServiceFormCancelCellEditDropsTheTypingAndTurnsItselfOff()
+        {
+            ContactServiceForm form = Contacts();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            Assert.True(form.Item("barCancelEdit").Enabled);
+            form.Item("barCancelEdit").PerformClick();
+            Assert.False(form.Item("barCancelEdit").Enabled);
+
+            ((BarEditItem)form.Item("barEditItemView")).EditValue = "Table View";
+            Data.Type(form.Grid, 1, "Email", "bob@example.org");
+            Assert.True(form.Item("barCancelEdit").Enabled);
+            form.Item("barCancelEdit").PerformClick();
+            Assert.False(form.Item("barCancelEdit").Enabled);
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
         }
 
         [Fact]
