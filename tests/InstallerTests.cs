@@ -287,6 +287,23 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void NotSureTakesTheSafestRouteThroughOpeningThePorts()
+        {
+            using (frmServerFirewall form = new frmServerFirewall(gl))
+            {
+                form.Show();
+                Press(form, "btnNext");
+                Press(form, "btnNext");
+                // a click on an item gives the radio group that item's value, as the suite's editor does
+                DevExpress.XtraEditors.RadioGroup firewall = ConnectionTests.Find<DevExpress.XtraEditors.RadioGroup>(form, "radioGroupFirewallType");
+                firewall.EditValue = firewall.Properties.Items[3].Value;
+                Press(form, "btnNext");
+
+                Assert.Equal("wizardPageOpenManually", Page(form).Name);
+            }
+        }
+
+        [Fact]
         public void OpenPortsSendsBothRulesToNetshAndShowsItsOutput()
         {
             using (frmServerFirewall form = new frmServerFirewall(gl))

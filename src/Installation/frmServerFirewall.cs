@@ -552,7 +552,7 @@ namespace Valrovio.VisualFramework.Installation
             new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "I am using a Windows firewall."),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "I am using a third party firewall such as McAfee, Symantec, Norton, or AVG."),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "I do not have a firewall configured/installed or it is turned off."),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "I am not sure please take me on the safest route.")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem("notsure", "I am not sure please take me on the safest route.")});
             this.radioGroupFirewallType.Size = new System.Drawing.Size(569, 112);
             this.radioGroupFirewallType.TabIndex = 57;
             // 
