@@ -29,5 +29,24 @@ namespace Valrovio.VisualFramework.Tests
                 Assert.Contains(second, wizard.Pages);
             }
         }
+
+        [Fact]
+        public void RemovingTheLastPageGivesTheShownPageBeforeItFinish()
+        {
+            using (Form form = new Form())
+            {
+                Wizard wizard = new Wizard { Dock = DockStyle.Fill };
+                WizardPage first = new WizardPage(), second = new WizardPage();
+                wizard.Controls.AddRange(new Control[] { first, second });
+                wizard.Pages.AddRange(new[] { first, second });
+                form.Controls.Add(wizard);
+                form.Show();
+
+                wizard.Pages.Remove(second);
+
+                Assert.True(ConnectionTests.Find<Button>(form, "btnFinish").Visible);
+                Assert.False(ConnectionTests.Find<Button>(form, "btnNext").Visible);
+            }
+        }
     }
 }

@@ -48,6 +48,8 @@ namespace Valrovio.VisualFramework.Controls.Wizard
             base.RemoveItem(index);
             if (page == m_Wizard.CurrentPage)
                 m_Wizard.ShowPage(Count == 0 ? null : this[Math.Min(index, Count - 1)]);
+            else
+                m_Wizard.ShowPage(m_Wizard.CurrentPage);
         }
     }
 
