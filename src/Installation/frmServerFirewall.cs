@@ -1074,6 +1074,11 @@ namespace Valrovio.VisualFramework.Installation
         private void cmdOpenFirewallPorts_Click(object sender, EventArgs e)
         {
             txtResults.Text = "";
+            if (String.IsNullOrEmpty(txtPortNumber.Text))
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, "No port was found for the Server. Please make sure it is installed on this computer.\nClose the wizard and install the server component before opening the firewall.", "Firewall Configuration");
+                return;
+            }
             WindowsFirewall obj = new Valrovio.Framework.Security.WindowsFirewall();
             obj.RunAsUserEnabled = !checkLoggedInAsAdministrator.Checked;
 
@@ -1119,6 +1124,7 @@ namespace Valrovio.VisualFramework.Installation
             Rectangle r = new Rectangle(0, 0, this.Width-1, this.Height-1);
 
             e.Graphics.FillRectangle(bg, r);
+            bg.Dispose();
 
         }
 
@@ -1129,6 +1135,7 @@ namespace Valrovio.VisualFramework.Installation
 
         private void wizardPagePublicIp_ShowFromNext(object sender, EventArgs e)
         {
+            txtTCPport.Text = m_TCPport;
             try
             {
                 System.Net.HttpWebRequest wc = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create("http://www.publicip.example/ip.asp");
@@ -1139,7 +1146,6 @@ namespace Valrovio.VisualFramework.Installation
                 sr.Close();
                 r.Close();
                 txtPublicIP.Text = ip.Trim();
-                txtTCPport.Text = m_TCPport;
             }
             catch
             {
