@@ -46,8 +46,8 @@ namespace Valrovio.VisualFramework.Controls.Wizard
             {
                 // Delete another type of wizard page
                 changeservice.OnComponentChanging(wp, null);                
-                wp.Dispose();                
                 changeservice.OnComponentChanged(wp, null, null, null);
+                host.DestroyComponent(wp);                
             }
             t.Commit();
         }
