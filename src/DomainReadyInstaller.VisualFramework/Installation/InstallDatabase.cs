@@ -47,6 +47,8 @@ namespace Valrovio.VisualFramework.Installation
 
         public InstallDatabase(string ServerName, string Port, int Timeout, string InstanceName, string Database, string User, string Password)
         {
+            logger = new Valrovio.Framework.Diagnostics.Logger(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].Name, null, null, null, Valrovio.Framework.Diagnostics.LogType.SmtpWeb_And_EventLog);
+
             sqlConnMaster = new SqlConnection();
             sqlConnMaster.ConnectionString = Framework.Database.ConnectionStringHelper.SqlConnectionString(ServerName, Port, Timeout, InstanceName, "master", User, Password);
 
@@ -689,6 +691,7 @@ namespace Valrovio.VisualFramework.Installation
 					{
 						logger.SetPrompt(true);
 						logger.Send(exc.Source + "\n" + exc.StackTrace + "\n" + exc.Message,Valrovio.Framework.Diagnostics.LogType.SmtpWeb_And_EventLog);
+						sqlConnDatabase.Close();
 						throw new Exception("Failed to execute internal. (ExecuteSql)");
 					}
 				}       
@@ -734,6 +737,7 @@ namespace Valrovio.VisualFramework.Installation
 					}
 					catch(System.Exception exc)
 					{
+						sqlConnDatabase.Close();
 						throw new Exception("Failed to execute internal. (ExecuteSqlNotLogged): " + exc.Message + exc.StackTrace );
 					}
 				}       
@@ -790,8 +794,7 @@ namespace Valrovio.VisualFramework.Installation
 					logger.Send("User ignored warning on Drop Database" + exc.Source + "\n" + exc.StackTrace + "\n" + exc.Message,Valrovio.Framework.Diagnostics.LogType.SmtpWeb,Valrovio.Framework.Diagnostics.EventType.Information);
 					sqlConnMaster.Close();
 					KillProcesses(gl["DB.DATABASE"].ToString() );
-					DropDatabase();
-					return false;
+					return DropDatabase();
 				}
 				else if(result == DialogResult.Abort)
 				{
