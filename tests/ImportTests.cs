@@ -328,6 +328,22 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ExpressionBuilderClearedAndAppliedHandsBackNoExpression()
+        {
+            DataTable rows = new DataTable();
+            rows.Columns.Add("Name");
+            rows.Rows.Add("Apple");
+            frmImportExpression form = new frmImportExpression(gl, rows, "row[\"Name\"]");
+            using (new Ui()
+                .On<frmImportExpression>(x => Later(x, Item<BarButtonItem>(x, "barClearExpression").PerformClick))
+                .Answer(DialogResult.OK)
+                .On<frmImportExpression>(x => Item<BarButtonItem>(x, "barApply").PerformClick(), x => Find<MemoEdit>(x, "memoExpression").Text == ""))
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+
+            Assert.Equal("", form.ValidatedExpression);
+        }
+
+        [Fact]
         public void OutlookImportTakesTheAppointmentsInTheRangeForTheChosenResource()
         {
             Func<string, string, string> vevent = (start, subject) => "BEGIN:VEVENT\r\nDTSTART:" + start + "\r\nDTEND:" + start.Substring(0, 9) + "235900\r\nSUMMARY:" + subject + "\r\nEND:VEVENT\r\n";

@@ -110,7 +110,10 @@ namespace Valrovio.VisualFramework.Forms
             try
             {
                 if (string.IsNullOrEmpty(strExpression))
+                {
+                    m_strValidatedExpression = "";
                     return true;
+                }
 
                 ValidateExpression(strExpression);
             }
