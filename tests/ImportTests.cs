@@ -3,8 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -245,6 +247,39 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ImportOnACommaDecimalDayFirstLocaleStoresTheNumbersAndDatesOfTheFile()
+        {
+            Hashtable tables = Table("Prices", "Id int IDENTITY(1,1) PRIMARY KEY, Price decimal(10,2) NOT NULL, Sold datetime NOT NULL");
+            string path = Write("prices.tab", "Price\tSold\n1,5\t02/01/2024\n");
+            List<string> messages = new List<string>();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                using (Open(new Ui(), path, true)
+                    .On<frmImport>(f =>
+                    {
+                        Item<BarListItem>(f, "barImportTables").PerformListItemClick(0);
+                        Map(f, "Price", "Price");
+                        Map(f, "Sold", "Sold");
+                        Later(f, Item<BarButtonItem>(f, "barPerformTestPass").PerformClick);
+                    })
+                    .Answer(DialogResult.OK, messages)
+                    .On<frmImport>(f => Later(f, Item<BarButtonItem>(f, "barProcess").PerformClick), f => Data(f, "gridControlErrors") != null)
+                    .Answer(DialogResult.OK, messages)
+                    .On<frmImport>(f => f.Close(), f => messages.Count == 2))
+                    new frmImport(gl, tables).ShowDialog();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Contains("Successful row count: 1\nFailed row count: 0", messages[1]);
+            Assert.Equal(new object[] { 1.5m, new DateTime(2024, 1, 2) }, Sql("SELECT Price, Sold FROM Prices").Rows.Cast<DataRow>().Single().ItemArray);
+        }
+
+        [Fact]
         public void InsertsConvertEachTypeAndABadExpressionOrValueIsReported()
         {
             Connect();
@@ -277,11 +312,11 @@ namespace Valrovio.VisualFramework.Tests
             Assert.StartsWith("There was an error compiling custom column code for field 'Guid'", messages[0]);
             Assert.StartsWith("Test Pass completed", messages[1]);
             Guid guid = Guid.NewGuid();
-            Assert.Equal(new Dictionary<string, string> { { "Boolean", "1" }, { "DateTime", "'" + new DateTime(2024, 1, 2, 3, 4, 5).ToString() + "'" },
-                { "Int32", "42" }, { "Char", "'Y'" }, { "String", "'O''Brien'" }, { "Guid", "'" + guid + "'" } },
-                Values(form.GenerateInserts(rows.Rows.Add("true", "2024-01-02 03:04:05", "42", "Y", "O'Brien", guid.ToString()), "Typed", false)));
-            Assert.Equal(new Dictionary<string, string> { { "Boolean", "0" }, { "DateTime", "'" + new DateTime(2024, 1, 2).ToString() + "'" },
-                { "Int32", "NULL" }, { "Char", "NULL" }, { "String", "''" }, { "Guid", "NULL" } },
+            Assert.Equal(new Dictionary<string, string> { { "Boolean", "1" }, { "DateTime", "'2024-01-02T03:04:05.000'" },
+                { "Int32", "42" }, { "Char", "N'Y'" }, { "String", "N'\u0141\u00f3d\u017a O''Brien'" }, { "Guid", "N'" + guid + "'" } },
+                Values(form.GenerateInserts(rows.Rows.Add("true", "2024-01-02 03:04:05", "42", "Y", "\u0141\u00f3d\u017a O'Brien", guid.ToString()), "Typed", false)));
+            Assert.Equal(new Dictionary<string, string> { { "Boolean", "0" }, { "DateTime", "'2024-01-02T00:00:00.000'" },
+                { "Int32", "NULL" }, { "Char", "NULL" }, { "String", "N''" }, { "Guid", "NULL" } },
                 Values(form.GenerateInserts(rows.Rows.Add("false", "2024-01-02", "", "", "", ""), "Typed", false)));
             Exception error = Assert.Throws<Exception>(() => form.GenerateInserts(rows.Rows.Add("true", "2024-01-02", "4x", "Y", "", ""), "Typed", false));
             Assert.Equal(new object[] { "Int32", "Int32", "Int32", "system.int32", "4x" },

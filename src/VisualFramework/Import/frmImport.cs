@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -372,12 +373,12 @@ namespace Valrovio.VisualFramework.Forms
                             sSqlInsertValues += Convert.ToBoolean(sSourceValue) ? "1" : "0";
                             break;
                         case "system.datetime":
-                            sSqlInsertValues += string.Format("'{0}'", QuoteSQLString(Convert.ToDateTime(sSourceValue).ToString()));
+                            sSqlInsertValues += string.Format("'{0}'", QuoteSQLString(Convert.ToDateTime(sSourceValue).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture)));
                             break;
                         case "system.decimal":
                             if (!String.IsNullOrEmpty(sSourceValue))
                             {
-                                sSqlInsertValues += Convert.ToDecimal(sSourceValue).ToString();
+                                sSqlInsertValues += Convert.ToDecimal(sSourceValue).ToString(CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -387,7 +388,7 @@ namespace Valrovio.VisualFramework.Forms
                         case "system.double":
                             if (!String.IsNullOrEmpty(sSourceValue))
                             {
-                                sSqlInsertValues += Convert.ToDouble(sSourceValue).ToString();
+                                sSqlInsertValues += Convert.ToDouble(sSourceValue).ToString(CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -477,7 +478,7 @@ namespace Valrovio.VisualFramework.Forms
                         case "system.char":
                             if (!String.IsNullOrEmpty(sSourceValue))
                             {
-                                sSqlInsertValues += string.Format("'{0}'", QuoteSQLString(Convert.ToChar(sSourceValue).ToString()));
+                                sSqlInsertValues += string.Format("N'{0}'", QuoteSQLString(Convert.ToChar(sSourceValue).ToString()));
                             }
                             else
                             {
@@ -487,7 +488,7 @@ namespace Valrovio.VisualFramework.Forms
                         case "system.single":
                             if (!String.IsNullOrEmpty(sSourceValue))
                             {
-                                sSqlInsertValues += Convert.ToSingle(sSourceValue).ToString();
+                                sSqlInsertValues += Convert.ToSingle(sSourceValue).ToString(CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -495,7 +496,7 @@ namespace Valrovio.VisualFramework.Forms
                             }
                             break;
                         case "system.string":
-                            sSqlInsertValues += string.Format("'{0}'", QuoteSQLString(sSourceValue));
+                            sSqlInsertValues += string.Format("N'{0}'", QuoteSQLString(sSourceValue));
                             break;
                         default:
                             if (String.IsNullOrEmpty(sSourceValue))
@@ -504,7 +505,7 @@ namespace Valrovio.VisualFramework.Forms
                             }
                             else
                             {
-                                sSqlInsertValues += string.Format("'{0}'", QuoteSQLString(Convert.ToString(sSourceValue)));
+                                sSqlInsertValues += string.Format("N'{0}'", QuoteSQLString(Convert.ToString(sSourceValue)));
                             }
                             break;
                     }
