@@ -688,12 +688,13 @@ namespace Valrovio.VisualFramework.Forms
                 {
                     SqlTran.Commit();
                 }
-                conn.Close();
-
             }
             catch (SqlException exSql)
             {
                 SqlTran.Rollback();
+                //nothing was committed
+                iErrorCount += iSuccessCount;
+                iSuccessCount = 0;
 
                 // create new table row and populate values per column
                 DataRow newErrorRow = errorData.NewRow();
@@ -722,6 +723,10 @@ namespace Valrovio.VisualFramework.Forms
                 errorData.Rows.Add(newErrorRow);
 
                 dockErrors.Show();
+            }
+            finally
+            {
+                conn.Close();
             }
 
             string strComplete="";
