@@ -816,11 +816,15 @@ namespace Valrovio.VisualFramework.Forms
         }
         private void PreviewImportFile()
         {
+            if (m_importfile != null)
+            {
+                m_importfile.Close();
+            }
             m_importfile = File.OpenText(m_strImportFilePath);
             this.memoImportFile.Text = m_importfile.ReadToEnd();
             m_importfile.BaseStream.Position = 0;
             m_strDelimiter = GetDelimeter();
-            if (m_importfile == null)
+            if (m_importfile == null || m_importfile.EndOfStream)
             {
                 XtraMessageBox.Show(this, "Choose a file to import from. You may have opened an invalid file.", "Import", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ShowImportFileParameters(false);
