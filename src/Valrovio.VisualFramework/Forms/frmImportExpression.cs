@@ -49,7 +49,7 @@ namespace Valrovio.VisualFramework.Forms
             {
                 return;
             }
-            AddToken("row[\"" + listImportFields.SelectedItem + "\"]", checkAddSpace.Checked);
+            AddToken("row[\"" + listImportFields.SelectedItem.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"]", checkAddSpace.Checked);
         }
 
         private void dockPanel1_Click(object sender, EventArgs e)
@@ -213,8 +213,9 @@ namespace Valrovio.VisualFramework.Forms
                     memoExpressionResults.Text += er.ErrorText;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                memoExpressionResults.Text = (ex.InnerException ?? ex).Message;
             }
         }
 
