@@ -84,6 +84,8 @@ namespace Valrovio.VisualFramework
 				//Generate error to file and or email
 				logger.SetPrompt(false, ""); 
 				logger.Send(exc.Source + "\n" + exc.StackTrace + "\n" + exc.Message, Valrovio.Framework.Diagnostics.LogType.File,  Valrovio.Framework.Diagnostics.EventType.Error);
+				//there is no importer to import with
+				cmdImport.Enabled = false;
 			}
 		}
 
@@ -98,7 +100,7 @@ namespace Valrovio.VisualFramework
 			if (oaiea.OutlookAppointment != null) 
 			{
 				// Check if the appointment is contained in the required range.
-				if (oaiea.OutlookAppointment.Start < this.popupDateRange1.StartDate || oaiea.OutlookAppointment.Start > this.popupDateRange1.EndDate)
+				if (oaiea.OutlookAppointment.Start < this.popupDateRange1.StartDate || oaiea.OutlookAppointment.Start >= this.popupDateRange1.EndDate)
 				{
 					// If it is not, the import operation for these appointments is cancelled.
 					e.Cancel = true;
@@ -132,6 +134,8 @@ namespace Valrovio.VisualFramework
 				if (result == DialogResult.Yes)
 
 				{
+					cur = Cursor.Current;
+					Cursor.Current = Cursors.WaitCursor;
 					//prepare importing nonexisting file, since we don't
 					//need to save or restore laoded data
 					importer.Import(Stream.Null);
@@ -139,9 +143,6 @@ namespace Valrovio.VisualFramework
 					XtraMessageBox.Show("Import from Outlook succeeded.", "Outlook Import");
 					this.Close();
 				}
-
-				cur = Cursor.Current;
-				Cursor.Current = Cursors.WaitCursor;
 			}
 
 			catch(Exception ex)
