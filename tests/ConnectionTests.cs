@@ -5,6 +5,8 @@ using Valrovio.VisualFramework.Components;
 using Valrovio.VisualFramework.Example;
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Microsoft.Win32;
@@ -234,6 +236,30 @@ namespace Valrovio.VisualFramework.Tests
             }
             Assert.Equal(new[] { "Reestablished", "Finished" }, events);
             Assert.True(manager.IsConnected);
+        }
+
+        [Fact]
+        public void EstablishingConnectionReopenedAfterACancelEndsTheCancelledDialogsCheck()
+        {
+            string down = gl.SqlConnection("127.0.0.1", "1", 1);    // nothing answers on port 1
+            FieldInfo check = typeof(frmEstablishingConnection).GetField("backgroundVerifyConnection", BindingFlags.NonPublic | BindingFlags.Instance);
+            Thread first;
+            bool firstEnded = false;
+            using (frmEstablishingConnection form = new frmEstablishingConnection(down))
+            {
+                using (new Ui().On<frmEstablishingConnection>(f => Find<SimpleButton>(f, "cmdCancel").PerformClick(), f => check.GetValue(f) != null))
+                    Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+                first = (Thread)check.GetValue(form);
+            }
+            using (frmEstablishingConnection form = new frmEstablishingConnection(down))
+            using (new Ui().On<frmEstablishingConnection>(f =>
+                {
+                    firstEnded = first.Join(5000);
+                    Find<SimpleButton>(f, "cmdCancel").PerformClick();
+                }, f => check.GetValue(f) != null))
+                form.ShowDialog();
+
+            Assert.True(firstEnded);
         }
 
         /// <summary>The Start-menu shortcut a ClickOnce install makes; answers where the startup shortcut goes (removed).</summary>

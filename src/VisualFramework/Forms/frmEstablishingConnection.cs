@@ -16,8 +16,8 @@ namespace Valrovio.VisualFramework.Forms
         // Fields
         private object DialogResultLock = new object();
 
-        private static volatile bool s_ReestablishConnectionIsCancelled;
-        protected static volatile bool s_SuccessfulConnection;
+        private volatile bool s_ReestablishConnectionIsCancelled;
+        protected volatile bool s_SuccessfulConnection;
 
         private string _ConnectionString;
         private Thread backgroundVerifyConnection;
