@@ -377,6 +377,18 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ExistsRulesAnswerForAnEmptyEditorAndTheFullestAsksForTheEmail()
+        {
+            foreach (ValidationRule rule in new[] { typeof(AccountUsernameExistsValidationRule), typeof(BillingEmailExistsValidationRule),
+                typeof(frmConnectInternetSignup.AccountUsernameExistsValidationRule), typeof(frmConnectInternetSignup.BillingEmailExistsValidationRule),
+                typeof(frmConnectInternetSignupShort.AccountUsernameExistsValidationRule) }.Select(Rule))
+                Assert.True(rule.Validate(null, null));
+            ValidationRule fullest = Rule(typeof(frmConnectInternetSignupShort.BillingEmailExistsValidationRule));
+            Assert.False(fullest.Validate(null, null));
+            Assert.Equal("Your email is required.", fullest.ErrorText);
+        }
+
+        [Fact]
         public void FieldRulesAcceptWellFormedValuesAndRefuseBlankOrMalformedOnes()
         {
             var cases = new (ValidationRule Rule, string Good, string Bad)[]

@@ -693,7 +693,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.BillingEmailExists(value.ToString().Trim()))
+                if (accountwebservice.BillingEmailExists(Convert.ToString(value).Trim()))
                 {
                     this.ErrorText = "An account with this Billing Email already exists.\nPlease use a different email address or log in with your existing account credentials.";
                     return false;
@@ -713,7 +713,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     this.ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;

@@ -16,7 +16,7 @@ namespace Valrovio.VisualFramework.Forms
       public override bool Validate(Control control, object value)
       {
 
-         if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+         if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
          {
             base.ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
             return false;

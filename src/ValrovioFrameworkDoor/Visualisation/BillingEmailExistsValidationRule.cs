@@ -14,7 +14,7 @@ namespace Valrovio.VisualFramework.Forms
       }
       public override bool Validate(Control control, object value)
       {
-         if (accountwebservice.BillingEmailExists(value.ToString().Trim()))
+         if (accountwebservice.BillingEmailExists(Convert.ToString(value).Trim()))
          {
             base.ErrorText = "An account with this Billing Email already exists.\nPlease use a different email address or log in with your existing account credentials.";
             return false;

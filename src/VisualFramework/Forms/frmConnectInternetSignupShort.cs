@@ -45,13 +45,13 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (String.IsNullOrWhiteSpace(value.ToString().Trim()))
+                if (String.IsNullOrWhiteSpace(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "Your email is required.";
                     return false;
                 }
 
-                if (accountwebservice.BillingEmailExists(value.ToString().Trim()))
+                if (accountwebservice.BillingEmailExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with this Billing Email already exists.\nPlease use a different email address or log in with your existing account credentials.";
                     return false;
@@ -74,7 +74,7 @@ namespace Valrovio.VisualFramework.Forms
             public override bool Validate(Control control, object value)
             {
 
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;
@@ -103,7 +103,7 @@ namespace Valrovio.VisualFramework.Forms
             public override bool Validate(Control control, object value)
             {
 
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;

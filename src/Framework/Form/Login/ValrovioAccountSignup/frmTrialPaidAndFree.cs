@@ -858,13 +858,13 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (string.IsNullOrWhiteSpace(value.ToString().Trim()))
+                if (string.IsNullOrWhiteSpace(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "Your email is required.";
                     return false;
                 }
 
-                if (accountwebservice.BillingEmailExists(value.ToString().Trim()))
+                if (accountwebservice.BillingEmailExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with this Billing Email already exists.\nPlease use a different email address or log in with your existing account credentials.";
                     return false;
@@ -885,7 +885,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;
@@ -906,7 +906,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;
