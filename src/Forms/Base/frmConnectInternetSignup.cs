@@ -96,7 +96,7 @@ namespace Valrovio.VisualFramework.Forms
                 this.txtAccountName.Text = AccountName;
                 this.txtAccountPassword.Text = AccountPassword;
                 this.checkEditRememberLogin.Checked = SaveAccountInformation;
-                this.xtraTabControlAccounts.SelectedTabPage = this.xtraTabNewTrialSetup;
+                this.xtraTabControlAccounts.SelectedTabPage = this.xtraTabAccountLogin;
             }
         }
 
@@ -554,6 +554,8 @@ namespace Valrovio.VisualFramework.Forms
                     // Email and password validation are not required. We need
                     // to connect to the server first and validate against stored data.
                     // Just use typical validation.                   
+                    dxValidationProviderSpecialChecks.SetValidationRule(txtBillingEmail, null);
+                    dxValidationProviderSpecialChecks.SetValidationRule(txtBillingPassword, null);
                     dxValidationProviderSpecialChecks.SetValidationRule(txtNewAccountUsername, rule);
                     dxValidationProviderSpecialChecks.SetValidationRule(txtNewAccountPassword, pass);
                     dxValidationProviderVerifyExistingAccountData.SetValidationRule(txtNewAccountUsername, accountUsernameExists);
