@@ -308,7 +308,9 @@ namespace Valrovio.VisualFramework.Forms
                     }
                     finally
                     {
-                        this.Cursor = Cursors.Default;
+                        // A second attempt still under way keeps the wait cursor
+                        if (this.bRetryConnectEnabled)
+                            this.Cursor = Cursors.Default;
                         Application.DoEvents();
                     }
                 });

@@ -423,7 +423,9 @@ namespace Valrovio.VisualFramework.Forms
                     }
                     finally
                     {
-                        Cursor = Cursors.Default;
+                        // A second attempt still under way keeps the wait cursor
+                        if (bRetryConnectEnabled)
+                            Cursor = Cursors.Default;
                         Application.DoEvents();
                     }
                 }));
