@@ -80,7 +80,7 @@ namespace Valrovio.VisualFramework
             try
             {
                 txtServer.EditValue = (string.IsNullOrEmpty(DefaultServer) ? System.Environment.MachineName : DefaultServer);
-                numericPort.Text = (string.IsNullOrEmpty(DefaultServer) ? "0" : DefaultPort);
+                numericPort.Text = (string.IsNullOrEmpty(DefaultPort) ? "0" : DefaultPort);
             }
             catch (Exception ex)
             {
@@ -353,7 +353,7 @@ namespace Valrovio.VisualFramework
                                                         "3. Your server may be on a different network (subnet). \n" +
                                                         "Solution: You may need to obtain the server's IP address and port number by going to 'Start-> Programs-> Valrovio-> {0} Server-> Admin Console' on the server machine and enter it manually under 'Manual Connect'.", gl["APP.NAME"]),
                                                         "Connect to " + gl["APP.TRADEMARK"] + " Server.", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                xtraTabManualConnect.Show();
+                xtraTabControl1.SelectedTabPage = xtraTabManualConnect;
             }
         }
         private void UpdateServer()
