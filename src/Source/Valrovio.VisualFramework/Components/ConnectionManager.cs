@@ -417,6 +417,7 @@ namespace Valrovio.VisualFramework.Components
         /// <param name="owner">The owner.</param>
         public void Connect(IGlobalConfiguration globalconfiguration, bool AlwaysShowConnectionForm, IWin32Window owner)
         {
+            m_FailedConnectionErrorString = "";
             // We start following the same steps as RegistraitonManagerNet.Components.RegistrationManager so refer back to that.
             if (FireConnectionBeforeInitiateEvent())
                 return;
@@ -472,6 +473,9 @@ namespace Valrovio.VisualFramework.Components
                     // Display connection form which will gather user selection
                     if (frmConnect.ShowDialog(owner) == DialogResult.OK)
                     {
+                        // Release the form; what the user chose stays readable in its fields
+                        frmConnect.Dispose();
+
                         // Check to see if the connection has changed
                         if (FireConnectionChangedEvent())
                             return;
@@ -484,6 +488,7 @@ namespace Valrovio.VisualFramework.Components
                     }
                     else
                     {
+                        frmConnect.Dispose();
                         FireUserCancelledEvent();
                         return;
                     }
