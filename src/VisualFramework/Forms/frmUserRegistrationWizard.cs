@@ -18,11 +18,13 @@ namespace Valrovio.VisualFramework.Forms {
 
         private string m_CustomerId;
         private string m_Password = string.Empty;
+        private string m_ApplicationName;
 
         public frmUserRegistrationWizard(IGlobalConfiguration globalconfiguration) {
 			this.InitializeComponent();
 
             gl = globalconfiguration;
+            m_ApplicationName = gl["APP.NAME"];
             dbappsettings = new DBAppSettings(gl.ConnectionStringValue);
 
             logger = new Logger(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].Name,
@@ -35,6 +37,7 @@ namespace Valrovio.VisualFramework.Forms {
 			this.InitializeComponent();
 
             gl = globalconfiguration;
+            m_ApplicationName = ApplicationName;
             dbappsettings = new DBAppSettings(gl.ConnectionStringValue);
             logger = new Logger(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].Name,
                                     gl["ERRORLOGGER.SMTPSERVER"], gl["ERRORLOGGER.REPORTTOEMAIL"],
@@ -215,8 +218,8 @@ namespace Valrovio.VisualFramework.Forms {
                 nvc.Add("PhoneSupportInfo", this.checkPhoneSupport.Checked ? "1" : "0");
                 nvc.Add("UpgradeProtectionInfo", this.checkUpgradeProtection.Checked ? "1" : "0");
                 nvc.Add("Phone", this.txtPhone.Text);
-                if (!String.IsNullOrEmpty(gl["APP.NAME"])) {
-                    nvc.Add("Application", gl["APP.NAME"]);
+                if (!String.IsNullOrEmpty(m_ApplicationName)) {
+                    nvc.Add("Application", m_ApplicationName);
                 } // END IF
 
                 WebClient webClient = new WebClient();
