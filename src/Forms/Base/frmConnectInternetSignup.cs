@@ -96,7 +96,7 @@ namespace Valrovio.VisualFramework.Forms
                 this.txtAccountName.Text = AccountName;
                 this.txtAccountPassword.Text = AccountPassword;
                 this.checkEditRememberLogin.Checked = SaveAccountInformation;
-                this.xtraTabControlAccounts.SelectedTabPage = this.xtraTabNewTrialSetup;
+                this.xtraTabControlAccounts.SelectedTabPage = this.xtraTabAccountLogin;
             }
         }
 
@@ -308,7 +308,9 @@ namespace Valrovio.VisualFramework.Forms
                     }
                     finally
                     {
-                        this.Cursor = Cursors.Default;
+                        // A second attempt still under way keeps the wait cursor
+                        if (this.bRetryConnectEnabled)
+                            this.Cursor = Cursors.Default;
                         Application.DoEvents();
                     }
                 });
@@ -554,6 +556,8 @@ namespace Valrovio.VisualFramework.Forms
                     // Email and password validation are not required. We need
                     // to connect to the server first and validate against stored data.
                     // Just use typical validation.                   
+                    dxValidationProviderSpecialChecks.SetValidationRule(txtBillingEmail, null);
+                    dxValidationProviderSpecialChecks.SetValidationRule(txtBillingPassword, null);
                     dxValidationProviderSpecialChecks.SetValidationRule(txtNewAccountUsername, rule);
                     dxValidationProviderSpecialChecks.SetValidationRule(txtNewAccountPassword, pass);
                     dxValidationProviderVerifyExistingAccountData.SetValidationRule(txtNewAccountUsername, accountUsernameExists);
@@ -693,7 +697,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.BillingEmailExists(value.ToString().Trim()))
+                if (accountwebservice.BillingEmailExists(Convert.ToString(value).Trim()))
                 {
                     this.ErrorText = "An account with this Billing Email already exists.\nPlease use a different email address or log in with your existing account credentials.";
                     return false;
@@ -713,7 +717,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     this.ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;

@@ -398,7 +398,9 @@ namespace Valrovio.VisualFramework.Forms
                     }
                     finally
                     {
-                        Cursor = Cursors.Default;
+                        // A second attempt still under way keeps the wait cursor
+                        if (bRetryConnectEnabled)
+                            Cursor = Cursors.Default;
                         Application.DoEvents();
                     }
                 }));
@@ -858,13 +860,13 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (string.IsNullOrWhiteSpace(value.ToString().Trim()))
+                if (string.IsNullOrWhiteSpace(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "Your email is required.";
                     return false;
                 }
 
-                if (accountwebservice.BillingEmailExists(value.ToString().Trim()))
+                if (accountwebservice.BillingEmailExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with this Billing Email already exists.\nPlease use a different email address or log in with your existing account credentials.";
                     return false;
@@ -885,7 +887,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;
@@ -906,7 +908,7 @@ namespace Valrovio.VisualFramework.Forms
 
             public override bool Validate(Control control, object value)
             {
-                if (accountwebservice.AccountUserNameExists(value.ToString().Trim()))
+                if (accountwebservice.AccountUserNameExists(Convert.ToString(value).Trim()))
                 {
                     ErrorText = "An account with the specified Account User Name already exists.\nPlease use a different account name";
                     return false;
