@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -276,6 +277,7 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Ready.", status);
             string notImplemented = new NotImplementedException().Message;
             Assert.Contains("Computer:", report);
+            Assert.Contains("|DNS Addresses: \r\n" + NetworkInterface.GetAllNetworkInterfaces().First().GetIPProperties().DnsAddresses.First() + " \r\n", report);
             Assert.Contains("Server Versions" + Environment.NewLine + "".PadRight(80, '=') + Environment.NewLine + notImplemented, report);
             Assert.Contains("+ Win32_Process\r\n" + notImplemented, report);
             Assert.Contains("Event Viewer Information", report);

@@ -130,7 +130,7 @@ namespace Valrovio.VisualFramework.Forms {
                     IPInterfaceProperties ipProps = niface.GetIPProperties();
                     s.AppendFormat($"Properties: \r\n");
                     s.AppendFormat($"|DNS Addresses: \r\n");
-                    foreach (IPAddress addr in ipProps.DhcpServerAddresses) {
+                    foreach (IPAddress addr in ipProps.DnsAddresses) {
                         s.AppendFormat($"{addr} \r\n");
                     }
                     s.AppendFormat($"");
