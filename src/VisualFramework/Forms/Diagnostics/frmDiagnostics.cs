@@ -85,20 +85,21 @@ namespace Valrovio.VisualFramework.Forms {
         private string EventViewerToString(int numberofentries) {
             StringBuilder s = new StringBuilder(10000);
             try {
-            EventLog myNewLog = new EventLog("Application");
-            if (numberofentries == 0) {
-                numberofentries = myNewLog.Entries.Count;
-            } else {
-                numberofentries = Math.Min(numberofentries, myNewLog.Entries.Count);
-            }
-
-                for (int i = 0; i < numberofentries; i++) {
-                    try {
-                        EventLogEntry myNewLogEntry = myNewLog.Entries[(myNewLog.Entries.Count) - 1 - i];
-                        s.AppendFormat("{0} [{1}] [{2}] Message: {3}\r\n\r\n", i + 1, myNewLogEntry.TimeGenerated, myNewLogEntry.Source, myNewLogEntry.Message);
+                using (EventLog myNewLog = new EventLog("Application")) {
+                    if (numberofentries == 0) {
+                        numberofentries = myNewLog.Entries.Count;
+                    } else {
+                        numberofentries = Math.Min(numberofentries, myNewLog.Entries.Count);
                     }
-                    catch (Exception ex) {
-                        s.AppendFormat("{0} Error: {1}\r\n\r\n", i + 1, ex.Message);
+
+                    for (int i = 0; i < numberofentries; i++) {
+                        try {
+                            EventLogEntry myNewLogEntry = myNewLog.Entries[(myNewLog.Entries.Count) - 1 - i];
+                            s.AppendFormat("{0} [{1}] [{2}] Message: {3}\r\n\r\n", i + 1, myNewLogEntry.TimeGenerated, myNewLogEntry.Source, myNewLogEntry.Message);
+                        }
+                        catch (Exception ex) {
+                            s.AppendFormat("{0} Error: {1}\r\n\r\n", i + 1, ex.Message);
+                        }
                     }
                 }
             }
@@ -232,7 +233,7 @@ namespace Valrovio.VisualFramework.Forms {
         private string SystemDetailedInformationToString() {
             StringBuilder s = new StringBuilder();
 
-            string[] managedClassesToQuery = { "Win32_Process", "Win32_UserAccount", "Win32_DiskDrive", "Win32_LogicalDiskDrive", "Win32_OperatingSystem", "Win32_Processor", "Win32_ComputerSystem", "Win32_StartupCommand", "Win32_ProgramGroup", "Win32_LogicalProgramGroup" };
+            string[] managedClassesToQuery = { "Win32_Process", "Win32_UserAccount", "Win32_DiskDrive", "Win32_LogicalDisk", "Win32_OperatingSystem", "Win32_Processor", "Win32_ComputerSystem", "Win32_StartupCommand", "Win32_ProgramGroup", "Win32_LogicalProgramGroup" };
             foreach (string wmiClass in managedClassesToQuery) {
                 try {
                     s.AppendFormat($"+ {wmiClass}\r\n");
@@ -521,6 +522,7 @@ namespace Valrovio.VisualFramework.Forms {
                 }
             }
             catch (Exception ex) {
+                XtraMessageBox.Show("Could not save the diagnostics log.");
                 Logger.PostToWebAndEventLog(EventLogEntryType.Error, ex);
             }
         }
@@ -542,19 +544,20 @@ namespace Valrovio.VisualFramework.Forms {
             string submitData;
             try {
 
-                WebClientEnhanced diagclient = new WebClientEnhanced();
-                diagclient.Timeout = 900000;
-                diagclient.Headers["ApplicationLog"] = Gl["APP.NAME"];
-                try {
-                    diagclient.Headers["IPAddress"] = DnsHelper.GetIPAddressAsString(System.Environment.MachineName);
+                using (WebClientEnhanced diagclient = new WebClientEnhanced()) {
+                    diagclient.Timeout = 900000;
+                    diagclient.Headers["ApplicationLog"] = Gl["APP.NAME"];
+                    try {
+                        diagclient.Headers["IPAddress"] = DnsHelper.GetIPAddressAsString(System.Environment.MachineName);
+                    }
+                    catch (Exception) { }
+                    try {
+                        diagclient.Headers["ComputerName"] = System.Environment.MachineName;
+                    }
+                    catch (Exception) { }
+                    submitData = memoDiagnostics.Text.Substring(0, Math.Min(4000000, memoDiagnostics.Text.Length));//nsure we don't send mega sad data to the server....
+                    byte[] responsedata = diagclient.UploadData("https://support.example/registration/diagnostics.aspx", "POST", Encoding.UTF8.GetBytes(submitData));
                 }
-                catch (Exception) { }
-                try {
-                    diagclient.Headers["ComputerName"] = System.Environment.MachineName;
-                }
-                catch (Exception) { }
-                submitData = memoDiagnostics.Text.Substring(0, Math.Min(4000000, memoDiagnostics.Text.Length));//nsure we don't send mega sad data to the server....
-                byte[] responsedata = diagclient.UploadData("https://support.example/registration/diagnostics.aspx", "POST", Encoding.ASCII.GetBytes(submitData));
                 Logger.PostToEventLog(EventLogEntryType.Information, "Diagnostics information successfully sent.");
             }
             catch (Exception ex) {
