@@ -93,7 +93,7 @@ namespace Valrovio.Framework.Diagnostics
                         WriteFile(message, eventType);
                     break;
             }
-            if (m_bPrompt || eventType == EventType.PromptUser && logType != LogType.UserInterface)
+            if ((m_bPrompt || eventType == EventType.PromptUser) && logType != LogType.UserInterface)
                 MessageBox.Show(m_strPrompt.Length > 0 ? m_strPrompt : message, m_strModule, MessageBoxButtons.OK,
                     entryType == EventLogEntryType.Information ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
         }
