@@ -241,6 +241,16 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Unable to perform restore. Placing database back online.", messages[3]);
             Assert.Equal("kept", Rows("RestoreFails", "SELECT name FROM Item"));
         }
+
+        [Fact]
+        public void BackupRestoreOpenedBeforeTheApplicationConnectsSaysItCannotConnect()
+        {
+            using (frmBackupRestore form = new frmBackupRestore(gl, "Restore"))
+            using (new Ui().Answer(DialogResult.OK, messages).On<frmBackupRestore>(f => f.Close()))
+                form.ShowDialog();
+
+            Assert.StartsWith("Could not connect to Server.", messages.Single());
+        }
         #endregion
 
         #region frmDiagnostics

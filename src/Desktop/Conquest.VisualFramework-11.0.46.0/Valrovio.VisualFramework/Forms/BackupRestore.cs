@@ -670,11 +670,10 @@ namespace Valrovio.VisualFramework.Forms
             if (gl.ServerValue != "")
                 textEditServer.Text = gl.ServerValue;
 
-            //CONTROL PERSISTENCE SETUP
-            dbcontrolpersistence.addPersistControl("textEditBackupFile", "textEditBackupFile", "");
-
             try
             {
+                //CONTROL PERSISTENCE SETUP
+                dbcontrolpersistence.addPersistControl("textEditBackupFile", "textEditBackupFile", "");
                 dbcontrolpersistence.getConfiguration();
             }
             catch (Exception exc)
