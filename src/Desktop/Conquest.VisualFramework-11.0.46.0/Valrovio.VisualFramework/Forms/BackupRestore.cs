@@ -710,6 +710,7 @@ namespace Valrovio.VisualFramework.Forms
                 logger.SetPrompt(true, "Unable to check if database exists on remote server [" + gl.ServerValue + "].");
                 logger.Send(exc.Source + "\n" + exc.StackTrace + "\n" + exc.Message, LogType.ERROR);
                 bDatabaseExists = false;
+                Check();
                 return;
             }
             Check();
