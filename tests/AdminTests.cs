@@ -168,6 +168,29 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Successfully migrated data from Old Example.", messages.Single());
             Assert.Equal("", Rows("UpgradeOld3", "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings'"));
         }
+
+        [Fact]
+        public void UpgradeStopsWithItsStatusWhenTheNewDatabaseCannotBeOpened()
+        {
+            OldAndNewDatabases("UpgradeOld4", "UpgradeNew4");
+            gl.Set("DB.DATABASE", "UpgradeMissing");
+            string status = null;
+            using (frmUpgrade form = new frmUpgrade(gl, "127.0.0.1", "1433", Mappings("Customer"), new List<string> { "Company" }))
+            using (new Ui()
+                .Answer(DialogResult.OK)
+                .Answer(DialogResult.OK)
+                .On<frmUpgrade>(f =>    // clicked from the step itself, so that an exception of the click fails the steps
+                {
+                    ConnectionTests.Find<XtraTabControl>(f, "xtraTabControl1").SelectedTabPage = ConnectionTests.Find<XtraTabPage>(f, "xtraTabManualConnect");
+                    ConnectionTests.Find<SimpleButton>(f, "cmdOK").PerformClick();
+                }, f => f.Cursor != Cursors.WaitCursor)
+                .Answer(DialogResult.Yes)
+                .On<frmUpgrade>(f => { status = Field<BarStaticItem>(f, "barStatusPanel").Caption; f.Close(); },
+                    f => Field<BarStaticItem>(f, "barStatusPanel").Caption.StartsWith("Failed")))
+                form.ShowDialog();
+
+            Assert.Equal("Failed to connect to local server.", status);
+        }
         #endregion
 
         #region frmBackupRestore

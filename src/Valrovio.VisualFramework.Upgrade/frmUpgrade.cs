@@ -980,6 +980,7 @@ namespace Valrovio.VisualFramework
 				this.barStatusPanel.Caption = "Failed to connect to " + this.txtServer.Text;
 				this.logger.SetPrompt(false, "");
 				this.logger.Send("Failed to connect to " + this.txtServer.Text);
+				return false;
 			}
 
 			try
@@ -991,6 +992,7 @@ namespace Valrovio.VisualFramework
 				this.barStatusPanel.Caption = "Failed to connect to local server.";
 				this.logger.SetPrompt(false, "");
 				this.logger.Send("Failed to connect to local server.");
+				return false;
 			}
 			SqlTransaction transaction = conDestination.BeginTransaction();
 			string strTable = "";
