@@ -813,7 +813,7 @@ namespace Valrovio.VisualFramework
 					this.m_strPort = "";
 					this.barStatusPanel.Caption = "Failed to connect to " + this.txtServer.Text + ".";
 					XtraMessageBox.Show(this, string.Format("Failed to connect to " + this.txtServer.Text + ". This may be due to one or more of the following:\n\n1. Your server's firewall may be turned 'On' or a firewall on your network may be blocking you from accessing the server. \nSolution: On your server machine go to 'Start-> Programs-> Valrovio-> {0} Server-> Server Connectivity Configuration' to open your Windows XP / Windows Vista firewall ports or obtain the port information needed to configure third party firewalls.\n\n2. The server has not been installed. \nSolution: Install the server on this computer or another computer on your network. For security purposes, it is preferable to install the server on a dedicated computer that is not accessible to users.\n\n3. Your server may be on a different network (subnet). \nSolution: You may need to obtain the server's IP address and port number by going to 'Start-> Programs-> Valrovio-> {0} Server-> Server Connectivity Configuration' on the server machine and enter it manually under 'Manual Connect'.", this.gl["APP.NAME"]), "Connect to " + gl["APP.TRADEMARK"] + " Server.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					this.xtraTabManualConnect.Show();
+					this.xtraTabControl1.SelectedTabPage = this.xtraTabManualConnect;
 				}
 			}		
 		}
@@ -992,6 +992,7 @@ namespace Valrovio.VisualFramework
 				this.barStatusPanel.Caption = "Failed to connect to local server.";
 				this.logger.SetPrompt(false, "");
 				this.logger.Send("Failed to connect to local server.");
+				conSource.Close();
 				return false;
 			}
 			SqlTransaction transaction = conDestination.BeginTransaction();
@@ -1017,12 +1018,16 @@ namespace Valrovio.VisualFramework
 			catch(Exception err)
 			{
 				transaction.Rollback();
+				conSource.Close();
+				conDestination.Close();
 				string strMessage = "Failed to migrate table " + strTable + ".";
 				this.barStatusPanel.Caption = strMessage;
 				this.logger.SetPrompt(true, strMessage);
 				this.logger.Send(strMessage + "\nError Message: " + err.Message, LogType.Exception);
 				return false;
 			}
+			conSource.Close();
+			conDestination.Close();
 			TransferConfigurationTableValues();
 
 			//If we made it this far we must have succeeded!
