@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -167,6 +168,29 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Successfully migrated data from Old Example.", messages.Single());
             Assert.Equal("", Rows("UpgradeOld3", "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings'"));
         }
+
+        [Fact]
+        public void UpgradeStopsWithItsStatusWhenTheNewDatabaseCannotBeOpened()
+        {
+            OldAndNewDatabases("UpgradeOld4", "UpgradeNew4");
+            gl.Set("DB.DATABASE", "UpgradeMissing");
+            string status = null;
+            using (frmUpgrade form = new frmUpgrade(gl, "127.0.0.1", "1433", Mappings("Customer"), new List<string> { "Company" }))
+            using (new Ui()
+                .Answer(DialogResult.OK)
+                .Answer(DialogResult.OK)
+                .On<frmUpgrade>(f =>    // clicked from the step itself, so that an exception of the click fails the steps
+                {
+                    ConnectionTests.Find<XtraTabControl>(f, "xtraTabControl1").SelectedTabPage = ConnectionTests.Find<XtraTabPage>(f, "xtraTabManualConnect");
+                    ConnectionTests.Find<SimpleButton>(f, "cmdOK").PerformClick();
+                }, f => f.Cursor != Cursors.WaitCursor)
+                .Answer(DialogResult.Yes)
+                .On<frmUpgrade>(f => { status = Field<BarStaticItem>(f, "barStatusPanel").Caption; f.Close(); },
+                    f => Field<BarStaticItem>(f, "barStatusPanel").Caption.StartsWith("Failed")))
+                form.ShowDialog();
+
+            Assert.Equal("Failed to connect to local server.", status);
+        }
         #endregion
 
         #region frmBackupRestore
@@ -240,6 +264,16 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Unable to perform restore. Placing database back online.", messages[3]);
             Assert.Equal("kept", Rows("RestoreFails", "SELECT name FROM Item"));
         }
+
+        [Fact]
+        public void BackupRestoreOpenedBeforeTheApplicationConnectsSaysItCannotConnect()
+        {
+            using (frmBackupRestore form = new frmBackupRestore(gl, "Restore"))
+            using (new Ui().Answer(DialogResult.OK, messages).On<frmBackupRestore>(f => f.Close()))
+                form.ShowDialog();
+
+            Assert.StartsWith("Could not connect to Server.", messages.Single());
+        }
         #endregion
 
         #region frmDiagnostics
@@ -276,6 +310,7 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Ready.", status);
             string notImplemented = new NotImplementedException().Message;
             Assert.Contains("Computer:", report);
+            Assert.Contains("|DNS Addresses: \r\n" + NetworkInterface.GetAllNetworkInterfaces().First().GetIPProperties().DnsAddresses.First() + " \r\n", report);
             Assert.Contains("Server Versions" + Environment.NewLine + "".PadRight(80, '=') + Environment.NewLine + notImplemented, report);
             Assert.Contains("+ Win32_Process\r\n" + notImplemented, report);
             Assert.Contains("Event Viewer Information", report);

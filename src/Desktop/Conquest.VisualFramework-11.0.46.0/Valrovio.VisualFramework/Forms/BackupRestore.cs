@@ -670,11 +670,10 @@ namespace Valrovio.VisualFramework.Forms
             if (gl.ServerValue != "")
                 textEditServer.Text = gl.ServerValue;
 
-            //CONTROL PERSISTENCE SETUP
-            dbcontrolpersistence.addPersistControl("textEditBackupFile", "textEditBackupFile", "");
-
             try
             {
+                //CONTROL PERSISTENCE SETUP
+                dbcontrolpersistence.addPersistControl("textEditBackupFile", "textEditBackupFile", "");
                 dbcontrolpersistence.getConfiguration();
             }
             catch (Exception exc)
@@ -711,6 +710,7 @@ namespace Valrovio.VisualFramework.Forms
                 logger.SetPrompt(true, "Unable to check if database exists on remote server [" + gl.ServerValue + "].");
                 logger.Send(exc.Source + "\n" + exc.StackTrace + "\n" + exc.Message, LogType.ERROR);
                 bDatabaseExists = false;
+                Check();
                 return;
             }
             Check();
