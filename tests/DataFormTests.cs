@@ -146,6 +146,20 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void EditGuardRefusesEditingARecordInTheVerticalGridOfAFormWithoutATable()
+        {
+            CustomerForm form = Customers(edit: false, show: false);
+            form.GridControlValidated = null; // the vertical grid alone
+            form.Show();
+            Data.Pump();
+            using (new Ui().Answer(DialogResult.OK, messages))
+                Data.Type(form.VGrid, "Name", "Annie");
+            Assert.Contains("permission to edit records", messages.Single());
+            Assert.Equal("Ann", form.FormDataTable.Rows[0]["Name"]);
+            Assert.Null(form.FormDataTable.GetChanges());
+        }
+
+        [Fact]
         public void DeleteAsksTheDeletingRecordHandlerThenTheUserAndSaves()
         {
             CustomerForm form = Customers("Bob");
@@ -212,6 +226,32 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal(2, messages.Count);
             Assert.StartsWith("Ann:ann@example.test:AU", Data.Customers(live));
             Assert.Equal(DataRowState.Modified, form.FormDataTable.Rows[0].RowState);
+        }
+
+        [Fact]
+        public void AFailedSaveKeepsTheDeletionPendingAndTheFormOpen()
+        {
+            CustomerForm form = Customers("Bob");
+            string live = gl.ConnectionStringValue;
+            form.Adapter.SelectCommand.Connection.ConnectionString = live.Replace("127.0.0.1", "127.0.0.1,1");
+
+            // The server is gone: the user gives up retrying, when deleting and again when closing.
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.No, messages))
+                form.Item("barDeleteRecord").PerformClick();
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.No, messages))
+                form.Close();
+            Assert.All(messages, m => Assert.Contains("unable to reach the server", m));
+            Assert.True(form.Visible);
+
+            // Back, but another user has changed the record meanwhile.
+            form.Adapter.SelectCommand.Connection.ConnectionString = live;
+            Data.Execute(live, "UPDATE Customers SET Country = 'GB' WHERE Name = 'Bob'");
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.OK, messages))
+                form.Close();
+            Assert.Contains("There was an error saving changes due to:Concurrency violation", messages[2]);
+            Assert.True(form.Visible);
+            Assert.Equal(DataRowState.Deleted, form.FormDataTable.Rows[1].RowState);
+            Assert.Equal("Ann:ann@example.test:NZ Bob:bob@example.test:GB Cy:cy@example.test:US", Data.Customers(live));
         }
 
         [Fact]

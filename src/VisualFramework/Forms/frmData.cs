@@ -560,7 +560,7 @@ namespace Valrovio.VisualFramework.Forms
                     VGridControlValidated.HideEditor();
 
                     //Cancel Update
-                    ((DevExpress.XtraGrid.Views.Grid.GridView)GridControlValidated.Views[0]).CancelUpdateCurrentRow();
+                    VGridControlValidated.CancelUpdateFocusedRecord();
                 }
             }
         }
@@ -688,7 +688,18 @@ namespace Valrovio.VisualFramework.Forms
                     }
 
                     FormBindingSource.RemoveCurrent();
-                    Save();
+                    try
+                    {
+                        Save();
+                    }
+                    catch (Components.FailedConnectionException)
+                    {
+
+                    }
+                    catch (Exception ex)
+                    {
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message, "Delete Record", MessageBoxButtons.OK);
+                    }
                 }
             }
         }
@@ -858,11 +869,12 @@ namespace Valrovio.VisualFramework.Forms
             }
             catch (Components.FailedConnectionException)
             {
-
+                return false;
             }
             catch (Exception ex)
             {
                 DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message, "Save Changes", MessageBoxButtons.OK);
+                return false;
             }
 
             return true;
@@ -926,7 +938,7 @@ namespace Valrovio.VisualFramework.Forms
             }
             catch (Exception)
             {
-                throw new Exception("Throw out some error here");
+                throw;
             }
         }
 

@@ -346,6 +346,12 @@ namespace DevExpress.XtraVerticalGrid
             return true;
         }
 
+        /// <summary>Drops the focused record's unsaved changes.</summary>
+        public void CancelUpdateFocusedRecord()
+        {
+            CancelRecord();
+        }
+
         void CancelRecord()
         {
             HideEditor();
