@@ -343,10 +343,18 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Null(form.FormDataTable.GetChanges());
         }
 
-        private ContactServiceForm Contacts()
+        /// <summary>The service form; table: false leaves it with the vertical grid alone, vertical: false with the table alone.</summary>
+        private ContactServiceForm Contacts(bool edit = true, bool table = true, bool vertical = true)
         {
-            ContactServiceForm form = new ContactServiceForm(gl);
+            ContactServiceForm form = new ContactServiceForm(gl, edit: edit);
             forms.Add(form);
+            if (!table)
+                form.GridControlValidated = null;
+            if (!vertical)
+            {
+                ((BarEditItem)form.Item("barEditItemView")).EditValue = "Table View";
+                form.VGridControlValidated = null;
+            }
             form.Show();
             Data.Pump();
             return form;
@@ -391,6 +399,45 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Empty(messages);
             Assert.Equal(1, form.VGrid.FocusedRecord);
             Assert.Equal("Ann <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
+        }
+
+        [Fact]
+        public void ServiceFormWithTheTableAloneDropsANewRowTheUserWillNotCorrect()
+        {
+            ContactServiceForm form = Contacts(vertical: false);
+            form.Item("barAddRecord").PerformClick();
+            // Adding another while the first has no name: the user will not correct it, so it is dropped.
+            using (new Ui().Answer(DialogResult.No, messages))
+                form.Item("barAddRecord").PerformClick();
+            Assert.Contains("Some fields are either missing or invalid", messages.Single());
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>,  <new@example.test>", Names(form.List));
+        }
+
+        [Fact]
+        public void ServiceFormWithTheVerticalGridAloneRefusesAnEditWithoutPermission()
+        {
+            ContactServiceForm form = Contacts(edit: false, table: false);
+            using (new Ui().Answer(DialogResult.OK, messages))
+                Data.Type(form.VGrid, "Email", "ann@example.org");
+            Assert.Contains("permission to edit records", messages.Single());
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
+            Assert.False(form.Item("barCancelCurrentRecord").Enabled);
+        }
+
+        [Fact]
+        public void ServiceFormWithTheVerticalGridAloneCancelsTheEditUndoesTheRecordAndReverts()
+        {
+            ContactServiceForm form = Contacts(table: false);
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.Item("barCancelEdit").PerformClick();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            form.Item("barCancelCurrentRecord").PerformClick();
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
+
+            form.Item("barDeleteRecord").PerformClick();
+            form.Item("barCancelAllChanges").PerformClick();
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
         }
 
         [Fact]
@@ -480,6 +527,33 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Contains("You have made changes to one or more records", messages[1]);
             Assert.Equal("Anne <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
             Assert.Same(form.List[0], form.CurrentRow);
+        }
+
+        /// <summary>A service form whose service cannot be reached when it saves.</summary>
+        private class UnreachableContactServiceForm : ContactServiceForm
+        {
+            public UnreachableContactServiceForm(ExampleConfiguration gl) : base(gl) { }
+            protected override void SaveData() { throw new IOException("The contacts service is unreachable."); }
+        }
+
+        [Fact]
+        public void ServiceFormTellsTheSaveFailedAndKeepsTheChangesOpen()
+        {
+            UnreachableContactServiceForm form = new UnreachableContactServiceForm(gl);
+            forms.Add(form);
+            form.Show();
+            Data.Pump();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            using (new Ui().Answer(DialogResult.OK, messages))
+                form.Item("barSave").PerformClick();
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.OK, messages))
+                form.Close();
+
+            Assert.Equal(2, messages.Count);
+            Assert.All(messages, m => Assert.Contains("The contacts service is unreachable.", m));
+            Assert.True(form.Visible);
+            Assert.Equal("ann@example.org", form.List[0].Email);
         }
 
         [Fact]

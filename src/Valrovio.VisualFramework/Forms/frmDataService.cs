@@ -602,10 +602,10 @@ namespace Valrovio.VisualFramework.Forms
 
                 VGridControlValidated.HideEditor();
 
-                // Convert the view to being the one that filled the binding source to cancel
-                // all the changes that were made.
-                DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)GridControlValidated.Views[0];
-                view.CancelUpdateCurrentRow();
+                // Cancel all the changes that were made to the focused record.
+                VGridControlValidated.CancelUpdateFocusedRecord();
+
+                return;
             }
 
             CloneVerticalGridOriginalFocusedRecord();
@@ -659,7 +659,7 @@ namespace Valrovio.VisualFramework.Forms
 
                 object row = e.Row;
                 _bindingdata.UndoItemChanges(row);
-                VGridControlValidated.RefreshDataSource();
+                GridControlValidated.RefreshDataSource();
             }
             else
             {
@@ -800,7 +800,14 @@ namespace Valrovio.VisualFramework.Forms
 
         private void barSave_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Save();
+            try
+            {
+                Save();
+            }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message, "Save Changes", MessageBoxButtons.OK);
+            }
         }
 
         private void frmData_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
@@ -829,14 +836,28 @@ namespace Valrovio.VisualFramework.Forms
 
         private void CancelEdit()
         {
-            GridView.HideEditor();
-            VGridControlValidated.HideEditor();
+            if (GridControlValidated != null)
+            {
+                GridView.HideEditor();
+            }
+
+            if (VGridControlValidated != null)
+            {
+                VGridControlValidated.HideEditor();
+            }
         }
 
         private void ClearGridErrors()
         {
-            VGridControlValidated.ClearRowErrors();
-            GridView.ClearColumnErrors();
+            if (VGridControlValidated != null)
+            {
+                VGridControlValidated.ClearRowErrors();
+            }
+
+            if (GridControlValidated != null)
+            {
+                GridView.ClearColumnErrors();
+            }
         }
 
         private void EnableCancelCurrentRecordButton(Boolean enable)
@@ -933,8 +954,15 @@ namespace Valrovio.VisualFramework.Forms
         /// 
         private void RefreshGrids()
         {
-            VGridControlValidated.RefreshDataSource();
-            GridControlValidated.RefreshDataSource();
+            if (VGridControlValidated != null)
+            {
+                VGridControlValidated.RefreshDataSource();
+            }
+
+            if (GridControlValidated != null)
+            {
+                GridControlValidated.RefreshDataSource();
+            }
         }
 
         private IBaseEntity FocusedRecordVerticalGrid
@@ -1168,7 +1196,7 @@ namespace Valrovio.VisualFramework.Forms
             }
             catch (Exception)
             {
-                throw new Valrovio.VisualFramework.Components.FailedConnectionException();
+                throw;
             }
         }
 
@@ -1223,10 +1251,13 @@ namespace Valrovio.VisualFramework.Forms
                 }
             }
             catch (Valrovio.VisualFramework.Components.FailedConnectionException)
-            { }
+            {
+                return false;
+            }
             catch (Exception ex)
             {
                 result = XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message + "", "Save Changes", MessageBoxButtons.OK);
+                return false;
             }
             return true;
         }
