@@ -654,6 +654,32 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ControlPersistenceSavesTheOtherControlsWhenAnEditorHasNoValue()
+        {
+            Data.NewCustomersDatabase(gl);
+            string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
+            Panel saved = Settings(true);
+            foreach (string name in new[] { "cbeSize", "rgMode", "durLength" })
+                ((BaseEdit)saved.Controls.Find(name, true).Single()).EditValue = null;
+            DBControlPersistence db = new DBControlPersistence(saved, gl.ConnectionStringValue);
+            XMLControlPersistence xml = new XMLControlPersistence(saved, folder, "settings.xml");
+            Keep(db.addPersistControl, db.addPersistControl, false);
+            Keep(xml.addPersistControl, xml.addPersistControl, false);
+            db.saveConfiguration();
+            xml.saveConfiguration();
+
+            Panel fromDb = Settings(false), fromXml = Settings(false);
+            db = new DBControlPersistence(fromDb, gl.ConnectionStringValue);
+            xml = new XMLControlPersistence(fromXml, folder, "settings.xml");
+            Keep(db.addPersistControl, db.addPersistControl, false);
+            Keep(xml.addPersistControl, xml.addPersistControl, false);
+            db.getConfiguration();
+            xml.getConfiguration();
+            Assert.Equal("Ann;Wellington;12.5;True;Call first;;;7;True;2024-03-01;09:30:00;00:00:00;Mon,Wed;;", Values(fromDb));
+            Assert.Equal(Values(fromDb), Values(fromXml));
+        }
+
+        [Fact]
         public void XMLControlPersistenceSavesControlValuesAndRestoresThemIntoNewControls()
         {
             string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
@@ -674,6 +700,22 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Ann", name.Text);
             store.savesetting("LastExport", "customers.csv");
             Assert.Equal("customers.csv", new XMLControlPersistence(restored, folder, "settings.xml").getsetting("LastExport", null));
+        }
+
+        [Fact]
+        public void XMLControlPersistenceSavesAndRestoresTheControlsOfAGivenContainer()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
+            Panel saved = Settings(true);
+            XMLControlPersistence store = new XMLControlPersistence(saved, folder, "settings.xml");
+            Keep(store.addPersistControl, store.addPersistControl, false);
+            store.saveConfiguration(saved.Controls["pnlInner"]);
+
+            Panel restored = Settings(false);
+            store = new XMLControlPersistence(restored, folder, "settings.xml");
+            Keep(store.addPersistControl, store.addPersistControl, false);
+            store.getConfiguration(restored.Controls["pnlInner"]);
+            Assert.Equal(";;0;False;Call first;Large;B;7;True;2024-03-01;09:30:00;00:30:00;Mon,Wed;;", Values(restored));
         }
     }
 }

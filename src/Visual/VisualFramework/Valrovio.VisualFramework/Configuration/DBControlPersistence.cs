@@ -64,7 +64,7 @@ namespace Valrovio.VisualFramework.Configuration
             string strControlName = ctrl.Name;
             if (!m_hashPersistControls.ContainsKey(strControlName)) return;
             string strCtrlType = ctrl.GetType().ToString();
-            string strControlValue = m_appsettings.GetSetting(strControlName, (string)m_hashControlDefaults[strControlName]);
+            string strControlValue = m_appsettings.GetSetting((string)m_hashPersistControls[strControlName], (string)m_hashControlDefaults[strControlName]);
             if (strControlValue == null) return;
             switch (strCtrlType)
             {
@@ -139,6 +139,7 @@ namespace Valrovio.VisualFramework.Configuration
         {
             string strControlName = ctrl.Name;
             if (!m_hashPersistControls.ContainsKey(strControlName)) return;
+            strControlName = (string)m_hashPersistControls[strControlName]; //Saved under its configuration alias
             string strCtrlType = ctrl.GetType().ToString();
             string strControlValue = null;
             switch (strCtrlType)
@@ -166,15 +167,15 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.ComboBoxEdit":
-                    strControlValue = ((ComboBoxEdit)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((ComboBoxEdit)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.RadioGroup":
-                    strControlValue = ((RadioGroup)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((RadioGroup)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.SpinEdit":
-                    strControlValue = ((SpinEdit)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((SpinEdit)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.CheckEdit":
@@ -186,7 +187,7 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraScheduler.UI.DurationEdit":
-                    strControlValue = ((DurationEdit)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((DurationEdit)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.TimeEdit":
@@ -240,6 +241,7 @@ namespace Valrovio.VisualFramework.Configuration
         public void getConfiguration(System.Windows.Forms.Control ctrl)
         {
             processgetcontrol(ctrl);
+            getcontrol(ctrl);
         }
         #endregion
 
@@ -257,6 +259,7 @@ namespace Valrovio.VisualFramework.Configuration
         public void saveConfiguration(System.Windows.Forms.Control ctrl)
         {
             processsavecontrol(ctrl);
+            savecontrol(ctrl);
         }
         #endregion
 

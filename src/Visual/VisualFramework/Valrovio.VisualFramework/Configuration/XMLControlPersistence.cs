@@ -65,6 +65,7 @@ namespace Valrovio.VisualFramework.Configuration
         public void getConfiguration(System.Windows.Forms.Control ctrl)
         {
             processgetcontrol(ctrl);
+            getcontrol(ctrl);
         }
         #endregion
 
@@ -82,6 +83,7 @@ namespace Valrovio.VisualFramework.Configuration
         public void saveConfiguration(System.Windows.Forms.Control ctrl)
         {
             processsavecontrol(ctrl);
+            savecontrol(ctrl);
         }
         #endregion
 
@@ -100,7 +102,7 @@ namespace Valrovio.VisualFramework.Configuration
             string strControlName = ctrl.Name;
             if (!m_hashPersistControls.ContainsKey(strControlName)) return;
             string strCtrlType = ctrl.GetType().ToString();
-            string strControlValue = m_appsettings.GetSetting(strControlName, (string)m_hashControlDefaults[strControlName]);
+            string strControlValue = m_appsettings.GetSetting((string)m_hashPersistControls[strControlName], (string)m_hashControlDefaults[strControlName]);
             if (strControlValue == null) return;
             switch (strCtrlType)
             {
@@ -175,6 +177,7 @@ namespace Valrovio.VisualFramework.Configuration
         {
             string strControlName = ctrl.Name;
             if (!m_hashPersistControls.ContainsKey(strControlName)) return;
+            strControlName = (string)m_hashPersistControls[strControlName]; //Saved under its configuration alias
             string strCtrlType = ctrl.GetType().ToString();
             string strControlValue = null;
             switch (strCtrlType)
@@ -202,15 +205,15 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.ComboBoxEdit":
-                    strControlValue = ((ComboBoxEdit)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((ComboBoxEdit)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.RadioGroup":
-                    strControlValue = ((RadioGroup)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((RadioGroup)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.SpinEdit":
-                    strControlValue = ((SpinEdit)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((SpinEdit)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.CheckEdit":
@@ -222,7 +225,7 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraScheduler.UI.DurationEdit":
-                    strControlValue = ((DurationEdit)ctrl).EditValue.ToString();
+                    strControlValue = Convert.ToString(((DurationEdit)ctrl).EditValue);
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.TimeEdit":
