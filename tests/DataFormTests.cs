@@ -318,6 +318,18 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ExportToStringLeavesOutTheDeletedRowsAsTheFileExportDoes()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Rows.Add("Ann");
+            table.Rows.Add("Bob");
+            table.AcceptChanges();
+            table.Rows[0].Delete();
+            Assert.Equal("Name" + Environment.NewLine + "Bob " + Environment.NewLine, Valrovio.Framework.Database.DBExport.ExportDataTableToString(table, 4));
+        }
+
+        [Fact]
         public void PermissionsRefuseViewingAddingAndDeleting()
         {
             CustomerForm hidden = Customers(view: false, show: false);

@@ -42,7 +42,8 @@ namespace Valrovio.Framework.Database
             StringBuilder text = new StringBuilder();
             text.AppendLine(String.Join(" ", table.Columns.Cast<DataColumn>().Select(c => Fit(c.ColumnName, columnWidth))));
             foreach (DataRow row in table.Rows)
-                text.AppendLine(String.Join(" ", row.ItemArray.Select(v => Fit(Convert.ToString(v), columnWidth))));
+                if (row.RowState != DataRowState.Deleted)
+                    text.AppendLine(String.Join(" ", row.ItemArray.Select(v => Fit(Convert.ToString(v), columnWidth))));
             return text.ToString();
         }
 
