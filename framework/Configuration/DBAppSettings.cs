@@ -65,9 +65,17 @@ namespace Valrovio.Framework.Configuration
             SqlConnection connection = new SqlConnection(m_strConnectionString);
             connection.Open();
             if (createTable)
-                using (SqlCommand create = new SqlCommand("IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings') " +
-                    "CREATE TABLE AppSettings (SettingKey nvarchar(255) NOT NULL PRIMARY KEY, SettingValue nvarchar(max) NULL)", connection))
-                    create.ExecuteNonQuery();
+                try
+                {
+                    using (SqlCommand create = new SqlCommand("IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'AppSettings') " +
+                        "CREATE TABLE AppSettings (SettingKey nvarchar(255) NOT NULL PRIMARY KEY, SettingValue nvarchar(max) NULL)", connection))
+                        create.ExecuteNonQuery();
+                }
+                catch
+                {
+                    connection.Dispose();
+                    throw;
+                }
             return connection;
         }
     }
