@@ -146,6 +146,20 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void EditGuardRefusesEditingARecordInTheVerticalGridOfAFormWithoutATable()
+        {
+            CustomerForm form = Customers(edit: false, show: false);
+            form.GridControlValidated = null; // the vertical grid alone
+            form.Show();
+            Data.Pump();
+            using (new Ui().Answer(DialogResult.OK, messages))
+                Data.Type(form.VGrid, "Name", "Annie");
+            Assert.Contains("permission to edit records", messages.Single());
+            Assert.Equal("Ann", form.FormDataTable.Rows[0]["Name"]);
+            Assert.Null(form.FormDataTable.GetChanges());
+        }
+
+        [Fact]
         public void DeleteAsksTheDeletingRecordHandlerThenTheUserAndSaves()
         {
             CustomerForm form = Customers("Bob");
@@ -215,6 +229,32 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void AFailedSaveKeepsTheDeletionPendingAndTheFormOpen()
+        {
+            CustomerForm form = Customers("Bob");
+            string live = gl.ConnectionStringValue;
+            form.Adapter.SelectCommand.Connection.ConnectionString = live.Replace("127.0.0.1", "127.0.0.1,1");
+
+            // The server is gone: the user gives up retrying, when deleting and again when closing.
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.No, messages))
+                form.Item("barDeleteRecord").PerformClick();
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.No, messages))
+                form.Close();
+            Assert.All(messages, m => Assert.Contains("unable to reach the server", m));
+            Assert.True(form.Visible);
+
+            // Back, but another user has changed the record meanwhile.
+            form.Adapter.SelectCommand.Connection.ConnectionString = live;
+            Data.Execute(live, "UPDATE Customers SET Country = 'GB' WHERE Name = 'Bob'");
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.OK, messages))
+                form.Close();
+            Assert.Contains("There was an error saving changes due to:Concurrency violation", messages[2]);
+            Assert.True(form.Visible);
+            Assert.Equal(DataRowState.Deleted, form.FormDataTable.Rows[1].RowState);
+            Assert.Equal("Ann:ann@example.test:NZ Bob:bob@example.test:GB Cy:cy@example.test:US", Data.Customers(live));
+        }
+
+        [Fact]
         public void RecordLimitSendsTheUserToThePlansInsteadOfAdding()
         {
             CustomerForm form = Customers(show: false);
@@ -278,6 +318,18 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ExportToStringLeavesOutTheDeletedRowsAsTheFileExportDoes()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Rows.Add("Ann");
+            table.Rows.Add("Bob");
+            table.AcceptChanges();
+            table.Rows[0].Delete();
+            Assert.Equal("Name" + Environment.NewLine + "Bob " + Environment.NewLine, Valrovio.Framework.Database.DBExport.ExportDataTableToString(table, 4));
+        }
+
+        [Fact]
         public void PermissionsRefuseViewingAddingAndDeleting()
         {
             CustomerForm hidden = Customers(view: false, show: false);
@@ -303,10 +355,18 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Null(form.FormDataTable.GetChanges());
         }
 
-        private ContactServiceForm Contacts()
+        /// <summary>The service form; table: false leaves it with the vertical grid alone, vertical: false with the table alone.</summary>
+        private ContactServiceForm Contacts(bool edit = true, bool table = true, bool vertical = true)
         {
-            ContactServiceForm form = new ContactServiceForm(gl);
+            ContactServiceForm form = new ContactServiceForm(gl, edit: edit);
             forms.Add(form);
+            if (!table)
+                form.GridControlValidated = null;
+            if (!vertical)
+            {
+                ((BarEditItem)form.Item("barEditItemView")).EditValue = "Table View";
+                form.VGridControlValidated = null;
+            }
             form.Show();
             Data.Pump();
             return form;
@@ -351,6 +411,45 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Empty(messages);
             Assert.Equal(1, form.VGrid.FocusedRecord);
             Assert.Equal("Ann <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
+        }
+
+        [Fact]
+        public void ServiceFormWithTheTableAloneDropsANewRowTheUserWillNotCorrect()
+        {
+            ContactServiceForm form = Contacts(vertical: false);
+            form.Item("barAddRecord").PerformClick();
+            // Adding another while the first has no name: the user will not correct it, so it is dropped.
+            using (new Ui().Answer(DialogResult.No, messages))
+                form.Item("barAddRecord").PerformClick();
+            Assert.Contains("Some fields are either missing or invalid", messages.Single());
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>,  <new@example.test>", Names(form.List));
+        }
+
+        [Fact]
+        public void ServiceFormWithTheVerticalGridAloneRefusesAnEditWithoutPermission()
+        {
+            ContactServiceForm form = Contacts(edit: false, table: false);
+            using (new Ui().Answer(DialogResult.OK, messages))
+                Data.Type(form.VGrid, "Email", "ann@example.org");
+            Assert.Contains("permission to edit records", messages.Single());
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
+            Assert.False(form.Item("barCancelCurrentRecord").Enabled);
+        }
+
+        [Fact]
+        public void ServiceFormWithTheVerticalGridAloneCancelsTheEditUndoesTheRecordAndReverts()
+        {
+            ContactServiceForm form = Contacts(table: false);
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.Item("barCancelEdit").PerformClick();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            form.Item("barCancelCurrentRecord").PerformClick();
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
+
+            form.Item("barDeleteRecord").PerformClick();
+            form.Item("barCancelAllChanges").PerformClick();
+            Assert.Equal("Ann <ann@example.test>, Bob <bob@example.test>", Names(form.List));
         }
 
         [Fact]
@@ -440,6 +539,33 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Contains("You have made changes to one or more records", messages[1]);
             Assert.Equal("Anne <ann@example.org>, Bob <bob@example.test>", Names(form.Store));
             Assert.Same(form.List[0], form.CurrentRow);
+        }
+
+        /// <summary>A service form whose service cannot be reached when it saves.</summary>
+        private class UnreachableContactServiceForm : ContactServiceForm
+        {
+            public UnreachableContactServiceForm(ExampleConfiguration gl) : base(gl) { }
+            protected override void SaveData() { throw new IOException("The contacts service is unreachable."); }
+        }
+
+        [Fact]
+        public void ServiceFormTellsTheSaveFailedAndKeepsTheChangesOpen()
+        {
+            UnreachableContactServiceForm form = new UnreachableContactServiceForm(gl);
+            forms.Add(form);
+            form.Show();
+            Data.Pump();
+            Data.Type(form.VGrid, "Email", "ann@example.org");
+            form.VGrid.CloseEditor();
+            using (new Ui().Answer(DialogResult.OK, messages))
+                form.Item("barSave").PerformClick();
+            using (new Ui().Answer(DialogResult.Yes).Answer(DialogResult.OK, messages))
+                form.Close();
+
+            Assert.Equal(2, messages.Count);
+            Assert.All(messages, m => Assert.Contains("The contacts service is unreachable.", m));
+            Assert.True(form.Visible);
+            Assert.Equal("ann@example.org", form.List[0].Email);
         }
 
         [Fact]
@@ -540,6 +666,32 @@ namespace Valrovio.VisualFramework.Tests
         }
 
         [Fact]
+        public void ControlPersistenceSavesTheOtherControlsWhenAnEditorHasNoValue()
+        {
+            Data.NewCustomersDatabase(gl);
+            string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
+            Panel saved = Settings(true);
+            foreach (string name in new[] { "cbeSize", "rgMode", "durLength" })
+                ((BaseEdit)saved.Controls.Find(name, true).Single()).EditValue = null;
+            DBControlPersistence db = new DBControlPersistence(saved, gl.ConnectionStringValue);
+            XMLControlPersistence xml = new XMLControlPersistence(saved, folder, "settings.xml");
+            Keep(db.addPersistControl, db.addPersistControl, false);
+            Keep(xml.addPersistControl, xml.addPersistControl, false);
+            db.saveConfiguration();
+            xml.saveConfiguration();
+
+            Panel fromDb = Settings(false), fromXml = Settings(false);
+            db = new DBControlPersistence(fromDb, gl.ConnectionStringValue);
+            xml = new XMLControlPersistence(fromXml, folder, "settings.xml");
+            Keep(db.addPersistControl, db.addPersistControl, false);
+            Keep(xml.addPersistControl, xml.addPersistControl, false);
+            db.getConfiguration();
+            xml.getConfiguration();
+            Assert.Equal("Ann;Wellington;12.5;True;Call first;;;7;True;2024-03-01;09:30:00;00:00:00;Mon,Wed;;", Values(fromDb));
+            Assert.Equal(Values(fromDb), Values(fromXml));
+        }
+
+        [Fact]
         public void XMLControlPersistenceSavesControlValuesAndRestoresThemIntoNewControls()
         {
             string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
@@ -560,6 +712,22 @@ namespace Valrovio.VisualFramework.Tests
             Assert.Equal("Ann", name.Text);
             store.savesetting("LastExport", "customers.csv");
             Assert.Equal("customers.csv", new XMLControlPersistence(restored, folder, "settings.xml").getsetting("LastExport", null));
+        }
+
+        [Fact]
+        public void XMLControlPersistenceSavesAndRestoresTheControlsOfAGivenContainer()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dataforms-" + Guid.NewGuid().ToString("N"));
+            Panel saved = Settings(true);
+            XMLControlPersistence store = new XMLControlPersistence(saved, folder, "settings.xml");
+            Keep(store.addPersistControl, store.addPersistControl, false);
+            store.saveConfiguration(saved.Controls["pnlInner"]);
+
+            Panel restored = Settings(false);
+            store = new XMLControlPersistence(restored, folder, "settings.xml");
+            Keep(store.addPersistControl, store.addPersistControl, false);
+            store.getConfiguration(restored.Controls["pnlInner"]);
+            Assert.Equal(";;0;False;Call first;Large;B;7;True;2024-03-01;09:30:00;00:30:00;Mon,Wed;;", Values(restored));
         }
     }
 }
