@@ -137,7 +137,7 @@ namespace Valrovio.VisualFramework.Installation
 				}
 				dataReader.Close();
   				
-				for(int i=0; i < (int)arrListSpid.Count;i++)
+				for(int i=0; i < arrListSpid.Count;i++)
 				{
 					sqlKillComm.Connection = sqlConn;
 					sqlKillComm.CommandType = System.Data.CommandType.Text;
@@ -814,8 +814,7 @@ namespace Valrovio.VisualFramework.Installation
 		{
 			try
 			{
-				string appPath = AssemblyPath;
-				string dbPath = appPath.Substring(0,appPath.LastIndexOf("\\"));
+				string dbPath = AssemblyPath.Substring(0,AssemblyPath.LastIndexOf("\\"));
 				string dbFile = dbPath + "\\" + gl["DB.DATABASE"].ToString() + ".mdf";
 				string dbFile_log = dbPath + "\\" + gl["DB.DATABASE"].ToString() + "_log.ldf";
 					
