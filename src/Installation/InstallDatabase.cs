@@ -19,7 +19,7 @@ namespace Valrovio.VisualFramework.Installation
 {
 	public class InstallDatabase
 	{
-		private ResourceManager ResourceManager1;
+		private ResourceManager resourceManager;
 		private SqlConnection sqlConnMaster;
 		private SqlConnection sqlConnDatabase;
 		private Valrovio.Framework.Diagnostics.Logger logger;
@@ -32,7 +32,7 @@ namespace Valrovio.VisualFramework.Installation
 				,gl["ERRORLOGGER.SMTPSERVER"], gl["ERRORLOGGER.REPORTTOEMAIL"], gl["ERRORLOGGER.REPORTFROMEMAIL"]
 				,Valrovio.Framework.Diagnostics.LogType.SmtpWeb_And_EventLog );
 
-			ResourceManager1 = resourcemanager;
+			resourceManager = resourcemanager;
     
 			sqlConnMaster = new SqlConnection();
             sqlConnMaster.ConnectionString = "SERVER =" + gl["DB.SERVERNAME"].ToString() + "\\" + gl["DB.INSTANCENAME"].ToString() +";Connect Timeout="+ gl.Value["DB.TIMEOUT"] +";DATABASE=master;User ID =" + gl["DB.USER"].ToString() + ";Pwd =" + gl["DB.PWD"].ToString();
@@ -619,15 +619,15 @@ namespace Valrovio.VisualFramework.Installation
 		{
 			string strSql;
 
-			string[] internals = (string[])gl.Value["SCRIPT.ENCRYPTEDINTERNALS"];
-			string[] internals1 = (string[])gl.Value["SCRIPT.INTERNALS"];
+			string[] encryptedInternals = (string[])gl.Value["SCRIPT.ENCRYPTEDINTERNALS"];
+			string[] internals = (string[])gl.Value["SCRIPT.INTERNALS"];
 			byte[] key = (byte[])gl.Value["SCRIPT.KEY"];
 
-			for(int i= 0; i < internals.Length; i++)
+			for(int i= 0; i < encryptedInternals.Length; i++)
 			{
 				try
 				{
-					strSql = Valrovio.Framework.Encryption.TripleDESEncryption.DecryptDataFromByte(Convert.FromBase64String(ResourceManager1.GetString(internals[i]))
+					strSql = Valrovio.Framework.Encryption.TripleDESEncryption.DecryptDataFromByte(Convert.FromBase64String(resourceManager.GetString(encryptedInternals[i]))
 						,key, key);
 				}
 				catch(System.Exception exc)
@@ -640,11 +640,11 @@ namespace Valrovio.VisualFramework.Installation
 				ExecuteSql(strSql);
 			}
 
-			for(int i= 0; i < internals1.Length; i++)
+			for(int i= 0; i < internals.Length; i++)
 			{
 				try
 				{
-					strSql = ResourceManager1.GetString(internals1[i]);
+					strSql = resourceManager.GetString(internals[i]);
 				}
 				catch(System.Exception exc)
 				{
