@@ -1079,15 +1079,15 @@ namespace Valrovio.VisualFramework.Installation
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, "No port was found for the Server. Please make sure it is installed on this computer.\nClose the wizard and install the server component before opening the firewall.", "Firewall Configuration");
                 return;
             }
-            WindowsFirewall obj = new Valrovio.Framework.Security.WindowsFirewall();
-            obj.RunAsUserEnabled = !checkLoggedInAsAdministrator.Checked;
+            WindowsFirewall firewall = new Valrovio.Framework.Security.WindowsFirewall();
+            firewall.RunAsUserEnabled = !checkLoggedInAsAdministrator.Checked;
 
-            obj.UserName = textUserName.Text;
-            obj.Password = textPassword.Text;
-            obj.Domain = comboDomain.Text;
+            firewall.UserName = textUserName.Text;
+            firewall.Password = textPassword.Text;
+            firewall.Domain = comboDomain.Text;
 
             WindowsFirewallResults res;
-            res = obj.AddFirewallRule("SQL1434", "in", "udp", true, "1434", "any");
+            res = firewall.AddFirewallRule("SQL1434", "in", "udp", true, "1434", "any");
             if (!res.Successful)
             {
                 txtResults.Text += "Opening UDP port '1434' Error: " + res.Error + "\n";
@@ -1101,7 +1101,7 @@ namespace Valrovio.VisualFramework.Installation
                 return;
             }
 
-            res = obj.AddFirewallRule("SQL" + txtPortNumber.Text, "in", "tcp", true, txtPortNumber.Text, "any");
+            res = firewall.AddFirewallRule("SQL" + txtPortNumber.Text, "in", "tcp", true, txtPortNumber.Text, "any");
             if (!res.Successful)
             {
                 txtResults.Text += "Opening TCP port '" + txtPortNumber.Text + "' Error:" + res.Error + "\n";
