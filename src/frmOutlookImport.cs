@@ -109,7 +109,7 @@ namespace Valrovio.VisualFramework
 			}
 			
 			//Assign the imported appointment to the select resource
-			((DevExpress.XtraScheduler.AppointmentEventArgs)(oaiea)).Appointment.ResourceId = this.appointmentResourceEdit1.ResourceId;
+			oaiea.Appointment.ResourceId = this.appointmentResourceEdit1.ResourceId;
 		}
 
 		#region Command Buttons Click Method 
