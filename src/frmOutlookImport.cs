@@ -114,7 +114,7 @@ namespace Valrovio.VisualFramework
 
 		#region Command Buttons Click Method 
 
-		private void cmdSynchronize_Click(object sender, System.EventArgs e)
+		private void cmdImport_Click(object sender, System.EventArgs e)
 		{
 			Cursor cur = Cursor.Current;
 			try
@@ -252,7 +252,7 @@ namespace Valrovio.VisualFramework
 			this.cmdImport.Size = new System.Drawing.Size(89, 23);
 			this.cmdImport.TabIndex = 0;
 			this.cmdImport.Text = "Import";
-			this.cmdImport.Click += new System.EventHandler(this.cmdSynchronize_Click);
+			this.cmdImport.Click += new System.EventHandler(this.cmdImport_Click);
 			// 
 			// groupControl10
 			// 
