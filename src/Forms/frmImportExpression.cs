@@ -64,7 +64,7 @@ namespace Valrovio.VisualFramework.Forms
         {
             if (comboDynamicText.Text == "{Current Date}") {
                 AddToken("DateTime.Today.ToString()", false);
-            } else if ((comboDynamicText.Text == "{Current Date/Time}")) {
+            } else if (comboDynamicText.Text == "{Current Date/Time}") {
                 AddToken("DateTime.Now.ToString()", false);
             }
         }
@@ -89,7 +89,7 @@ namespace Valrovio.VisualFramework.Forms
         {
             if (comboStaticText.Text == "{space}") {
                 AddToken("\" \"", false);
-            } else if ((comboStaticText.Text == "{tab}")) {
+            } else if (comboStaticText.Text == "{tab}") {
                 AddToken("\"\\t\"", false);
             } else {
                 AddToken("\"" + comboStaticText.Text.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"", false);
