@@ -200,9 +200,9 @@ namespace Valrovio.VisualFramework.Forms
             {
                 StringBuilder sb = new StringBuilder();
                 MethodResults exp = ValidateExpression(memoExpression.Text);
-                for (var I = Convert.ToInt32(barPreviewStartRow.EditValue); I <= Convert.ToInt32(barPreviewEndRow.EditValue); I++)
+                for (var nRow = Convert.ToInt32(barPreviewStartRow.EditValue); nRow <= Convert.ToInt32(barPreviewEndRow.EditValue); nRow++)
                 {
-                    sb.AppendLine((string) exp.Invoke(new object[] { m_dtImport.Rows[I - 1] }));
+                    sb.AppendLine((string) exp.Invoke(new object[] { m_dtImport.Rows[nRow - 1] }));
                 }
                 memoExpressionResults.Text = sb.ToString();
             }
