@@ -630,7 +630,7 @@ namespace Valrovio.VisualFramework.Forms
                 {
                     try
                     {
-                        this.barImportProgress.EditValue = (float)i / (float)m_dtImport.Rows.Count * 100;
+                        this.barImportProgress.EditValue = (float)i / m_dtImport.Rows.Count * 100;
                         // compose sql insert from hashtable and current import data row                      
                         string strSql = GenerateInserts(m_dtImport.Rows[i], this.barImportTables.Strings[barImportTables.ItemIndex], false);
                         //create a command object for the insert
