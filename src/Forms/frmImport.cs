@@ -93,9 +93,8 @@ namespace Valrovio.VisualFramework.Forms
         private RepositoryItemComboBox CreateRepositoryItemFromStringList(List<string> Items)
         {
             RepositoryItemComboBox RepoLookup = new RepositoryItemComboBox();
-            List<string> sortedItems = Items;
-            sortedItems.Sort();
-            RepoLookup.Items.AddRange(sortedItems);
+            Items.Sort();
+            RepoLookup.Items.AddRange(Items);
             return RepoLookup;
         }
         /// <summary>
