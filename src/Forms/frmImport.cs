@@ -579,15 +579,13 @@ namespace Valrovio.VisualFramework.Forms
                                 {
                                     if (strImportColumn.Substring(0, 1) == "=")//Custom Code
                                     {
-                                        MethodResults mr = null;
                                         string strCode = strImportColumn.Substring(1, strImportColumn.Length - 1);
-                                        mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(" + strCode + "); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
+                                        MethodResults mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(" + strCode + "); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
                                         m_hashTargetCustomCode.Add(row.Properties.FieldName, mr);
                                     }
                                     else
                                     {
-                                        MethodResults mr = null; 
-                                        mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(\"" + strImportColumn.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
+                                        MethodResults mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(\"" + strImportColumn.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
                                         m_hashTargetCustomCode.Add(row.Properties.FieldName, mr);
                                     }
                                 }
