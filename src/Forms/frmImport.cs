@@ -93,9 +93,8 @@ namespace Valrovio.VisualFramework.Forms
         private RepositoryItemComboBox CreateRepositoryItemFromStringList(List<string> Items)
         {
             RepositoryItemComboBox RepoLookup = new RepositoryItemComboBox();
-            List<string> sortedItems = Items;
-            sortedItems.Sort();
-            RepoLookup.Items.AddRange(sortedItems);
+            Items.Sort();
+            RepoLookup.Items.AddRange(Items);
             return RepoLookup;
         }
         /// <summary>
@@ -580,15 +579,13 @@ namespace Valrovio.VisualFramework.Forms
                                 {
                                     if (strImportColumn.Substring(0, 1) == "=")//Custom Code
                                     {
-                                        MethodResults mr = null;
                                         string strCode = strImportColumn.Substring(1, strImportColumn.Length - 1);
-                                        mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(" + strCode + "); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
+                                        MethodResults mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(" + strCode + "); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
                                         m_hashTargetCustomCode.Add(row.Properties.FieldName, mr);
                                     }
                                     else
                                     {
-                                        MethodResults mr = null; 
-                                        mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(\"" + strImportColumn.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
+                                        MethodResults mr = Eval.CreateVirtualMethod(new CSharpCodeProvider().CreateCompiler(), "public string FunctionToRun(System.Data.DataRow row) { return Convert.ToString(\"" + strImportColumn.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"); }", "FunctionToRun", new CSharpLanguage(), false, new string[]{ "System.dll", "System.Data.dll" });
                                         m_hashTargetCustomCode.Add(row.Properties.FieldName, mr);
                                     }
                                 }
@@ -630,7 +627,7 @@ namespace Valrovio.VisualFramework.Forms
                 {
                     try
                     {
-                        this.barImportProgress.EditValue = (float)i / (float)m_dtImport.Rows.Count * 100;
+                        this.barImportProgress.EditValue = (float)i / m_dtImport.Rows.Count * 100;
                         // compose sql insert from hashtable and current import data row                      
                         string strSql = GenerateInserts(m_dtImport.Rows[i], this.barImportTables.Strings[barImportTables.ItemIndex], false);
                         //create a command object for the insert
