@@ -260,7 +260,7 @@ namespace Valrovio.VisualFramework.Forms {
             try {
                 s.AppendFormat($"Computer:{Environment.UserDomainName}\\\\{Environment.MachineName}\r\n");
                 s.AppendFormat($"OS Version: {Environment.OSVersion.Version.ToString()}\r\n");
-                s.AppendFormat($"Minutes since system start:{(float)((Environment.TickCount & int.MaxValue) / 60000)}\r\n");
+                s.AppendFormat($"Minutes since system start:{(Environment.TickCount & int.MaxValue) / 60000}\r\n");
                 s.AppendFormat("Primary Monitor Size:{0}\r\n", SystemInformation.PrimaryMonitorSize);
                 s.AppendFormat($"Network:{SystemInformation.Network}\r\n");
                 s.AppendFormat($"Assembly Version: {Assembly.GetEntryAssembly().GetName().Version.ToString()}\r\n");
@@ -297,10 +297,10 @@ namespace Valrovio.VisualFramework.Forms {
                         string additionalInfo = string.Empty;
                         if (ex.GetType() == typeof(System.Net.Sockets.SocketException)) {
                             System.Net.Sockets.SocketException se = (System.Net.Sockets.SocketException)ex;
-                            if (se.ErrorCode == 10060) {
+                            if (se.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut) {
                                 additionalInfo = "This may be caused by a blockage due to a firewall, virus, and/or security application blocking the connection.";
                             }
-                            else if (se.ErrorCode == 10061) {
+                            else if (se.SocketErrorCode == System.Net.Sockets.SocketError.ConnectionRefused) {
                                 additionalInfo = "This may be caused by the service being stopped or a corrupted system.";
                             }
                         }
@@ -485,10 +485,10 @@ namespace Valrovio.VisualFramework.Forms {
                     string additionalInfo = string.Empty;
                     if (ex.GetType() == typeof(System.Net.Sockets.SocketException)) {
                         System.Net.Sockets.SocketException se = (System.Net.Sockets.SocketException)ex;
-                        if (se.ErrorCode == 10060) {
+                        if (se.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut) {
                             additionalInfo = "This may be caused by a blockage due to a firewall, virus, and/or security application blocking the connection.";
                         }
-                        else if (se.ErrorCode == 10061) {
+                        else if (se.SocketErrorCode == System.Net.Sockets.SocketError.ConnectionRefused) {
                             additionalInfo = "This may be caused by the service being stopped or a corrupted system.";
                         }
                     }
@@ -556,7 +556,7 @@ namespace Valrovio.VisualFramework.Forms {
                     }
                     catch (Exception) { }
                     submitData = memoDiagnostics.Text.Substring(0, Math.Min(4000000, memoDiagnostics.Text.Length));//nsure we don't send mega sad data to the server....
-                    byte[] responsedata = diagclient.UploadData("https://support.example/registration/diagnostics.aspx", "POST", Encoding.UTF8.GetBytes(submitData));
+                    diagclient.UploadData("https://support.example/registration/diagnostics.aspx", "POST", Encoding.UTF8.GetBytes(submitData));
                 }
                 Logger.PostToEventLog(EventLogEntryType.Information, "Diagnostics information successfully sent.");
             }
