@@ -1000,9 +1000,9 @@ namespace Valrovio.VisualFramework
 			try
 			{
 				
-				foreach (object kvp in this.hashMappings.Keys)
+				foreach (object key in this.hashMappings.Keys)
 				{
-					strTable = kvp.ToString();
+					strTable = key.ToString();
 					this.barStatusPanel.Caption = "Transferring " + strTable + "...";
 					
 					Hashtable hashColumnMappings = (Hashtable)this.hashMappings[strTable];
