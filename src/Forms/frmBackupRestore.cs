@@ -663,7 +663,7 @@ namespace Valrovio.VisualFramework.Forms
 		}
 		#endregion
 
-        #region Continue Forum frmBackupRestore Methods
+        #region frmBackupRestore Methods
 
         private void frmBackupRestore_Load(object sender, EventArgs e)
         {
