@@ -903,8 +903,7 @@ namespace Valrovio.VisualFramework.Forms
 
                 barStatusPanel.Caption = "Backing up database '" + gl["DB.DATABASE"] + "' on '" + gl.ServerValue + "' ....";
                 StartProgress();
-                BackupDatabase b = new BackupDatabase();
-                b.Backup(gl.SqlConnection(gl.ServerValue, gl.PortValue, 30, gl["DB.INSTANCENAME"], "master"), textEditBackupFile.Text, gl["DB.DATABASE"], gl["DB.PWD"]);
+                new BackupDatabase().Backup(gl.SqlConnection(gl.ServerValue, gl.PortValue, 30, gl["DB.INSTANCENAME"], "master"), textEditBackupFile.Text, gl["DB.DATABASE"], gl["DB.PWD"]);
                 StopProgress(true);
                 barStatusPanel.Caption = "Successfully backed up '" + gl["DB.DATABASE"] + "' database on '" + gl.ServerValue + "' ....";
             }
@@ -1005,8 +1004,7 @@ namespace Valrovio.VisualFramework.Forms
 
                         barStatusPanel.Caption = "Restoring database '" + gl["DB.DATABASE"] + "' on '" + gl.ServerValue + "'....";
                         StartProgress();
-                        RestoreDatabase r = new RestoreDatabase();
-                        r.Restore(gl.SqlConnection(gl.ServerValue, gl.PortValue, 30, gl["DB.INSTANCENAME"], "master"), textEditRestore.Text, gl["DB.DATABASE"], gl["DB.PWD"]);
+                        new RestoreDatabase().Restore(gl.SqlConnection(gl.ServerValue, gl.PortValue, 30, gl["DB.INSTANCENAME"], "master"), textEditRestore.Text, gl["DB.DATABASE"], gl["DB.PWD"]);
                         StopProgress(true);
                         barStatusPanel.Caption = "Restored database '" + gl["DB.DATABASE"] + "' on '" + gl.ServerValue + "'....";
 
