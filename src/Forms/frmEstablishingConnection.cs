@@ -137,15 +137,15 @@ namespace Valrovio.VisualFramework.Forms
             this.marqueeProgressBarControl1.Properties.ProgressAnimationMode = DevExpress.Utils.Drawing.ProgressAnimationMode.PingPong;
             this.marqueeProgressBarControl1.Dock = DockStyle.Bottom;
             this.marqueeProgressBarControl1.EditValue = 0;
-            this.marqueeProgressBarControl1.Location = new Point(0, 0x65);
+            this.marqueeProgressBarControl1.Location = new Point(0, 101);
             this.marqueeProgressBarControl1.Name = "marqueeProgressBarControl1";
-            this.marqueeProgressBarControl1.Size = new Size(0x121, 0x12);
+            this.marqueeProgressBarControl1.Size = new Size(289, 18);
             this.marqueeProgressBarControl1.TabIndex = 0;
 
             this.cmdCancel.DialogResult = DialogResult.Cancel;
-            this.cmdCancel.Location = new Point(0x48, 0x48);
+            this.cmdCancel.Location = new Point(72, 72);
             this.cmdCancel.Name = "cmdCancel";
-            this.cmdCancel.Size = new Size(190, 0x17);
+            this.cmdCancel.Size = new Size(190, 23);
             toolTipTitleItem1.Text = "Cancel the automatic attempt to reestablish a connection.";
             toolTipItem1.LeftIndent = 6;
             superTip1.Items.Add(toolTipTitleItem1);
@@ -156,29 +156,29 @@ namespace Valrovio.VisualFramework.Forms
             this.cmdCancel.Click += new EventHandler(cmdCancel_Click);
 
             this.label1.Font = new Font("Tahoma", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte) (0)));
-            this.label1.Location = new Point(0x45, 12);
+            this.label1.Location = new Point(69, 12);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(220, 0x18);
+            this.label1.Size = new Size(220, 24);
             this.label1.TabIndex = 3;
             this.label1.Text = "Connecting to Service...";
 
             this.pictureBox1.Image = Resources.earth_network;
             this.pictureBox1.Location = new Point(12, 12);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(0x33, 50);
+            this.pictureBox1.Size = new Size(51, 50);
             this.pictureBox1.TabIndex = 2;
             this.pictureBox1.TabStop = false;
 
             this.label2.Font = new Font("Tahoma", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
-            this.label2.Location = new Point(0x45, 0x24);
+            this.label2.Location = new Point(69, 36);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(220, 0x18);
+            this.label2.Size = new Size(220, 24);
             this.label2.TabIndex = 4;
 
             base.AutoScaleDimensions = new SizeF(6F, 13F);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.CancelButton = this.cmdCancel;
-            base.ClientSize = new Size(0x121, 0x77);
+            base.ClientSize = new Size(289, 119);
             base.Controls.Add(this.label2);
             base.Controls.Add(this.label1);
             base.Controls.Add(this.pictureBox1);
