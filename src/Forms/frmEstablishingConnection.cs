@@ -35,7 +35,7 @@ namespace Valrovio.VisualFramework.Forms
             this.InitializeComponent();
         }
 
-        private void frmReestablishingConnection_Load(object sender, EventArgs e)
+        private void frmEstablishingConnection_Load(object sender, EventArgs e)
         {
             DialogResult = DialogResult.None;
         }
@@ -93,7 +93,7 @@ namespace Valrovio.VisualFramework.Forms
             }
         }
 
-        private void frmReestablishingConnection_Shown(object sender, EventArgs e)
+        private void frmEstablishingConnection_Shown(object sender, EventArgs e)
         {
             StartBackgroundVerifyDBConnection();
         }
@@ -105,7 +105,7 @@ namespace Valrovio.VisualFramework.Forms
             this.backgroundVerifyConnection.Start();
         }
 
-        private void frmReestablishingConnection_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmEstablishingConnection_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (s_ReestablishConnectionIsCancelled) return;
             this.StopVerifyDBConnection();
@@ -194,9 +194,9 @@ namespace Valrovio.VisualFramework.Forms
             base.SizeGripStyle = SizeGripStyle.Hide;
             base.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Connecting...";
-            this.FormClosing += new FormClosingEventHandler(frmReestablishingConnection_FormClosing);
-            base.Load += new EventHandler(frmReestablishingConnection_Load);
-            base.Shown += new EventHandler(frmReestablishingConnection_Shown);
+            this.FormClosing += new FormClosingEventHandler(frmEstablishingConnection_FormClosing);
+            base.Load += new EventHandler(frmEstablishingConnection_Load);
+            base.Shown += new EventHandler(frmEstablishingConnection_Shown);
 
             ((ISupportInitialize) this.marqueeProgressBarControl1.Properties).EndInit();
             ((ISupportInitialize) this.pictureBox1).EndInit();
