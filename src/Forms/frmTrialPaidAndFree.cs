@@ -169,16 +169,16 @@ namespace Valrovio.VisualFramework.Forms
                     else
                     {
                         StringBuilder sb = new StringBuilder("There was an error(s) during the signup process.\n");
-                        foreach (Response responsedpes in responses.GetResponses().Values)
+                        foreach (Response response in responses.GetResponses().Values)
                         {
-                            if (responsedpes.Type == "Failed")
+                            if (response.Type == "Failed")
                             {
-                                if (responsedpes.Name == "VerifyCustomerFailed")
+                                if (response.Name == "VerifyCustomerFailed")
                                 {
-                                    dxErrorProvider1.SetError(txtBillingEmail, responsedpes.Message);
-                                    dxErrorProvider1.SetError(txtBillingPassword, responsedpes.Message);
+                                    dxErrorProvider1.SetError(txtBillingEmail, response.Message);
+                                    dxErrorProvider1.SetError(txtBillingPassword, response.Message);
                                 }
-                                sb.AppendLine(responsedpes.Message);
+                                sb.AppendLine(response.Message);
                             }
                         }
 
