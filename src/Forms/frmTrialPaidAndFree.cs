@@ -815,10 +815,10 @@ namespace Valrovio.VisualFramework.Forms
 
         private void hyperLinkPricing_OpenLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            string urlSchedulingTool = gl["PRICING.PLANURL"];
-            if (urlSchedulingTool != null)
+            string urlPricingPlan = gl["PRICING.PLANURL"];
+            if (urlPricingPlan != null)
             {
-                System.Diagnostics.Process.Start(urlSchedulingTool);
+                System.Diagnostics.Process.Start(urlPricingPlan);
             }
             else
             {
