@@ -83,7 +83,7 @@ namespace Valrovio.VisualFramework.Forms
             this.lblMobileDevices = new DevExpress.XtraEditors.LabelControl();
             this.comboBoxComputerLicensePlan = new DevExpress.XtraEditors.ComboBoxEdit();
             this.lblNumberOfComputers = new DevExpress.XtraEditors.LabelControl();
-            this.cmdFormHeader = new DevExpress.XtraEditors.LabelControl();
+            this.lblFormHeader = new DevExpress.XtraEditors.LabelControl();
             this.xtraTabControlAccounts = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabAccountLogin = new DevExpress.XtraTab.XtraTabPage();
             this.cmdChatNowLogin = new DevExpress.XtraEditors.SimpleButton();
@@ -429,7 +429,7 @@ namespace Valrovio.VisualFramework.Forms
             this.groupSignupInformation.Controls.Add(this.lblMobileDevices);
             this.groupSignupInformation.Controls.Add(this.comboBoxComputerLicensePlan);
             this.groupSignupInformation.Controls.Add(this.lblNumberOfComputers);
-            this.groupSignupInformation.Controls.Add(this.cmdFormHeader);
+            this.groupSignupInformation.Controls.Add(this.lblFormHeader);
             this.groupSignupInformation.Controls.Add(this.lblBillingEmail);
             this.groupSignupInformation.Controls.Add(this.txtBillingPassword);
             this.groupSignupInformation.Controls.Add(this.lblBillingPassword);
@@ -595,18 +595,18 @@ namespace Valrovio.VisualFramework.Forms
             this.lblNumberOfComputers.TabIndex = 56;
             this.lblNumberOfComputers.Text = "Total Computers:";
             // 
-            // cmdFormHeader
+            // lblFormHeader
             // 
-            this.cmdFormHeader.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
-            this.cmdFormHeader.Appearance.ForeColor = System.Drawing.Color.Black;
-            this.cmdFormHeader.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.cmdFormHeader.Cursor = System.Windows.Forms.Cursors.Default;
-            this.cmdFormHeader.Location = new System.Drawing.Point(21, 38);
-            this.cmdFormHeader.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cmdFormHeader.Name = "cmdFormHeader";
-            this.cmdFormHeader.Size = new System.Drawing.Size(442, 17);
-            this.cmdFormHeader.TabIndex = 49;
-            this.cmdFormHeader.Text = "Free Account Form.";
+            this.lblFormHeader.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
+            this.lblFormHeader.Appearance.ForeColor = System.Drawing.Color.Black;
+            this.lblFormHeader.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.lblFormHeader.Cursor = System.Windows.Forms.Cursors.Default;
+            this.lblFormHeader.Location = new System.Drawing.Point(21, 38);
+            this.lblFormHeader.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.lblFormHeader.Name = "lblFormHeader";
+            this.lblFormHeader.Size = new System.Drawing.Size(442, 17);
+            this.lblFormHeader.TabIndex = 49;
+            this.lblFormHeader.Text = "Free Account Form.";
             // 
             // xtraTabControlAccounts
             // 
@@ -885,7 +885,7 @@ namespace Valrovio.VisualFramework.Forms
         private DevExpress.XtraEditors.LabelControl labelControl4;
         private DevExpress.XtraEditors.RadioGroup planRadioGroup;
         private DevExpress.XtraEditors.HyperLinkEdit hyperLinkPricing;
-        private DevExpress.XtraEditors.LabelControl cmdFormHeader;
+        private DevExpress.XtraEditors.LabelControl lblFormHeader;
         private DevExpress.XtraEditors.SimpleButton cmdChatNowTrial;
         private DevExpress.XtraEditors.SimpleButton cmdChatNowLogin;
         private ConnectWebService.ConnectWebService connectwebservice = new Valrovio.VisualFramework.ConnectWebService.ConnectWebService();

@@ -86,7 +86,7 @@ namespace Valrovio.VisualFramework.Forms
         private void frmConnectInternet_Load(object sender, EventArgs e)
         {
             groupSignupInformation.Text = gl["PRICING.FREEMAINHEADER"];
-            cmdFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
+            lblFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
             this.Text = string.Format(Text, gl["APP.TITLE"]);
             InitializeSignupInformation();
             checkEditLaunchOnWindowsStart.Checked = InitializeLaunchOnStartup();
@@ -782,7 +782,7 @@ namespace Valrovio.VisualFramework.Forms
             {
                 cmdSignup.Text = "Create Free Account";
                 groupSignupInformation.Text = gl["PRICING.FREEMAINHEADER"];
-                cmdFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
+                lblFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
 
                 spinEditMobileLicensePlan.Value = 0;
                 spinEditMobileLicensePlan.Enabled = false;
@@ -795,7 +795,7 @@ namespace Valrovio.VisualFramework.Forms
             else
             {
                 groupSignupInformation.Text = gl["PRICING.PAIDMAINHEADER"];
-                cmdFormHeader.Text = gl["PRICING.PAIDFORMHEADER"];
+                lblFormHeader.Text = gl["PRICING.PAIDFORMHEADER"];
 
                 cmdSignup.Text = "Create Account";
 
