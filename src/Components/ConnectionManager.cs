@@ -696,7 +696,7 @@ namespace Valrovio.VisualFramework.Components
         /// </summary>
         public void InitializeWebService()
         {
-            connectwebservice.Url = (string)(gl["HOSTED.LOGINURL1"]);
+            connectwebservice.Url = gl["HOSTED.LOGINURL1"];
             connectwebservice.UseDefaultCredentials = false;
             connectwebservice.Timeout = 7000;
         }
