@@ -418,7 +418,7 @@ namespace Valrovio.VisualFramework.Components
         public void Connect(IGlobalConfiguration globalconfiguration, bool AlwaysShowConnectionForm, IWin32Window owner)
         {
             m_FailedConnectionErrorString = "";
-            // We start following the same steps as RegistraitonManagerNet.Components.RegistrationManager so refer back to that.
+            // We start following the same steps as Components.RegistrationManager so refer back to that.
             if (FireConnectionBeforeInitiateEvent())
                 return;
 
