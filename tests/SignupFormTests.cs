@@ -16,7 +16,7 @@ using static Valrovio.VisualFramework.Tests.ConnectionTests;
 
 namespace Valrovio.VisualFramework.Tests
 {
-    /// <summary>The full and short sign-up forms, opened by the application itself (issue 6).</summary>
+    /// <summary>The full and short sign-up forms, opened by the application itself.</summary>
     public class SignupFormTests
     {
         private const string BillingEmailUsed = "An account with this Billing Email already exists.\nPlease use a different email address or log in with your existing account credentials.";
