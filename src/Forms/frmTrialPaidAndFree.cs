@@ -86,7 +86,7 @@ namespace Valrovio.VisualFramework.Forms
         private void frmConnectInternet_Load(object sender, EventArgs e)
         {
             groupSignupInformation.Text = gl["PRICING.FREEMAINHEADER"];
-            cmdFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
+            lblFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
             this.Text = string.Format(Text, gl["APP.TITLE"]);
             InitializeSignupInformation();
             checkEditLaunchOnWindowsStart.Checked = InitializeLaunchOnStartup();
@@ -169,16 +169,16 @@ namespace Valrovio.VisualFramework.Forms
                     else
                     {
                         StringBuilder sb = new StringBuilder("There was an error(s) during the signup process.\n");
-                        foreach (Response responsedpes in responses.GetResponses().Values)
+                        foreach (Response response in responses.GetResponses().Values)
                         {
-                            if (responsedpes.Type == "Failed")
+                            if (response.Type == "Failed")
                             {
-                                if (responsedpes.Name == "VerifyCustomerFailed")
+                                if (response.Name == "VerifyCustomerFailed")
                                 {
-                                    dxErrorProvider1.SetError(txtBillingEmail, responsedpes.Message);
-                                    dxErrorProvider1.SetError(txtBillingPassword, responsedpes.Message);
+                                    dxErrorProvider1.SetError(txtBillingEmail, response.Message);
+                                    dxErrorProvider1.SetError(txtBillingPassword, response.Message);
                                 }
-                                sb.AppendLine(responsedpes.Message);
+                                sb.AppendLine(response.Message);
                             }
                         }
 
@@ -782,7 +782,7 @@ namespace Valrovio.VisualFramework.Forms
             {
                 cmdSignup.Text = "Create Free Account";
                 groupSignupInformation.Text = gl["PRICING.FREEMAINHEADER"];
-                cmdFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
+                lblFormHeader.Text = gl["PRICING.FREEFORMHEADER"];
 
                 spinEditMobileLicensePlan.Value = 0;
                 spinEditMobileLicensePlan.Enabled = false;
@@ -795,7 +795,7 @@ namespace Valrovio.VisualFramework.Forms
             else
             {
                 groupSignupInformation.Text = gl["PRICING.PAIDMAINHEADER"];
-                cmdFormHeader.Text = gl["PRICING.PAIDFORMHEADER"];
+                lblFormHeader.Text = gl["PRICING.PAIDFORMHEADER"];
 
                 cmdSignup.Text = "Create Account";
 
@@ -815,10 +815,10 @@ namespace Valrovio.VisualFramework.Forms
 
         private void hyperLinkPricing_OpenLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            string urlSchedulingTool = gl["PRICING.PLANURL"];
-            if (urlSchedulingTool != null)
+            string urlPricingPlan = gl["PRICING.PLANURL"];
+            if (urlPricingPlan != null)
             {
-                System.Diagnostics.Process.Start(urlSchedulingTool);
+                System.Diagnostics.Process.Start(urlPricingPlan);
             }
             else
             {

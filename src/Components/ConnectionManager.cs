@@ -418,7 +418,7 @@ namespace Valrovio.VisualFramework.Components
         public void Connect(IGlobalConfiguration globalconfiguration, bool AlwaysShowConnectionForm, IWin32Window owner)
         {
             m_FailedConnectionErrorString = "";
-            // We start following the same steps as RegistraitonManagerNet.Components.RegistrationManager so refer back to that.
+            // We start following the same steps as Components.RegistrationManager so refer back to that.
             if (FireConnectionBeforeInitiateEvent())
                 return;
 
@@ -696,7 +696,7 @@ namespace Valrovio.VisualFramework.Components
         /// </summary>
         public void InitializeWebService()
         {
-            connectwebservice.Url = (string)(gl["HOSTED.LOGINURL1"]);
+            connectwebservice.Url = gl["HOSTED.LOGINURL1"];
             connectwebservice.UseDefaultCredentials = false;
             connectwebservice.Timeout = 7000;
         }
