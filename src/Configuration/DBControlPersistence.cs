@@ -104,8 +104,7 @@ namespace Valrovio.VisualFramework.Configuration
                     break;
                 case "DevExpress.XtraEditors.TimeEdit":
                     DevExpress.XtraEditors.TimeEdit time = (DevExpress.XtraEditors.TimeEdit)ctrl;
-                    DateTime datetime = DateTime.MinValue;
-                    time.Time = datetime.AddTicks(long.Parse(strControlValue));
+                    time.Time = DateTime.MinValue.AddTicks(long.Parse(strControlValue));
                     break;
                 case "DevExpress.XtraEditors.CheckedListBoxControl":
                     DevExpress.XtraEditors.CheckedListBoxControl clbControl = (DevExpress.XtraEditors.CheckedListBoxControl)ctrl;
@@ -154,11 +153,11 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "System.Windows.Forms.NumericUpDown":
-                    strControlValue = ((decimal)((System.Windows.Forms.NumericUpDown)ctrl).Value).ToString();
+                    strControlValue = ((System.Windows.Forms.NumericUpDown)ctrl).Value.ToString();
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "System.Windows.Forms.RadioButton":
-                    strControlValue = ((bool)((System.Windows.Forms.RadioButton)ctrl).Checked).ToString();
+                    strControlValue = ((System.Windows.Forms.RadioButton)ctrl).Checked.ToString();
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 //XtraEdits
@@ -191,10 +190,7 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.TimeEdit":
-                    DateTime tevalue = ((DevExpress.XtraEditors.TimeEdit)ctrl).Time;
-                    TimeSpan timespan = tevalue.TimeOfDay;
-                    long ticks = timespan.Ticks;
-                    strControlValue = ticks.ToString();
+                    strControlValue = ((DevExpress.XtraEditors.TimeEdit)ctrl).Time.TimeOfDay.Ticks.ToString();
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.CheckedListBoxControl":
