@@ -873,7 +873,7 @@ namespace Valrovio.VisualFramework.Forms
             }
             catch (Exception ex)
             {
-                DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message, "Save Changes", MessageBoxButtons.OK);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message, "Save Changes", MessageBoxButtons.OK);
                 return false;
             }
 

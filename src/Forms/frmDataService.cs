@@ -1080,7 +1080,6 @@ namespace Valrovio.VisualFramework.Forms
                 {
                     if (VGridControlValidated != null)
                     {
-                        bool hasRowErrors = VGridControlValidated.HasRowErrors;
                         VGridControlValidated.AddNewRecord();
                         VGridControlValidated.Focus();
                         VGridControlValidated.FocusedRow = VGridControlValidated.GetRowByFieldName(NewRecordFocusedRowFieldName);
@@ -1256,7 +1255,7 @@ namespace Valrovio.VisualFramework.Forms
             }
             catch (Exception ex)
             {
-                result = XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message + "", "Save Changes", MessageBoxButtons.OK);
+                XtraMessageBox.Show(this, "There was an error saving changes due to:" + ex.Message, "Save Changes", MessageBoxButtons.OK);
                 return false;
             }
             return true;
