@@ -1201,10 +1201,10 @@ namespace Valrovio.VisualFramework.Forms
 
         private void RefreshCurrentRow()
         {
-            Object dataview = FormBindingSource.Current;
-            if (dataview != null)
+            Object current = FormBindingSource.Current;
+            if (current != null)
             {
-                CurrentRow = dataview;
+                CurrentRow = current;
             }
             else
             {
