@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Valrovio.VisualFramework.Tests
 {
-    /// <summary>Issue 8: the data forms as an application's derived forms use them, the validated grids, the time-zone picker and control persistence.</summary>
+    /// <summary>The data forms as an application's derived forms use them, the validated grids, the time-zone picker and control persistence.</summary>
     public class DataFormTests : IDisposable
     {
         private readonly ExampleConfiguration gl = new ExampleConfiguration();
@@ -264,7 +264,7 @@ namespace Valrovio.VisualFramework.Tests
             form.ResourceFormLimitMessage = "Your plan keeps 3 customers.";
             form.Show();
             Data.Pump();
-            // Mono cannot run the browser stand-in for Process.Start(url) here (see the report), so the user declines the plans page.
+            // Mono cannot run the browser stand-in for Process.Start(url) here, so the user declines the plans page.
             using (new Ui().Answer(DialogResult.No, messages))
                 form.Item("barAddRecord").PerformClick();
 
