@@ -9,31 +9,42 @@ using DevExpress.XtraScheduler.UI;
 namespace Valrovio.VisualFramework.Configuration
 {
     /// <summary>
-    /// This class provides XML persistence of muliple controls, 
+    /// This class provides DB persistence of muliple controls, 
     /// target control for setting and retrieval of control values.
-    /// In this configuration, ctrlStartFrom control 
-    /// and the configuration file names/paths must be provided.
     /// </summary>
-    public class XMLControlPersistence
+    public class DBControlPersistence
     {
         #region Variables
         private Control m_ctrlStartFrom;
-        private XMLAppSettings m_appsettings;
+        private DBAppSettings m_appsettings;
         private Hashtable m_hashPersistControls;
         private Hashtable m_hashControlDefaults;
         #endregion
 
-        #region Constructors
-        public XMLControlPersistence(System.Windows.Forms.Control ctrlStartFrom, string strConfigPath, string strConfigFileName)
+        public DBControlPersistence(System.Windows.Forms.Control ctrlStartFrom, string strServer, string strDatabase, string strUsername, string strPassword)
         {
             m_ctrlStartFrom = ctrlStartFrom;
             m_hashPersistControls = new Hashtable();
             m_hashControlDefaults = new Hashtable();
-            m_appsettings = new XMLAppSettings(strConfigPath, strConfigFileName);
+            m_appsettings = new DBAppSettings(strServer, strDatabase, strUsername,  strPassword);
         }
-        #endregion
 
-        #region Add Controls
+        public DBControlPersistence(System.Windows.Forms.Control ctrlStartFrom, string strServer, string strInstance, string strDatabase, string strUsername, string strPassword)
+        {
+            m_ctrlStartFrom = ctrlStartFrom;
+            m_hashPersistControls = new Hashtable();
+            m_hashControlDefaults = new Hashtable();
+            m_appsettings = new DBAppSettings(strServer, strInstance, strDatabase, strUsername, strPassword);
+        }
+
+        public DBControlPersistence(System.Windows.Forms.Control ctrlStartFrom, string ConnectionString)
+        {
+            m_ctrlStartFrom = ctrlStartFrom;
+            m_hashPersistControls = new Hashtable();
+            m_hashControlDefaults = new Hashtable();
+            m_appsettings = new DBAppSettings(ConnectionString);
+        }
+
         public void addPersistControl(string strPersistControlName)
         {
             m_hashPersistControls.Add(strPersistControlName, strPersistControlName);
@@ -46,55 +57,6 @@ namespace Valrovio.VisualFramework.Configuration
         {
             m_hashControlDefaults.Add(strPersistControlName, strDefaultValue);
             addPersistControl(strPersistControlName, strConfigurationAlias);
-        }
-        #endregion
-
-        #region Get Configuration from XML Configuration file
-        /// <summary>
-        /// Get configuration from XML configuration file
-        /// Starting Control is assigned at class construction 
-        /// </summary>
-        public void getConfiguration()
-        {
-            getcontrol(m_ctrlStartFrom);
-        }
-        /// <summary>
-        /// Some instances require that a reference to the 
-        /// startfrom control be given -- to re-sync xml config
-        /// </summary>
-        public void getConfiguration(System.Windows.Forms.Control ctrl)
-        {
-            processgetcontrol(ctrl);
-            getcontrol(ctrl);
-        }
-        #endregion
-
-        #region Write to XML
-        /// <summary>
-        /// Write to XML configuration file
-        /// </summary>
-        public void saveConfiguration()
-        {
-            savecontrol(m_ctrlStartFrom);
-        }
-        /// <summary>
-        /// Write to XML configuration file
-        /// </summary>
-        public void saveConfiguration(System.Windows.Forms.Control ctrl)
-        {
-            processsavecontrol(ctrl);
-            savecontrol(ctrl);
-        }
-        #endregion
-
-        public void savesetting(string ControlName, string ControlValue)
-        {
-            m_appsettings.SaveSetting(ControlName, ControlValue);
-        }
-
-        public string getsetting(string Key, string Default)
-        {
-            return m_appsettings.GetSetting(Key, Default);
         }
 
         private void processgetcontrol(Control ctrl)
@@ -142,8 +104,7 @@ namespace Valrovio.VisualFramework.Configuration
                     break;
                 case "DevExpress.XtraEditors.TimeEdit":
                     DevExpress.XtraEditors.TimeEdit time = (DevExpress.XtraEditors.TimeEdit)ctrl;
-                    DateTime datetime = DateTime.MinValue;
-                    time.Time = datetime.AddTicks(long.Parse(strControlValue));
+                    time.Time = DateTime.MinValue.AddTicks(long.Parse(strControlValue));
                     break;
                 case "DevExpress.XtraEditors.CheckedListBoxControl":
                     DevExpress.XtraEditors.CheckedListBoxControl clbControl = (DevExpress.XtraEditors.CheckedListBoxControl)ctrl;
@@ -192,11 +153,11 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "System.Windows.Forms.NumericUpDown":
-                    strControlValue = ((decimal)((System.Windows.Forms.NumericUpDown)ctrl).Value).ToString();
+                    strControlValue = ((System.Windows.Forms.NumericUpDown)ctrl).Value.ToString();
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "System.Windows.Forms.RadioButton":
-                    strControlValue = ((bool)((System.Windows.Forms.RadioButton)ctrl).Checked).ToString();
+                    strControlValue = ((System.Windows.Forms.RadioButton)ctrl).Checked.ToString();
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 //XtraEdits
@@ -229,10 +190,7 @@ namespace Valrovio.VisualFramework.Configuration
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.TimeEdit":
-                    DateTime tevalue = ((DevExpress.XtraEditors.TimeEdit)ctrl).Time;
-                    TimeSpan timespan = tevalue.TimeOfDay;
-                    long ticks = timespan.Ticks;
-                    strControlValue = ticks.ToString();
+                    strControlValue = ((DevExpress.XtraEditors.TimeEdit)ctrl).Time.TimeOfDay.Ticks.ToString();
                     m_appsettings.SaveSetting(strControlName, strControlValue);
                     break;
                 case "DevExpress.XtraEditors.CheckedListBoxControl":
@@ -262,5 +220,44 @@ namespace Valrovio.VisualFramework.Configuration
                 savecontrol(c);
             }
         }
-    }
+
+        #region Get Configuration from Database
+        /// <summary>
+        /// Get configuration from database
+        /// Starting Control is assigned at class construction 
+        /// </summary>
+        public void getConfiguration()
+        {
+            getcontrol(m_ctrlStartFrom);
+        }
+        /// <summary>
+        /// Some instances require that a reference to the 
+        /// startfrom control be given -- to re-sync config
+        /// </summary>
+        public void getConfiguration(System.Windows.Forms.Control ctrl)
+        {
+            processgetcontrol(ctrl);
+            getcontrol(ctrl);
+        }
+        #endregion
+
+        #region Write to Database
+        /// <summary>
+        /// Write to database
+        /// </summary>
+        public void saveConfiguration()
+        {
+            savecontrol(m_ctrlStartFrom);
+        }
+        /// <summary>
+        /// Write to database
+        /// </summary>
+        public void saveConfiguration(System.Windows.Forms.Control ctrl)
+        {
+            processsavecontrol(ctrl);
+            savecontrol(ctrl);
+        }
+        #endregion
+
+    }    
 }
