@@ -217,7 +217,6 @@ namespace DevExpress.XtraVerticalGrid
         public InplaceEditor ActiveEditor { get { return m_editor; } }
         public object DataSource { get { return m_dataSource; } set { m_dataSource = value; Bind(); } }
         public int RecordCount { get { return m_manager != null ? m_manager.Count : m_dataSource == null ? 1 : 0; } }
-        public bool HasRowErrors { get { return m_errors.Values.Any(t => !string.IsNullOrEmpty(t)); } }
         public void BeginInit() { }
         public void EndInit() { }
         protected override Size DefaultSize { get { return new Size(300, 200); } }
